@@ -1,0 +1,349 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Alerts;
+using ArcClientEngine.ArcCfg;
+using ArcClientEngine.ArcCfg.Filters;
+using ArcClientEngine.ArcCfg.OldHighlightCode;
+using ArcClientEngine.ArcForms;
+using ArcInterfaces.Spots;
+
+namespace ArcClientEngine.ArcCaches 
+{
+    /// <summary>
+    /// One fixed-width country record split into string fields; nothing is converted to numbers.
+    /// </summary>
+    public sealed class DxccCacheData
+    {
+        private string _prefix;
+        private string _country;
+        private string _continent;
+        private string _cqZone;
+        private string _ituZone;
+        private string _latitude;
+        private string _longitude;
+        private string _timeOffset;
+        /// <summary>
+        /// Ten of the fields live in this bundle's TextOne to TextTen slots rather than in their
+        /// own members.
+        /// </summary>
+        private DxSpotRateGraph.TextBundle _tag;
+
+        internal void SetPrefix(string value)
+        {
+            _prefix = value;
+        }
+
+        internal string GetPrefix()
+        {
+            return _prefix;
+        }
+
+        internal void SetTitle(string value)
+        {
+            _tag.TextOne = value;
+        }
+
+        internal string GetTitle()
+        {
+            return _tag.TextOne;
+        }
+
+        internal void SetComment(string value)
+        {
+            _tag.TextTwo = value;
+        }
+
+        internal string GetComment()
+        {
+            return _tag.TextTwo;
+        }
+
+        internal void SetNotes(string value)
+        {
+            _tag.TextThree = value;
+        }
+
+        internal string GetNotes()
+        {
+            return _tag.TextThree;
+        }
+
+        internal void SetCountry(string value)
+        {
+            _country = value;
+        }
+
+        internal string GetCountry()
+        {
+            return _country;
+        }
+
+        internal void SetMarker(string value)
+        {
+            _tag.TextFour = value;
+        }
+
+        internal string GetMarker()
+        {
+            return _tag.TextFour;
+        }
+
+        internal void SetContinent(string value)
+        {
+            _continent = value;
+        }
+
+        internal string GetContinent()
+        {
+            return _continent;
+        }
+
+        internal void SetCqZone(string value)
+        {
+            _cqZone = value;
+        }
+
+        internal string GetCqZone()
+        {
+            return _cqZone;
+        }
+
+        internal void SetName(string value)
+        {
+            _tag.TextFive = value;
+        }
+
+        internal string GetName()
+        {
+            return _tag.TextFive;
+        }
+
+        internal void SetOwner(string value)
+        {
+            _tag.TextSix = value;
+        }
+
+        internal string GetOwner()
+        {
+            return _tag.TextSix;
+        }
+
+        internal void SetSource(string value)
+        {
+            _tag.TextSeven = value;
+        }
+
+        internal string GetSource()
+        {
+            return _tag.TextSeven;
+        }
+
+        internal void SetItuZone(string value)
+        {
+            _ituZone = value;
+        }
+
+        internal string GetItuZone()
+        {
+            return _ituZone;
+        }
+
+        internal void SetRegion(string value)
+        {
+            _tag.TextEight = value;
+        }
+
+        internal string GetRegion()
+        {
+            return _tag.TextEight;
+        }
+
+        internal void SetLatitude(string value)
+        {
+            _latitude = value;
+        }
+
+        internal string GetLatitude()
+        {
+            return _latitude;
+        }
+
+        internal void SetLongitude(string value)
+        {
+            _longitude = value;
+        }
+
+        internal string GetLongitude()
+        {
+            return _longitude;
+        }
+
+        internal void SetStatus(string value)
+        {
+            _tag.TextNine = value;
+        }
+
+        internal string GetStatus()
+        {
+            return _tag.TextNine;
+        }
+
+        internal void SetCategory(string value)
+        {
+            _tag.TextTen = value;
+        }
+
+        internal string GetCategory()
+        {
+            return _tag.TextTen;
+        }
+
+        internal void SetTimeOffset(string value)
+        {
+            _timeOffset = value;
+        }
+
+        internal string GetTimeOffset()
+        {
+            return _timeOffset;
+        }
+
+        /// <summary>
+        /// The record must be at least 127 characters long, or Substring throws
+        /// ArgumentOutOfRangeException. Column 31 and columns 38 to 44 are never read.
+        /// </summary>
+        internal DxccCacheData(string data) 
+        {
+            // Prefix is columns 0 to 30, trimmed.
+            SetPrefix(data.Substring(0, 31).Trim());
+            // Title is columns 32 to 37, trimmed and then normalized.
+            SetTitle(DxFilters.NormalizeText(data.Substring(32, 6).Trim(), 915, 1009));
+            // The replacement runs on the already normalized title, so swapping these two steps
+            // could change the result.
+            SetTitle(HighlightSpotterCfg.ReplaceValue(GetTitle(), WxFilters.DecodeString(8, typeof(BuddyCache), 1134378634), ConnectSettings.LookupString(1, 'ß', 1697220994), 'ϥ', 926));
+            // From here each field is a single untrimmed character, taken at columns 45, 52, 58
+            // and so on, 5 to 7 apart; a blank column stays a space.
+            SetComment(data.Substring(45, 1));
+            SetNotes(data.Substring(52, 1));
+            SetCountry(data.Substring(58, 1));
+            SetMarker(data.Substring(64, 1));
+            SetContinent(data.Substring(70, 1));
+            SetCqZone(data.Substring(76, 1));
+            SetName(data.Substring(81, 1));
+            SetOwner(data.Substring(86, 1));
+            SetSource(data.Substring(91, 1));
+            SetItuZone(data.Substring(96, 1));
+            SetRegion(data.Substring(101, 1));
+            SetLatitude(data.Substring(106, 1));
+            SetLongitude(data.Substring(111, 1));
+            SetStatus(data.Substring(116, 1));
+            SetCategory(data.Substring(121, 1));
+            SetTimeOffset(data.Substring(126, 1));
+        }
+
+        internal string BuildRecord(string data) 
+        {
+            // The suffix is added only when the hash result is positive; otherwise the line starts
+            // with an empty string.
+            var cc = SkimmerSpotRateGraph.ComputeTextHash(data, 121, '~') > 0 ? data + UserInfo.DecodeText(null, 650259428, 4, null) : string.Empty;
+
+            // The order of these pieces fixes the start of the output line; the prefix comes after
+            // the title.
+            var data1 = new[] {cc, DxFilters.FormatText(GetTitle(), 110, 51), HighlightCtyCfg.DecodeString(typeof(DxEmailCfg), 1414817321, 7), GetPrefix(), ConnectSettings.LookupString(3, '0', 1697222150)};
+            var data2 = string.Concat(data1);
+            // Each later field is followed by its own separator, so the field order below decides
+            // the layout.
+            data2 += WxFilters.DecodeString(2, typeof(ResourceStrings), 1134378364);
+            // The comment and CQ zone fields are not written into this line.
+            data2 += GetNotes();
+            data2 += UserInfo.DecodeText(null, 650259704, 8, null);
+            data2 += GetCountry();
+            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
+            data2 += GetMarker();
+            data2 += UserInfo.DecodeText(null, 650259704, 8, null);
+            data2 += GetContinent();
+            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
+            data2 += GetName();
+            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
+            data2 += GetOwner();
+            data2 += UserInfo.DecodeText(null, 650259697, 1, null);
+            data2 += GetSource();
+            data2 += UserInfo.DecodeText(null, 650259696, 0, null);
+            data2 += GetItuZone();
+            data2 += UserInfo.DecodeText(null, 650259696, 0, null);
+            data2 += GetRegion();
+            data2 += UserInfo.DecodeText(null, 650259696, 0, null);
+            data2 += GetLatitude();
+            data2 += UserInfo.DecodeText(null, 650259699, 3, null);
+            data2 += GetLongitude();
+            data2 += UserInfo.DecodeText(null, 650259698, 2, null);
+            data2 += GetStatus();
+            data2 += UserInfo.DecodeText(null, 650259704, 8, null);
+            data2 += GetCategory();
+            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
+            return data2 + GetTimeOffset();
+        }
+
+        internal static string ExtractSpotterName<T>(T data, char data1, int data2) where T : WwvSpot
+        {
+            string returnvar = null;
+            var flag1 = 0;
+
+            // Minus binds tighter than XOR and flag1++ yields 0, so the value is (data2 ^ data1) -
+            // 'q'. For example, data1 'p' (112) and data2 1 give 113 - 113 = 0, selecting Sfi,
+            // while a result of 114 selects Spotter.
+            switch ((data2 ^ data1) - 'q' ^ flag1++)
+            {
+                case 0:
+                    returnvar = data.Sfi;
+                    break;
+
+                case 1:
+                    returnvar = data.Spotter;
+                    break;
+            }
+            // Any other combination returns null.
+            return returnvar;
+        }
+
+        internal static DataGridViewCellStyle GetDefaultCellStyle<T>(T data, int data1, short data2) where T : DataGridViewBand
+        {
+            object returnvar = null;
+            var flag1 = 0;
+
+            // Uses the same selector rule; only 0 matches, and every other value casts null to the
+            // style type.
+            switch ((data2 ^ data1) - 'q' ^ flag1++)
+            {
+                case 0:
+                    returnvar = data.DefaultCellStyle;
+                    break;
+            }
+            return (DataGridViewCellStyle) returnvar;
+        }
+
+        internal static string GetControlText<T>(T data, char data1, int data2) where T : Control
+        {
+            object returnvar = null;
+            var flag1 = 0;
+
+            switch ((data2 ^ data1) - 'q' ^ flag1++)
+            {
+                case 0:
+                    returnvar = data.Text;
+                    break;
+            }
+            // When no case matches, the as cast also returns null.
+            return returnvar as string;
+        }
+
+        /// <summary>
+        /// Pairs a component container with a filter type.
+        /// </summary>
+        internal sealed class ComponentState
+        {
+            internal IContainer Components;
+            internal FilterType Filter;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Xml.Serialization;
+
+namespace ArcClientEngine.ArcCfg.OldHighlightCode
+{
+	/// <summary>
+	/// 区域高亮信息.
+	/// </summary>
+	public sealed class HighlightCtyCfg
+	{
+		private string text;
+
+		private Color highlightColor;
+
+		internal string GetText()
+		{
+			return text;
+		}
+
+		internal void SetText(string value)
+		{
+			text = value;
+		}
+
+		/// <summary>
+		/// Color is excluded from XML serialization; ColorText carries the same value as text so
+		/// the configuration file can store it.
+		/// </summary>
+		[XmlIgnore]
+		internal Color HighlightColor
+		{
+			get { return highlightColor; }
+			set { highlightColor = value; }
+		}
+
+		/// <summary>
+		/// Hidden from property grids, which show HighlightColor instead.
+		/// </summary>
+		[Browsable(false)]
+		internal string ColorText
+		{
+			get { return HighlightSpotterCfg.ColorToXmlText(HighlightColor, 1007, 'φ'); }
+			// Parsed text replaces HighlightColor, so both properties always reflect a single
+			// stored colour.
+			set { HighlightColor = ClientCfg.ParseColor<string>(value, 580, 575); }
+		}
+
+		internal HighlightCtyCfg()
+		{
+		}
+
+		public override string ToString()
+		{
+			return UserInfo.DecodeString(null, 650259658, 2, null);
+		}
+	}
+}
