@@ -5,7 +5,7 @@ using log4net;
 using ArcClientEngine.ArcCaches;
 using ArcClientEngine.ArcObjs;
 using ArcShared.ArcUtils;
-using ArcClientEngine.ArcCfg.MultimediaCfg;
+using static ArcClientEngine.ArcCfg.MultimediaCfg;
 using ArcClientEngine.ArcCfg.Filters;
 using ArcClientEngine.ArcCfg.OldHighlightCode;
 using ArcClientEngine.ArcForms;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using ArcClientEngine.ArcCfg.OldHighlightCode;
-using ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCfg;
+using static ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCfg;
 using ArcShared.ArcUtils;
 using log4net;
 

@@ -14,7 +14,7 @@ namespace ArcClientEngine.ArcCfg
     /// entries under this object.
     /// </summary>
     [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-    public sealed class FilterCfg
+    public class FilterCfg
     {
         [System.ComponentModel.Description("DX Filter")]
         [System.ComponentModel.ReadOnly(true)]

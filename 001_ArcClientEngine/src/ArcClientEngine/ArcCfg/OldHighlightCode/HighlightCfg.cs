@@ -244,11 +244,19 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return arg0.ClassName;
     }
 
-    internal sealed class TextCarrier {
-      internal string Text;
+    internal sealed class HighlightSettings {
+      internal string Label;
 
-      internal TextCarrier() {
+      internal HighlightSettings() {
       }
     }
+
+    // Type tokens only: the hidden-string calls pass them as their type argument.
+    internal sealed class ColorEntry { }
+    internal sealed class ColorSetting { }
+    internal sealed class HighlightCfgEntry { }
+    internal sealed class ႥႣ { }
+    internal sealed class ႥႨ { }
+    internal sealed class ႥႭ { }
   }
 }

@@ -54,5 +54,31 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
 		{
 			return UserInfo.DecodeString(null, 650259658, 2, null);
 		}
+
+		/// <summary>
+		/// WwvCache's table set and the next spot id.
+		/// </summary>
+		internal sealed class DataHolder
+		{
+			internal System.Data.DataSet data;
+
+			internal int index;
+		}
+
+		/// <summary>
+		/// FilterEditor's designer-made controls.
+		/// </summary>
+		internal struct DialogControls
+		{
+			internal System.ComponentModel.IContainer components;
+
+			internal System.Windows.Forms.Label titleLabel;
+
+			internal System.Windows.Forms.Button okButton;
+
+			internal System.Windows.Forms.TextBox nameTextBox;
+
+			internal System.Windows.Forms.TextBox valueTextBox;
+		}
 	}
 }
