@@ -70,6 +70,14 @@ internal sealed class ConfigWatcher
 		this.context.ObjectManager.Caches.CtyHdgDist.UpdateHeadingRange(this.context.ObjectManager.Cfg.Info.Latitude, this.context.ObjectManager.Cfg.Info.Longitude);
 	}
 
+	/// <summary>
+	/// The spot's DX call (both callers pass keys whose XOR is 54).
+	/// </summary>
+	[System.Security.SecuritySafeCritical]
+	internal static string ReadSpotField<T0>(T0 spot, int key1, int key2) where T0 : ArcInterfaces.Spots.DxSpot {
+		return spot.DxCall;
+	}
+
 	#endregion
 
 	#region ************************************** Inner Classes

@@ -17,6 +17,47 @@ namespace Alerts
 			connectDat.Port = port;
 		}
 
+		[System.Security.SecuritySafeCritical]
+		internal static void ClearNodes<T0>(T0 nodes, int key1, char key2) where T0 : System.Windows.Forms.TreeNodeCollection
+		{
+			nodes.Clear();
+		}
+
+		/// <summary>
+		/// key1 XOR key2 less 90 picks the colour: 0 red (error text), 1 the highlight colour
+		/// (grid selection), 2 transparent (image list); any other pair gives Color.Empty.
+		/// </summary>
+		[System.Security.SecuritySafeCritical]
+		internal static System.Drawing.Color PickColor(int key1, int key2)
+		{
+			switch ((key1 ^ key2) - 90)
+			{
+				case 0:
+					return System.Drawing.Color.Red;
+				case 1:
+					return System.Drawing.SystemColors.Highlight;
+				case 2:
+					return System.Drawing.Color.Transparent;
+				default:
+					return System.Drawing.Color.Empty;
+			}
+		}
+
+		/// <summary>
+		/// PrecisionTimer is sealed, so it cannot be the constraint; the cast throws for any other type.
+		/// </summary>
+		[System.Security.SecuritySafeCritical]
+		internal static void StartTimer<T0>(T0 timer, int key1, char key2) where T0 : class
+		{
+			((ArcShared.ArcUtils.PrecisionTimer)(object)timer).Start();
+		}
+
+		[System.Security.SecuritySafeCritical]
+		internal static void Ⴅ<T0, T1>(T0 control, T1 handler, int key1, char key2) where T0 : System.Windows.Forms.Control where T1 : class
+		{
+			control.Click += (System.EventHandler)(object)handler;
+		}
+
 		internal sealed class ComponentContext
 		{
 			internal IContainer Components;

@@ -143,6 +143,15 @@ namespace Alerts
             }
         }
 
+        /// <summary>
+        /// Hidden string: the text is not in this repository, so the placeholder is the key's
+        /// decimal text.
+        /// </summary>
+        internal static string LookupString(int index, char salt, int key)
+        {
+            return key.ToString();
+        }
+
         [System.Security.SecuritySafeCritical]
         internal static void ApplyCellBackColor<T0>(T0 style, Color color, char key, short seed) where T0 : DataGridViewCellStyle
         {

@@ -40,7 +40,7 @@ namespace Alerts
         {
             // The delegate's return value is stored in the holder and read back through Model;
             // exceptions from the call propagate and leave Model unchanged.
-            this.Model = ClientCty.DynamicInvoke<Delegate>(this.method, this.arguments, 584, 'Ƀ');
+            this.Model = ClientCty.InvokeDelegate<Delegate>(this.method, this.arguments, 584, 'Ƀ');
         }
 
         [SecuritySafeCritical]

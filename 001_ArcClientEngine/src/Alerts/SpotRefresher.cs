@@ -186,7 +186,7 @@ namespace Alerts
         }
         private void RefreshCaches()
         {
-            this.objMgr.Caches.Ⴐ().Ⴃ();
+            this.objMgr.Caches.Ⴐ().PruneExpiredEntries();
         }
         private static void UpdateSlot2() { }
         private static void UpdateSlot3() { }

@@ -428,7 +428,7 @@ namespace ArcClientUi {
         /// It choose the filter that will be used next.
         /// </summary>
         private void mnuSettingsDxFilterPick_Click(object sender, EventArgs e) {
-            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Dx);
+            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Direct);
             fp.ShowDialog();
             // A window is created only when the picker closes with OK; a cancelled pick changes
             // nothing.
@@ -469,7 +469,7 @@ namespace ArcClientUi {
         /// It choose the filter that will be used next.
         /// </summary>
         private void mnuSettingsAnnFilterPick_Click(object sender, EventArgs e) {
-            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Ann);
+            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Annotation);
             fp.ShowDialog();
             // Only an OK result from the picker opens a new announce window.
             if (fp.DialogResult == DialogResult.OK) {
@@ -509,7 +509,7 @@ namespace ArcClientUi {
         /// It choose the filter that will be used next.
         /// </summary>
         private void mnuSettingsWxFilterPick_Click(object sender, EventArgs e) {
-            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Wx);
+            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Wildcard);
             fp.ShowDialog();
             // Only an OK result from the picker opens a new WX window.
             if (fp.DialogResult == DialogResult.OK) {
@@ -524,7 +524,7 @@ namespace ArcClientUi {
             // The WWV window takes no filter; it only needs the object manager before it is
             // docked.
             DockContent tbp = new WwvWindow();
-            (tbp as WwvWindow).DoFormSetup(this.ArcClientObjMgr);
+            (tbp as WwvWindow).Init(this.ArcClientObjMgr);
 			tbp.Show(this.Panel);
         }
 
@@ -591,17 +591,17 @@ namespace ArcClientUi {
         }
 
         private void OnMenu_View_DXfeed(object sender, EventArgs e) {
-            FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Dx);
+            FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Direct);
             clientViewer.ShowDialog();
         }
 
         private void OnMenu_View_ANNfeed(object sender, EventArgs e) {
-            FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Ann);
+            FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Annotation);
             clientViewer.ShowDialog();
         }
 
         private void OnMenu_View_WXfeed(object sender, EventArgs e) {
-            FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Wx);
+            FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Wildcard);
             clientViewer.ShowDialog();
         }
 

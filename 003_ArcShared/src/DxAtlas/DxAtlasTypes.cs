@@ -109,4 +109,14 @@ namespace DxAtlas
         PRJ_AZIMUTHAL = 1,
         PRJ_GLOBE = 2
     }
+
+    /// <summary>The atlas's map. No COM server here: a plain declaration for IAtlas.Map.</summary>
+    public interface DxMap
+    {
+    }
+
+    /// <summary>A layer that ICustomLayers.Add returns. No COM server here: a plain declaration.</summary>
+    public interface CustomLayer : ICustomLayer
+    {
+    }
 }

@@ -92,7 +92,7 @@ namespace ArcClientEngine.ArcCaches
 				// both parse.
 				char separator = '\t';
 				line = HighlightSpotterCfg.ReplaceValue<string, string, string>(line, separator.ToString(), WxFilters.DecodeString(6, typeof(DxSpotRateGraph), 1134377247), 'ϩ', 914);
-				string[] parts = (string[])HighlightCfg.ႭႤ<string>(line, new char[] { ',' }, 403, 'ǂ');
+				string[] parts = (string[])HighlightCfg.SplitText<string>(line, new char[] { ',' }, 403, 'ǂ');
 				// Only lines with exactly name, address and port are used; others are dropped
 				// silently.
 				if (parts.Length != 3)

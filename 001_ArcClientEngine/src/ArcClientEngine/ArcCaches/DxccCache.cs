@@ -256,6 +256,14 @@ namespace ArcClientEngine.ArcCaches
 
 
         /// <summary>
+        /// The value matches when it is the entity's name (the record's first column), case ignored.
+        /// </summary>
+        private static Boolean MatchesValue(DxccCacheData dxccCacheData, String value)
+        {
+            return String.Equals(dxccCacheData.GetPrefix(), value, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// Each field name compares one cached property with a fixed value; SPOTTER and WPXPREFIX
         /// match when the property differs from it. An unrecognised name matches everything.
         /// </summary>

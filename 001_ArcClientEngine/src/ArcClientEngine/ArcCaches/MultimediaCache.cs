@@ -1,3 +1,4 @@
+using Alerts;
 using ArcClientEngine.ArcCfg;
 using ArcClientEngine.ArcCfg.OldHighlightCode;
 using ArcHelpers;
@@ -27,7 +28,7 @@ namespace ArcClientEngine.ArcCaches {
         /// </summary>
         internal bool TryCacheSpot(DxSpot spot) {
             bool flag2;
-            string key = HighlightCqZoneCfg.ConcatValues<object, object, object>(ConfigWatcher.ReadSpotField(spot, 864, 854), DelegateInvoker.ComputeSpotRate(spot, 300, 332), HighlightCfg.ReadSpotValue(spot, 557, 526), 702, 743);
+            string key = HighlightCqZoneCfg.ConcatValues<object, object, object>(ConfigWatcher.ReadSpotField(spot, 864, 854), DelegateInvoker.ComputeSpotRate(spot, 300, 332), HighlightCfg.ExtractSpotText(spot, 557, 526), 702, 743);
             flag2 = !duplicates.TryAdd(key, DateTime.UtcNow);
             return flag2;
         }

@@ -104,5 +104,40 @@ namespace ArcClientEngine.ArcCfg
         {
             return args.Value;
         }
+
+        /// <summary>
+        /// ImageList and ImageListStreamer are sealed, so they cannot be the constraints; the casts
+        /// throw for any other types.
+        /// </summary>
+        internal static void Ⴃ<T0, T1>(T1 list, T0 stream, int key1, int key2)
+            where T0 : class
+            where T1 : class
+        {
+            ((ImageList)(object)list).ImageStream = (ImageListStreamer)(object)stream;
+        }
+
+        /// <summary>
+        /// Grid style colours: key1 XOR key2 less 48 gives 0 highlight text, 1 control, 2 control
+        /// text; any other pair gives Color.Empty.
+        /// </summary>
+        internal static System.Drawing.Color Ⴈ(char key1, int key2)
+        {
+            switch ((key2 ^ key1) - 48)
+            {
+                case 0:
+                    return System.Drawing.SystemColors.HighlightText;
+                case 1:
+                    return System.Drawing.SystemColors.Control;
+                case 2:
+                    return System.Drawing.SystemColors.ControlText;
+                default:
+                    return System.Drawing.Color.Empty;
+            }
+        }
+
+        internal static System.Drawing.Color GetColor(char key1, int key2)
+        {
+            return System.Drawing.SystemColors.HighlightText;
+        }
     }
 }

@@ -130,6 +130,14 @@ namespace ArcClientEngine.ArcCfg
                 return UtilsVersion.ShortVersion;
             }
 
+            /// <summary>
+            /// The name of the member the lambda reads, as UserInfo.GetObjProp gives it.
+            /// </summary>
+            internal static string GetObjProp<T0>(System.Linq.Expressions.Expression<Func<T0, object>> property)
+            {
+                return UserInfo.GetObjProp(property);
+            }
+
             internal sealed class CacheRecord
             {
                 internal string Label;

@@ -49,20 +49,20 @@ namespace ArcClientEngine.ArcForms
 			// closeButton
 			// 
 			SkimmerSpotRateGraph.PlaceControl<Control>(this.closeButton, new Point(122, 318), 'ů', 'Ņ');
-			HighlightCfg.ႭႳ<Control, string>(this.closeButton, HighlightCtyCfg.DecodeString(typeof(HighlightCfg.ႥႭ), 1414816252, 4), '´', '\u0099');
+			HighlightCfg.ApplyControlText<Control, string>(this.closeButton, HighlightCtyCfg.DecodeString(typeof(HighlightCfg.ႥႭ), 1414816252, 4), '´', '\u0099');
 			global::Alerts.LayoutHelper.Ⴗ<Control>(this.closeButton, new Size(75, 23), 668, '˺');
 			DxFilters.SetTabIndex<Control>(this.closeButton, 0, 144, 240);
-			HighlightCfg.ႭႳ<Control, string>(this.closeButton, UserInfo.Ⴀ(null, 650259391, 6, null), 'ξ', 'ΐ');
-			ClientCty.Ⴅ<ButtonBase>(this.closeButton, true, 'Ů', 362);
+			HighlightCfg.ApplyControlText<Control, string>(this.closeButton, UserInfo.Ⴀ(null, 650259391, 6, null), 'ξ', 'ΐ');
+			ClientCty.SetUseVisualStyleBackColor<ButtonBase>(this.closeButton, true, 'Ů', 362);
 			global::Alerts.ConnectDatExtensions.Ⴅ<Control, EventHandler>(this.closeButton, new EventHandler(this.CloseButton_Click), 108, '%');
 			// 
 			// treeView
 			// 
-			ClientCty.Ⴍ<Control>(this.treeView, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, 'ϧ', 'Ή');
+			ClientCty.SetAnchor<Control>(this.treeView, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, 'ϧ', 'Ή');
 			DxFilters.SetImageIndex<TreeView>(this.treeView, 1, 533, 602);
 			global::Alerts.ႨႨ.Ⴃ<ImageList, TreeView>(this.treeView, this.imageList, 578, 579);
 			SkimmerSpotRateGraph.PlaceControl<Control>(this.treeView, new Point(8, 7), 'Y', 's');
-			HighlightCfg.ႭႳ<Control, string>(this.treeView, HighlightCtyCfg.DecodeString(typeof(SkimmerSpotRateGraph.Ⴈ), 1414816252, 8), '\u008A', '§');
+			HighlightCfg.ApplyControlText<Control, string>(this.treeView, HighlightCtyCfg.DecodeString(typeof(SkimmerSpotRateGraph.Ⴈ), 1414816252, 8), '\u008A', '§');
 			global::Alerts.CurveHelpers.ႷႷ<TreeView>(this.treeView, 1, 407, 'ǡ');
 			global::Alerts.LayoutHelper.Ⴗ<Control>(this.treeView, new Size(302, 302), 623, 'ȉ');
 			DxFilters.SetTabIndex<Control>(this.treeView, 1, 391, 487);

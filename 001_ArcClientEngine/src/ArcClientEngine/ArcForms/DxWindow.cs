@@ -81,7 +81,7 @@ namespace ArcClientEngine.ArcForms
             this.DataGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
             this.DataGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            dataGridViewCellStyle3.BackColor = HighlightCfg.ႭႷ('\\', 105);
+            dataGridViewCellStyle3.BackColor = HighlightCfg.PickColor('\\', 105);
             dataGridViewCellStyle3.Font = new Font(HighlightCtyCfg.DecodeString(typeof(HighlightArrlSectionCfg), 1414815828, 7), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle3.ForeColor = ClientCty.Ⴈ('Ⱦ', 524);
             dataGridViewCellStyle3.SelectionBackColor = ConnectDatExtensions.PickColor(257, 346);
@@ -182,9 +182,20 @@ namespace ArcClientEngine.ArcForms
                 col.Add(string.Format(UserInfo.Ⴀ(null, 650258548, 8, null),
                     column.DisplayIndex.ToString(HighlightCtyCfg.DecodeString(typeof(ClientCty), 1414816429, 4)),
                     ႨႨ.Ⴄ<DataGridViewColumn>(column, 'Κ', 'Ι'),
-                    HighlightCfg.ႭႼ<DataGridViewBand>(column, 976, 'Ϥ'),
+                    HighlightCfg.IsBandVisible<DataGridViewBand>(column, 976, 'Ϥ'),
                     num++));
             }
+        }
+
+        /// <summary>
+        /// Binds the window to the object manager: title and tool-tip from the filter, and the
+        /// grid to the DX cache rows that pass it. Called after FilterName and Filter are set.
+        /// </summary>
+        public void DoFormSetup(ArcObjs.ArcClientObjMgr om)
+        {
+            this.myArriveSummary.ObjectManager = om;
+            this.GridFilterViewer_SelectionChanged(this, this.Filter);
+            this.myArriveSummary.Bindings = Utilities.BindSpotGrid(this.DataGrid, om.Caches.Dx.DataSet.Tables[0], FilterType.Direct, this.Filter, om.Caches.Dx.IsValidFilter);
         }
 
         public void AutoScrollGrid()
@@ -196,7 +207,7 @@ namespace ArcClientEngine.ArcForms
             // Scrolling to the last row keeps the newest spot in view. An empty grid returns early
             // because index -1 would throw.
             this.DataGrid.FirstDisplayedScrollingRowIndex = this.DataGrid.RowCount - 1;
-            HighlightCfg.ႣႤ<DataGridView>(this.DataGrid, 'Ϫ', 970);
+            HighlightCfg.ClearGridSelection<DataGridView>(this.DataGrid, 'Ϫ', 970);
             this.DataGrid.Rows[this.DataGrid.RowCount - 1].Selected = true;
             this.DataGrid.ClearSelection();
         }
@@ -291,7 +302,7 @@ namespace ArcClientEngine.ArcForms
 
         private void myArriveDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            ClientCty.ႳႳ<ConvertEventArgs>(e, 660, 668);
+            ClientCty.GetConvertValue<ConvertEventArgs>(e, 660, 668);
         }
 
         private void myArriveDataGridView_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)

@@ -53,6 +53,14 @@ namespace ArcClientEngine.ArcForms
             InitGrid();
         }
 
+        /// <summary>
+        /// Lists the configured filters of curFilterType.
+        /// </summary>
+        private void InitGrid()
+        {
+            Utilities.FillFilterGrid(filterGrid, objMgr, curFilterType);
+        }
+
         private void filterPicOKButton_Click(object sender, EventArgs e)
         {
             this.Close(); // automatically sets DiaglogResult.Cancel

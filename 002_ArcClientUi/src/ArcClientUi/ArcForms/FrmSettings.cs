@@ -80,7 +80,7 @@ namespace ArcClientUi.ArcForms
 
             // The lookup uses the text as typed; NameBox forces upper case, so a lower-case call
             // sign cannot reach the cache.
-            object ctycache = _arcObjMgr.Caches.CtyCache.Lookup(NameBox.Text);
+            object ctycache = _arcObjMgr.Caches.CtyCache.CtyInfoFromCall(NameBox.Text);
 
             // When the call sign is not found, the previous Cont, Cty and zones stay as they were.
             if( ctycache is CtyInfo == true )

@@ -38,8 +38,9 @@ namespace ArcShared.ArcUtils
             email.IsBodyHtml = true;
             // With EnableSsl on port 587 the session starts in plain text and is upgraded with
             // STARTTLS before login.
-            SmtpClient smtp = new SmtpClient("172.217.15.109", 587);
-            smtp.EnableSsl = true;
+            // Server, port and STARTTLS come from DxEmailCfg (default 172.217.15.109:587 with TLS).
+            SmtpClient smtp = new SmtpClient(ArcClientEngine.ArcCfg.DxEmailCfg.SmtpHostValue, ArcClientEngine.ArcCfg.DxEmailCfg.SmtpPortValue);
+            smtp.EnableSsl = ArcClientEngine.ArcCfg.DxEmailCfg.SmtpSslValue;
             // Setting this to false clears Credentials, so it must come before the credentials are
             // assigned.
             smtp.UseDefaultCredentials = false;

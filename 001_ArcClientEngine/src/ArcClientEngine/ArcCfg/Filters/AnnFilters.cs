@@ -1,3 +1,4 @@
+using Alerts;
 using ArcClientEngine.ArcCaches;
 using ArcClientEngine.ArcCfg;
 using ArcClientEngine.ArcCfg.OldHighlightCode;

@@ -90,5 +90,24 @@ namespace ArcClientEngine.ArcCfg.Filters
         }
 
         #endregion
+
+        /// <summary>
+        /// Hidden string: the text is not in this repository, so the placeholder is the key's
+        /// decimal text.
+        /// </summary>
+        internal static string DecodeString(int index, System.Type token, int key)
+        {
+            return key.ToString();
+        }
+
+        /// <summary>
+        /// Turns a filter text into a DataTable row-filter expression of the given kind.
+        /// </summary>
+        [System.Security.SecuritySafeCritical]
+        internal static string BuildSqlFilter<T0>(T0 filter, ArcShared.ArcUtils.SqlFilterType type, int key1, char key2)
+            where T0 : class
+        {
+            return ArcShared.ArcUtils.UtilsSql.FormatSqlFilter((string)(object)filter, type);
+        }
     }
 }

@@ -130,5 +130,15 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
             // Name is the file's path relative to the watched directory, not its full path.
             return self.Name;
         }
+
+        /// <summary>
+        /// ImageList is sealed, so it cannot be the constraint; the cast throws for any other type.
+        /// </summary>
+        [SecuritySafeCritical]
+        internal static ImageList.ImageCollection Ⴀ<T0>(T0 self, char key1, int key2)
+            where T0 : class
+        {
+            return ((ImageList)(object)self).Images;
+        }
     }
 }

@@ -244,6 +244,13 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return arg0.ClassName;
     }
 
+    /// <summary>
+    /// The name of the member the lambda reads, as UserInfo.GetObjProp gives it.
+    /// </summary>
+    internal static string GetObjProp<T0>(System.Linq.Expressions.Expression<System.Func<T0, object>> property) {
+      return UserInfo.GetObjProp(property);
+    }
+
     internal sealed class HighlightSettings {
       internal string Label;
 

@@ -83,5 +83,19 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
             // null.
             return string.Concat(GetText());
         }
+
+        [System.Security.SecuritySafeCritical]
+        internal static void ConfigureWatcherPath<T0, T1>(T0 watcher, T1 folder, char key1, char key2)
+            where T0 : System.IO.FileSystemWatcher
+            where T1 : class
+        {
+            watcher.Path = (string)(object)folder;
+        }
+
+        [System.Security.SecuritySafeCritical]
+        internal static System.DateTime GetUtcTimestamp(int key1, char key2)
+        {
+            return System.DateTime.UtcNow;
+        }
     }
 }

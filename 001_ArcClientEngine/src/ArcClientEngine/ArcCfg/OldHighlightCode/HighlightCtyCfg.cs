@@ -56,6 +56,34 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
 		}
 
 		/// <summary>
+		/// Hidden string: the text is not in this repository, so the placeholder is the key's
+		/// decimal text.
+		/// </summary>
+		internal static string DecodeString(System.Type token, int key, int index)
+		{
+			return key.ToString();
+		}
+
+		/// <summary>
+		/// The name of the member the lambda reads, as UserInfo.GetObjProp gives it.
+		/// </summary>
+		internal static string GetObjProp<T0>(System.Linq.Expressions.Expression<System.Func<T0, object>> property)
+		{
+			return UserInfo.GetObjProp(property);
+		}
+
+		/// <summary>
+		/// Ordinal, case-sensitive comparison; two nulls are equal.
+		/// </summary>
+		[System.Security.SecuritySafeCritical]
+		internal static bool TextEquals<T0, T1>(T0 first, T1 second, char key1, int key2)
+			where T0 : class
+			where T1 : class
+		{
+			return string.Equals((string)(object)first, (string)(object)second);
+		}
+
+		/// <summary>
 		/// WwvCache's table set and the next spot id.
 		/// </summary>
 		internal sealed class DataHolder

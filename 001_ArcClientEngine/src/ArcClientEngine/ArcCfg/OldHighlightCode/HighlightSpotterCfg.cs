@@ -76,5 +76,40 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
             // Concat turns a null label into an empty string, so ToString never returns null.
             return string.Concat(GetLabel());
         }
+
+        [System.Security.SecuritySafeCritical]
+        internal static string ColorToXmlText(Color color, int key1, char key2)
+        {
+            return UtilsXml.SerializeColor(color);
+        }
+
+        [System.Security.SecuritySafeCritical]
+        internal static void PauseBriefly(int milliseconds, int key1, int key2)
+        {
+            System.Threading.Thread.Sleep(milliseconds);
+        }
+
+        /// <summary>
+        /// Every occurrence of oldValue is replaced; an empty oldValue throws ArgumentException.
+        /// </summary>
+        [System.Security.SecuritySafeCritical]
+        internal static string ReplaceValue<T0, T1, T2>(T0 text, T1 oldValue, T2 newValue, char key1, int key2)
+            where T0 : class
+            where T1 : class
+            where T2 : class
+        {
+            return ((string)(object)text).Replace((string)(object)oldValue, (string)(object)newValue);
+        }
+
+        /// <summary>
+        /// Cursor is sealed, so it cannot be the constraint; the cast throws for any other type.
+        /// </summary>
+        [System.Security.SecuritySafeCritical]
+        internal static void Ⴜ<T0, T1>(T1 control, T0 cursor, int key1, char key2)
+            where T0 : class
+            where T1 : System.Windows.Forms.Control
+        {
+            control.Cursor = (System.Windows.Forms.Cursor)(object)cursor;
+        }
     }
 }

@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+namespace Alerts
+{
+    /// <summary>
+    /// Value type of ITransformer; also holds a designer proxy of DxClusterNetwork.
+    /// </summary>
+    internal sealed class CurveHelpers
+    {
+        [System.Security.SecuritySafeCritical]
+        internal static void ႷႷ<T0>(T0 treeView, int imageIndex, int key1, char key2) where T0 : TreeView
+        {
+            treeView.SelectedImageIndex = imageIndex;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using Spring.Objects.Factory;
+
+namespace Alerts
+{
+    /// <summary>
+    /// Small holders: CacheResolver's object factory and SpotRefresher's start time.
+    /// </summary>
+    internal sealed class FactoryHolders
+    {
+        internal sealed class FactoryHolder
+        {
+            internal IObjectFactory Ⴓ;
+        }
+
+        internal struct TimeState
+        {
+            internal DateTime Ⴈ;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ArcInterfaces.ArcModels
+{
+    /// <summary>
+    /// The sources import this namespace; nothing of it is used yet.
+    /// </summary>
+    internal static class NamespaceDoc
+    {
+    }
+}
