@@ -891,7 +891,9 @@ namespace ArcClientUi {
             // menuStrip
             // 
             this.menuStrip.Dock = System.Windows.Forms.DockStyle.None;
-            this.menuStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Visible;
+            // Mono's tool-strip panel keeps one row and drops a gripped strip's last item, so the
+            // menu sits beside the tool strip without a grip.
+            this.menuStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileRootMenu,
             this.EditMenu,
@@ -902,7 +904,7 @@ namespace ArcClientUi {
             this.alertsMenu,
             this.ConnectMenuItem,
             this.OptionsMenuItem});
-            this.menuStrip.Location = new System.Drawing.Point(3, 25);
+            this.menuStrip.Location = new System.Drawing.Point(186, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(539, 24);
             this.menuStrip.Stretch = false;

@@ -92,6 +92,8 @@ namespace ArcClientEngine.ArcForms {
             // cell shows its own call. Visited-state tracking is per cell, so a call that has been
             // opened stays marked until the grid rebuilds its rows.
             var mouseDownColumn = new DataGridViewLinkColumn();
+            // Added first: Mono's link column repaints its grid's cells when its colours are set.
+            WwvGrid.Columns.Add(mouseDownColumn);
             mouseDownColumn.HeaderText = UserInfo.DecodeString(null, 650258972, 5, null);
             mouseDownColumn.Name = UserInfo.DecodeString(null, 650258974, 7, null);
             mouseDownColumn.DataPropertyName = UserInfo.DecodeString(null, 650258972, 5, null);
@@ -103,9 +105,9 @@ namespace ArcClientEngine.ArcForms {
             mouseDownColumn.VisitedLinkColor = Color.YellowGreen;
             mouseDownColumn.Width = 75;
             mouseDownColumn.ToolTipText = UserInfo.DecodeString(null, 650258971, 2, null);
-            WwvGrid.Columns.Add(mouseDownColumn);
 
             var mouseUpColumn = new DataGridViewLinkColumn();
+            WwvGrid.Columns.Add(mouseUpColumn);
             mouseUpColumn.HeaderText = WxFilters.DecodeString(1, typeof(GridOperations), 1134377758);
             mouseUpColumn.Name = WxFilters.DecodeString(3, typeof(SkimmerSpotRateGraph), 1134377756);
             mouseUpColumn.DataPropertyName = WxFilters.DecodeString(1, typeof(HighlightCountyCfg), 1134377758);
@@ -117,7 +119,6 @@ namespace ArcClientEngine.ArcForms {
             mouseUpColumn.VisitedLinkColor = Color.YellowGreen;
             mouseUpColumn.Width = 75;
             mouseUpColumn.ToolTipText = UserInfo.DecodeString(null, 650258527, 6, null);
-            WwvGrid.Columns.Add(mouseUpColumn);
 
             for (int z = 0; z < WwvGrid.Columns.Count - 1; z++)
             {
