@@ -46,7 +46,7 @@ namespace Alerts
         if (!this.context.Ⴓ.Cfg.DxEmail.DxAlertEnabled || !matched)
           return;
         MailMessage message = new MailMessage(this.context.Ⴓ.Cfg.DxEmail.MailFrom, this.context.Ⴓ.Cfg.DxEmail.MailTo, WxFilters.DecodeString(4, typeof (ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCfg.HighlightSettings), 1134377849), body);
-        SmtpClient client = new SmtpClient(this.context.Ⴓ.Cfg.DxEmail.MailServer);
+        SmtpClient client = new SmtpClient(this.context.Ⴓ.Cfg.DxEmail.MailServer, this.context.Ⴓ.Cfg.DxEmail.MailPort);
         ReportHelpers.SetUseDefaultCredentials<SmtpClient>(client, true, 567, 534);
         HighlightItuZoneCfg.Ⴄ<MailMessage, SmtpClient>(client, message, 499, 468);
       }

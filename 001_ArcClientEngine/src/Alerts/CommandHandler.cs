@@ -69,9 +69,6 @@ namespace Alerts
                         session.SendLine(command.CommandTag);
                     }
                     break;
-                case "Info":
-                    session.SendInfo();
-                    break;
                 case "ShowDx":
                     Show(ObjMgr.Caches.Dx.GetDataRows(session.DxFilter), session);
                     break;
@@ -80,14 +77,6 @@ namespace Alerts
                     break;
                 case "ShowWx":
                     Show(ObjMgr.Caches.Wx.GetDataRows(session.WxFilter), session);
-                    break;
-                case "ShowWwv":
-                    Show(ObjMgr.Caches.Wwv.GetDataRows(string.Empty), session);
-                    break;
-                case "ShowFilter":
-                    session.SendLine("DX filter: " + session.DxFilter);
-                    session.SendLine("ANN filter: " + session.AnnFilter);
-                    session.SendLine("WX filter: " + session.WxFilter);
                     break;
                 case "SetDxFilter":
                     if (CheckFilter(ObjMgr.Caches.Dx, argument, session))

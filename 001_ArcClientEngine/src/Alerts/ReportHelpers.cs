@@ -26,7 +26,14 @@ namespace Alerts
         [System.Security.SecuritySafeCritical]
         internal static void SetUseDefaultCredentials<T0>(T0 client, bool value, int key1, int key2) where T0 : SmtpClient
         {
-            client.UseDefaultCredentials = value;
+            try
+            {
+                client.UseDefaultCredentials = value;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no default credentials and throws here; the mail then goes without a login.
+            }
         }
 
         [System.Security.SecuritySafeCritical]

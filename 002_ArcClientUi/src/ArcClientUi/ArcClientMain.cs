@@ -146,8 +146,8 @@ namespace ArcClientUi {
 			}
 
             // From here on a change of selection in the server drop down is treated as a user
-            // request to connect.
-            IsLoaded = false;
+            // request to connect: once shown, as Mono binds the drop-down again while showing it.
+            this.Shown += (s, e) => IsLoaded = false;
         }
 
         /// <summary>
@@ -155,6 +155,9 @@ namespace ArcClientUi {
         /// the system.
         /// </summary>
         private void ArcClientMain_Load(object sender, System.EventArgs e) {
+            // The bounds that onClosing saved are put back.
+            this.Bounds = new Rectangle(Settings.Default.MainFormLocation, Settings.Default.MainFormSize);
+
             // The Alerts menu checks are loaded from the multimedia config, because the toggle
             // handlers only flip them and never read their state back.
             this.LogMenuItem.Checked = this.ArcClientObjMgr.Cfg.Multimedia.FullAnnounce;

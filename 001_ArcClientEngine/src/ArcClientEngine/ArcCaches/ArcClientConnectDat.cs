@@ -31,5 +31,11 @@ namespace ArcClientEngine.ArcCaches
 		public ArcClientConnectDat()
 		{
 		}
+
+		// Mono's ToolStripComboBox.SelectedIndex setter shows the item's ToString(), not DisplayMember.
+		public override string ToString()
+		{
+			return _call;
+		}
 	}
 }

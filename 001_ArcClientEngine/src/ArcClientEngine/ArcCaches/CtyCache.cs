@@ -188,7 +188,7 @@ namespace ArcClientEngine.ArcCaches
       var columns=s.Split(new []{'(',')'});
       if(columns.Length>1) 
       {
-        ctyInfo.CqZone=AnnFilters.ScrubZoneCode(columns[0], '\u035C', 814);
+        ctyInfo.CqZone=AnnFilters.ScrubZoneCode(columns[1], '\u035C', 814);
       }
       return ctyInfo;
     }
@@ -197,7 +197,7 @@ namespace ArcClientEngine.ArcCaches
     {
       var columns=s.Split(new []{'[',']'});
       if(columns.Length>1) 
-        ctyInfo.ItuZone=AnnFilters.ScrubZoneCode(columns[0], '\u0116', 356);
+        ctyInfo.ItuZone=AnnFilters.ScrubZoneCode(columns[1], '\u0116', 356);
       return ctyInfo;
     }
 
@@ -206,8 +206,8 @@ namespace ArcClientEngine.ArcCaches
       var columns=s.Split(new []{'<','>'});
       if(columns.Length>1) 
       {
-        DxSpotRateGraph.SetLatitude(ctyInfo, AnnFilters.ScrubLatitude(columns[0], 299, '\u014C'), 'y', 87);
-        ctyInfo.Longitude=CtyInfo.ScrubLon(columns[0]);
+        DxSpotRateGraph.SetLatitude(ctyInfo, AnnFilters.ScrubLatitude(columns[1], 299, '\u014C'), 'y', 87);
+        ctyInfo.Longitude=CtyInfo.ScrubLon(columns[1]);
       }
       return ctyInfo;
     }
@@ -217,7 +217,7 @@ namespace ArcClientEngine.ArcCaches
       var columns=s.Split(new []{'{','}'});
       if(columns.Length>1) 
       {
-        ctyInfo.Continent=DxFilters.FormatText(columns[0], 501, 425);
+        ctyInfo.Continent=DxFilters.FormatText(columns[1], 501, 425);
       }
       return ctyInfo;
     }
@@ -229,7 +229,7 @@ namespace ArcClientEngine.ArcCaches
       var columns=s.Split(new[]{'~','~'});
       if(columns.Length>1) 
       {
-        ctyInfo.TimeOffset=DxFilters.NormalizeText(columns[0], 705, 673);
+        ctyInfo.TimeOffset=DxFilters.NormalizeText(columns[1], 705, 673);
       }
       return ctyInfo;
     }

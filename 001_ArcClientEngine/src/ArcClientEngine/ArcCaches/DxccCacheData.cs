@@ -290,16 +290,16 @@ namespace ArcClientEngine.ArcCaches
             var flag1 = 0;
 
             // Minus binds tighter than XOR and flag1++ yields 0, so the value is (data2 ^ data1) -
-            // 'q'. For example, data1 'p' (112) and data2 1 give 113 - 113 = 0, selecting Sfi,
-            // while a result of 114 selects Spotter.
+            // 'q'. WwvCache's Spotter column ('\u0004', 117) gives 0 and selects Spotter, its
+            // Forecast column ('υ', 951) gives 1 and selects Forecast.
             switch ((data2 ^ data1) - 'q' ^ flag1++)
             {
                 case 0:
-                    returnvar = data.Sfi;
+                    returnvar = data.Spotter;
                     break;
 
                 case 1:
-                    returnvar = data.Spotter;
+                    returnvar = data.Forecast;
                     break;
             }
             // Any other combination returns null.

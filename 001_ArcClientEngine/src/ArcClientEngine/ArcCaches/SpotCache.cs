@@ -64,6 +64,11 @@ namespace ArcClientEngine.ArcCaches
         {
             try
             {
+                // A table evaluates a filter only on its rows, so it is also tried on one blank row:
+                // a text that is no condition ("1134377804") fails even while the cache is empty.
+                DataTable probe = DataSet.Tables[0].Clone();
+                probe.Rows.Add(probe.NewRow());
+                probe.Select(Utility.BuildTableFilter(filterText, filterType));
                 GetDataRows(filterText);
                 return true;
             }

@@ -5,7 +5,7 @@ namespace ArcClientEngine.ArcCfg
 {
     /// <summary>
     /// E-mail alerts: while DxAlertEnabled is set, AlertMailer mails each DX spot that passes
-    /// Filter from MailFrom to MailTo through MailServer. SmtpHost, SmtpPort and SmtpSsl name
+    /// Filter from MailFrom to MailTo through MailServer at MailPort. SmtpHost, SmtpPort and SmtpSsl name
     /// the server that UtilsEmail.SendEmail uses.
     /// </summary>
     public class DxEmailCfg
@@ -30,6 +30,9 @@ namespace ArcClientEngine.ArcCfg
 
         [Description("SMTP server for alerts")]
         public string MailServer { get; set; } = string.Empty;
+
+        [Description("SMTP port of MailServer")]
+        public int MailPort { get; set; } = 25;
 
         [Description("SMTP server address for UtilsEmail")]
         public string SmtpHost { get { return SmtpHostValue; } set { SmtpHostValue = value; } }

@@ -69,10 +69,14 @@ namespace ArcClientEngine.ArcCfg
             return Assembly.GetEntryAssembly();
         }
 
+        /// <summary>
+        /// The program's own assembly (the connects file sits beside it, as ClientCfg.xml does);
+        /// unlike the entry assembly it is there too when a host such as a test runner loads it.
+        /// </summary>
         [System.Security.SecuritySafeCritical]
         internal static object ႠႠ(int key1, int key2)
         {
-            return GetEntryAssembly(key1, key2);
+            return typeof(UserInfo).Assembly;
         }
 
         /// <summary>

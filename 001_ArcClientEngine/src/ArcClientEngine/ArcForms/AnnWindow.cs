@@ -55,7 +55,7 @@ namespace ArcClientEngine.ArcForms
         /// </summary>
         public void Init(ArcClientObjMgr om)
         {
-            Utilities.BindSpotGrid(this.DataGrid, om.Caches.Ann.DataSet.Tables[0], FilterType.Annotation, this.filter, om.Caches.Ann.IsValidFilter);
+            Utilities.BindSpotGrid(this.DataGrid, om.Caches.Ann, FilterType.Annotation, this.filter);
         }
 
         public void AutoScrollGrid()

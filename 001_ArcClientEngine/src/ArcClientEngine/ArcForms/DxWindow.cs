@@ -195,7 +195,22 @@ namespace ArcClientEngine.ArcForms
         {
             this.myArriveSummary.ObjectManager = om;
             this.GridFilterViewer_SelectionChanged(this, this.Filter);
-            this.myArriveSummary.Bindings = Utilities.BindSpotGrid(this.DataGrid, om.Caches.Dx.DataSet.Tables[0], FilterType.Direct, this.Filter, om.Caches.Dx.IsValidFilter);
+            // The tool-tip handler finds the spot's and the spotter's country columns by hidden
+            // names; the grid generates its columns from the DX table (again when it is shown).
+            this.DataGrid.ColumnAdded += (s, e) =>
+            {
+                e.Column.HeaderText = e.Column.HeaderText; // Mono shows the Name where no header text was set
+                if (e.Column.DataPropertyName == "Cty") e.Column.Name = ConnectSettings.LookupString(1, '¹', 1697222357);
+                if (e.Column.DataPropertyName == "DeCty") e.Column.Name = ConnectSettings.LookupString(4, '\u000E', 1697222352);
+            };
+            this.myArriveSummary.Bindings = Utilities.BindSpotGrid(this.DataGrid, om.Caches.Dx, FilterType.Direct, this.Filter);
+            // Nothing else raises GridFilterViewer_RecordAdded: a right click on a call opens the
+            // filter editor with that call.
+            this.DataGrid.CellMouseClick += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && e.ColumnIndex >= 0 && this.DataGrid.Columns[e.ColumnIndex].DataPropertyName == "Call")
+                    this.GridFilterViewer_RecordAdded(s, Convert.ToString(this.DataGrid[e.ColumnIndex, e.RowIndex].Value));
+            };
         }
 
         public void AutoScrollGrid()

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using ArcClientEngine.ArcCaches;
 using ArcClientEngine.ArcObjs;
 using ArcShared.ArcUtils;
 using log4net;
@@ -73,31 +74,66 @@ namespace ArcClientEngine.ArcForms
             grid.RowHeadersVisible = false;
             grid.Name = "DataGrid";
             grid.DataError += (s, e) => e.ThrowException = false;
+            // Mono sizes the columns only by the rows in view, so rows that came while the window
+            // was hidden are sized when it shows.
+            grid.VisibleChanged += (s, e) => grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
             return grid;
         }
 
         /// <summary>
-        /// Binds a spot grid to a view of its cache table showing only the rows that pass the
-        /// window's filter text (turned into a row filter as the filter editor checks it). A filter
-        /// the cache cannot apply is logged and the view stays unfiltered.
+        /// Binds a spot grid to a view of (a copy of) its cache's table showing only the rows that
+        /// pass the window's filter text (turned into a row filter as the filter editor checks it).
+        /// A filter the cache cannot apply is logged and the view stays unfiltered.
         /// </summary>
-        internal static BindingSource BindSpotGrid(DataGridView grid, DataTable table, FilterType type, string filter, Func<string, bool> isValidFilter)
+        internal static BindingSource BindSpotGrid(DataGridView grid, SpotCache cache, FilterType type, string filter)
         {
-            table.Locale = CultureInfo.InvariantCulture;
+            cache.DataSet.Tables[0].Locale = CultureInfo.InvariantCulture;
             var bindings = new BindingSource();
-            bindings.DataSource = new DataView(table);
+            bindings.DataSource = new DataView(UiCopy(cache.DataSet.Tables[0], cache.GetDataRows, grid, () => cache.ScrollNeeded = true));
             // The row filter goes through the binding source: Mono's BindingSource would clear a
             // RowFilter set on the view beforehand.
             if (!string.IsNullOrEmpty(filter))
             {
                 string rowFilter = UtilsSql.FormatSqlFilter(filter, type == FilterType.Direct ? SqlFilterType.DX : SqlFilterType.General);
-                if (isValidFilter(rowFilter))
+                if (cache.IsValidFilter(rowFilter))
                     bindings.Filter = rowFilter;
                 else
                     Log.Error("Filter cannot be applied: " + filter);
             }
             grid.DataSource = bindings;
             return bindings;
+        }
+
+        /// <summary>
+        /// The rows a grid made on this thread shows: a copy of the cache table, as the node link
+        /// adds to the cache on its own thread. The copy starts with the cache's rows (getRows)
+        /// and gets each row added later on this thread (through a control made here), then calls
+        /// added.
+        /// </summary>
+        internal static DataTable UiCopy(DataTable table, Func<string, DataRow[]> getRows, Control grid, Action added)
+        {
+            var ui = new Control();
+            ui.CreateControl();
+            DataTable copy = table.Clone();
+            copy.PrimaryKey = new[] { copy.Columns["ID"] };
+            DataRowChangeEventHandler changed = (s, e) =>
+            {
+                object[] values = e.Row.ItemArray;
+                ui.BeginInvoke((MethodInvoker)(() =>
+                {
+                    copy.LoadDataRow(values, true);
+                    added?.Invoke();
+                }));
+            };
+            table.RowChanged += changed;
+            grid.Disposed += (s, e) =>
+            {
+                table.RowChanged -= changed;
+                ui.Dispose();
+            };
+            foreach (DataRow row in getRows(string.Empty))
+                copy.LoadDataRow(row.ItemArray, true);
+            return copy;
         }
 
         /// <summary>

@@ -129,9 +129,10 @@ namespace ArcClientEngine.ArcForms {
             // to the invariant culture keeps the filter results the same whatever the user's
             // regional settings are.
             Omr.Om.Caches.Wwv.DataSet.Tables[0].Locale = CultureInfo.InvariantCulture;
-            // The grid binds to a view over the shared cache table rather than to the table
-            // itself, so sorting and filtering here change only how this window sees the rows.
-            var view = new DataView(Omr.Om.Caches.Wwv.DataSet.Tables[0]);
+            // The grid binds to a view over a copy of the shared cache table (Utilities.UiCopy)
+            // rather than to the table itself, so sorting and filtering here change only how this
+            // window sees the rows.
+            var view = new DataView(Utilities.UiCopy(Omr.Om.Caches.Wwv.DataSet.Tables[0], Omr.Om.Caches.Wwv.GetDataRows, WwvGrid, null));
             BindingSource = new BindingSource();
             BindingSource.DataSource = view;
 

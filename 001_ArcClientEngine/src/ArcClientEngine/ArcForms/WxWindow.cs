@@ -47,7 +47,7 @@ namespace ArcClientEngine.ArcForms
         /// </summary>
         public void DoFormSetup(ArcClientObjMgr om)
         {
-            Utilities.BindSpotGrid(this.DataGrid, om.Caches.Wx.DataSet.Tables[0], FilterType.Wildcard, this.filter, om.Caches.Wx.IsValidFilter);
+            Utilities.BindSpotGrid(this.DataGrid, om.Caches.Wx, FilterType.Wildcard, this.filter);
         }
 
         public void AutoScrollGrid()

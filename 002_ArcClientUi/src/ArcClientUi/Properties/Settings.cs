@@ -15,7 +15,8 @@ namespace ArcClientUi.Properties
             defaultInstance = ((Settings)(SettingsBase.Synchronized(new Settings())));
         }
 
-        [DefaultSettingValue("200, 200"), UserScopedSetting, System.Diagnostics.DebuggerNonUserCode]
+        // The designed window (client 868 x 487 with its border): at 200 x 200 Mono hides the menu bar.
+        [DefaultSettingValue("884, 526"), UserScopedSetting, System.Diagnostics.DebuggerNonUserCode]
         public System.Drawing.Size MainFormSize
         {
             get {return ((System.Drawing.Size)(this["MainFormSize"]));}

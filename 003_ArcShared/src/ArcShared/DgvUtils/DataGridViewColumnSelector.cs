@@ -30,7 +30,8 @@ namespace ArcShared.DgvUtils
             _host = new ToolStripControlHost(_list) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
             _popup.Padding = Padding.Empty;
             _popup.Items.Add(_host);
-            _grid.CellMouseClick += GridCellMouseClick;
+            // Mono raises no CellMouseClick for header cells; both raise ColumnHeaderMouseClick.
+            _grid.ColumnHeaderMouseClick += GridCellMouseClick;
         }
 
         private void GridCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)

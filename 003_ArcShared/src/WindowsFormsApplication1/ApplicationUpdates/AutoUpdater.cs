@@ -108,9 +108,11 @@ namespace WindowsFormsApplication1.ApplicationUpdates
         
         private string TempPath()
         {
-            string basePath = new DirectoryInfo(System.Reflection.Assembly.GetEntryAssembly()
-                .Location.ToLower())
-                .FullName + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar;
+            // The program file's folder (a folder can't be made under the file itself), in its own
+            // case: lower-cased it names another folder where case counts (Mono on Linux).
+            string basePath = new FileInfo(System.Reflection.Assembly.GetEntryAssembly()
+                .Location)
+                .DirectoryName + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar;
 
             string path;
             if (beta) path = basePath + RemoteConfig.BetaTempFolder;

@@ -17,6 +17,7 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 	public class FrmUpdating : Form {
 		private DownloadUrl2 downloader;
 		private bool downloadComplete;
+		private string error;
 		private System.Windows.Forms.Timer timer;
 		private IContainer components;
 		private Label lblHeader;
@@ -61,10 +62,16 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 		}
 
 		private void DownloadAndExtract() {
-			this.downloader.DownloadToFile(this.Url, this.FilePath, string.Empty);
-			UnZipFiles.UnZip(this.FilePath, this.WorkPath);
-			File.Delete(this.FilePath);
-			this.downloadComplete = true;
+			// Runs on its own thread, where an exception would end the program: a failure is shown
+			// in the status line instead.
+			try {
+				this.downloader.DownloadToFile(this.Url, this.FilePath, string.Empty);
+				UnZipFiles.UnZip(this.FilePath, this.WorkPath);
+				File.Delete(this.FilePath);
+				this.downloadComplete = true;
+			} catch (Exception ex) {
+				this.error = ex.Message;
+			}
 		}
 
 		private void InitializeComponent() {
@@ -207,6 +214,8 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 				this.Text = "Downloading update: " + num3.ToString("0") + "% complete" + this.AppName;
 				this.progressBar.Value = Convert.ToInt32(num3);
 			}
+			if (this.error != null)
+				this.lblStatus.Text = this.error;
 		}
 
 		protected override void Dispose(bool disposing) {
