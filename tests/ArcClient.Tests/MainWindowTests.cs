@@ -18,6 +18,10 @@ namespace ArcClient.Tests
         [Fact]
         public void StartOpensMenusAndDxWindowAndEveryMenuEntryOpensAndExitShutsDown()
         {
+            // A fresh configuration, so the Alert and Announce All toggles clicked here are not
+            // carried into other tests.
+            string cfg = Path.Combine(TestHost.ProgramFolder, "ClientCfg.xml");
+            File.Delete(cfg);
             using (var main = TestHost.StartMain())
             {
                 var menu = TestHost.Field<MenuStrip>(main.Form, "menuStrip");
@@ -38,12 +42,12 @@ namespace ArcClient.Tests
                 Assert.Empty(TestHost.LoopErrors);
                 Assert.True(panel.Documents.Count() > 1);
 
-                string cfg = Path.Combine(TestHost.ProgramFolder, "ClientCfg.xml");
                 File.Delete(cfg);
                 TestHost.Leaves(menu).First(i => i.Text == "E&xit").PerformClick();
                 Assert.True(main.Form.IsDisposed || !main.Form.Visible);
                 Assert.True(File.Exists(cfg));
             }
+            File.Delete(cfg);
         }
     }
 }
