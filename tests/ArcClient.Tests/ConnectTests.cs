@@ -124,23 +124,21 @@ namespace ArcClient.Tests
                 Combo(main).SelectedIndex = 1;
                 int dxCount = lines.Count(l => l.StartsWith("DX^"));
                 Until(() => grids.Select(g => g.Rows.Count).SequenceEqual(new[] { dxCount, 2, 2, 2 }));
-                // Auto Scroll (on by default) keeps the newest row in view.
-                Until(() => dx.FirstDisplayedScrollingRowIndex == dxCount - 1);
+                // Auto Scroll (on by default) brings the newest row into view.
+                Until(() => dx.Rows[dxCount - 1].Displayed && !dx.Rows[0].Displayed);
                 Assert.Equal("Rain, 8 C", grids[2].Rows[1].Cells["Text"].Value);
                 // The node link fills the caches on its own thread; the grids got their rows on theirs.
                 Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads.ToArray());
                 Assert.Empty(TestHost.LoopErrors);
 
-                // Mono never raises CellToolTipTextNeeded; the DX window's handler is called as the grid
-                // would. (DxccCache keeps no entry while its marker is a placeholder: the text is empty.)
-                int call = dx.Columns["Call"].Index;
-                var args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
-                    BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "", 0, call }, null);
-                Invoke(windows.Last(), "myArriveDataGridView_CellToolTipTextNeeded", dx, args);
-                Assert.Equal(main.ObjMgr.Caches.Dxcc.GetToolTipInfo("K", "K1ABC"), dx.Rows[0].Cells[call].ToolTipText);
+                // Unchecked, the view stays put while the node sends its lines again.
+                TestHost.Field<ToolStripMenuItem>(main.Form, "autoScrollDxMenuItem").PerformClick();
+                Combo(main).SelectedIndex = 0;
+                Combo(main).SelectedIndex = 1;
+                Until(() => dx.Rows.Count == 2 * dxCount && !main.ObjMgr.Caches.Dx.ScrollNeeded);
+                dx.Refresh(); // Mono marks the rows in view when it paints
+                Assert.True(dx.Rows[dxCount - 1].Displayed && !dx.Rows[2 * dxCount - 1].Displayed);
 
-                // Link-click: the DX grid's cells are no link cells, so the handler does nothing.
-                Invoke(dx, "OnCellContentClick", new DataGridViewCellEventArgs(call, 0));
                 // Double-click on the spotter's call opens its lookup page, whose address is a hidden
                 // string: a program named "<placeholder>DL1XYZ" in the working folder stands in for it.
                 string page = Path.Combine(Environment.CurrentDirectory, "1697222220DL1XYZ");

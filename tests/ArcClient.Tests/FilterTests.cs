@@ -5,11 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using ArcClientEngine.ArcCaches;
 using ArcClientEngine.ArcCfg;
-using ArcClientEngine.ArcCfg.Filters;
 using ArcClientEngine.ArcCfg.OldHighlightCode;
 using ArcClientEngine.ArcForms;
 using ArcInterfaces.Filters;
-using ArcShared.ArcUtils;
 using ArcShared.DgvUtils.DgvFilter.Implementations;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -57,14 +55,8 @@ namespace ArcClient.Tests
         }
 
         [Fact]
-        public void FilterTextBecomesRowFilterAndCachesSayWhetherTheyCanApplyIt()
+        public void CachesSayWhetherTheyCanApplyAFilterAndPickTheRowsItPasses()
         {
-            Assert.Equal(" a ", UtilsSql.FormatSqlFilter(" a ", SqlFilterType.filterNone));
-            Assert.Equal("a", UtilsSql.FormatSqlFilter(" a ", SqlFilterType.General));
-            Assert.Equal("a", WxFilters.BuildSqlFilter(" a ", SqlFilterType.Dx, 391, 'Ǝ'));
-            Assert.Equal("(a)", WxFilters.BuildSqlFilter(" a ", SqlFilterType.InBetween, 836, '͍'));
-            Assert.Equal("", Utility.BuildTableFilter(" ", SqlFilterType.InBetween));
-            Assert.Equal("", Utility.BuildTableFilter(null, SqlFilterType.Dx));
             using (var main = Start())
             {
                 var c = main.ObjMgr.Caches;

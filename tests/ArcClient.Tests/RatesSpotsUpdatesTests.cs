@@ -142,18 +142,30 @@ namespace ArcClient.Tests
             using (ServeUpdate(Newer, Path.GetFileName(folder), "/update.zip"))
             {
                 Form updating = StartUpdate();
-                string unzipped = Path.Combine(folder, "readme.txt");
-                Assert.Equal("1.2.3", WaitFor(() => File.Exists(unzipped) ? File.ReadAllText(unzipped) : null));
-                Assert.False(File.Exists(Path.Combine(folder, "update.zip")));
-                updating.Invoke((Action)updating.Close);
+                try
+                {
+                    // The unzip is done once the zip it reads from is gone.
+                    string unzipped = Path.Combine(folder, "readme.txt");
+                    Assert.Equal("1.2.3", WaitFor(() => File.Exists(unzipped) && !File.Exists(Path.Combine(folder, "update.zip")) ? File.ReadAllText(unzipped) : null));
+                }
+                finally
+                {
+                    updating.Invoke((Action)updating.Close);
+                }
             }
             // A failed download is shown on the form, and the program goes on.
             using (ServeUpdate(Newer, "ArcClient-failed", "/elsewhere.zip"))
             {
                 Form updating = StartUpdate();
-                var status = TestHost.Field<System.Windows.Forms.Label>(updating, "lblStatus");
-                WaitFor(() => (string)updating.Invoke((Func<string>)(() => status.Text.Contains("(404)") ? status.Text : null)));
-                updating.Invoke((Action)updating.Close);
+                try
+                {
+                    var status = TestHost.Field<System.Windows.Forms.Label>(updating, "lblStatus");
+                    WaitFor(() => (string)updating.Invoke((Func<string>)(() => status.Text.Contains("(404)") ? status.Text : null)));
+                }
+                finally
+                {
+                    updating.Invoke((Action)updating.Close);
+                }
             }
         }
 

@@ -215,21 +215,24 @@ namespace ArcClient.Tests
                 }
             }, null);
             using (listener)
-            using (Keep(CfgPath, CtyDat))
+            using (Keep(CfgPath, CtyDat, CtyCachePath))
             using (var main = TestHost.StartMain())
             {
                 var status = new List<string>();
+                CtyCache lookup = main.ObjMgr.Caches.CtyCache;
+                Assert.Null(lookup.CtyInfoFromCall("HV1ABC"));
                 main.ObjMgr.Cfg.Cty.Url = "http://127.0.0.1:20500/cty.dat";
                 UpdateCty(main, status);
                 Assert.Contains("http://127.0.0.1:20500/cty.dat", status[0]);
                 Assert.Equal("Country file updated.", status[1]);
                 Assert.Equal(served, File.ReadAllText(CtyDat));
+                Assert.Equal("Vatican City", lookup.CtyInfoFromCall("HV1ABC").Cty);
                 var hv = Countries(main)["HV:"];
 
                 main.ObjMgr.Cfg.Cty.Url = "http://127.0.0.1:20501/cty.dat";
                 UpdateCty(main, status);
                 Assert.StartsWith("Download failed", status[3]);
-                Assert.Equal(served, File.ReadAllText(CtyDat));
+                Assert.Equal(new[] { served, served }, new[] { File.ReadAllText(CtyDat), File.ReadAllText(CtyCachePath) });
                 Assert.Same(hv, Countries(main)["HV:"]);
             }
         }

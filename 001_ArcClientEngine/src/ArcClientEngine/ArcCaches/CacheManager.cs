@@ -1,5 +1,4 @@
 using Alerts;
-using ArcClientEngine.ArcObjs;
 
 namespace ArcClientEngine.ArcCaches
 {
@@ -10,9 +9,8 @@ namespace ArcClientEngine.ArcCaches
     public sealed class CacheManager
     {
         private readonly MultimediaCache multimedia;
-        private readonly StatesCache states;
 
-        internal CacheManager(ArcClientObjMgr objMgr)
+        internal CacheManager()
         {
             CacheResolver resolver = new CacheResolver();
             Connects = resolver.GetArcConnectsCache();
@@ -24,7 +22,7 @@ namespace ArcClientEngine.ArcCaches
             Wx = resolver.GetWxCache();
             Wwv = resolver.GetWwvCache();
             multimedia = resolver.GetMultimediaCache();
-            states = new StatesCache();
+            new StatesCache();
         }
 
         public ArcConnectsCache Connects { get; private set; }

@@ -35,6 +35,14 @@ namespace ArcClientEngine.ArcCaches
       Init();
     }
 
+    /// <summary>
+    /// The copy of the country file that the lookup reads: the program folder's path and a hidden name.
+    /// </summary>
+    internal static string FilePath
+    {
+      get { return FilterCfg.JoinText(DxFilters.FormatText(DxFilters.GetAssemblyLocation(Assembly.GetExecutingAssembly(), '\u0152', 344), 385, 474), ConnectSettings.LookupString(3, '\u00A7', 1697222559), '\u0271', 619); }
+    }
+
     public void Init()
     {
       // The shared lock keeps a lookup from seeing the table while it is cleared and refilled.
@@ -48,7 +56,7 @@ namespace ArcClientEngine.ArcCaches
           countryCount=0;
           cfg.ctyInfoDict.Clear();
 
-          var s=FilterCfg.JoinText(DxFilters.FormatText(DxFilters.GetAssemblyLocation(Assembly.GetExecutingAssembly(), '\u0152', 344), 385, 474), ConnectSettings.LookupString(3, '\u00A7', 1697222559), '\u0271', 619);
+          var s=FilePath;
 
           IList<string> mems=new List<string>();
 

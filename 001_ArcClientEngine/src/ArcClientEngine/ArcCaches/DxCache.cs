@@ -32,21 +32,5 @@ namespace ArcClientEngine.ArcCaches
                 spot.SpotterNode, spot.Skimmer, spot.SkimDb, spot.SkimWpm, spot.SkimCq, spot.IsSkimQsy, spot.Cq, spot.Lotw);
             DxSpotRates.Count(spot.Skimmer);
         }
-
-        /// <summary>
-        /// Whether the newest spot passes the row filter (already built by the caller); an empty
-        /// filter passes every spot, an empty cache none.
-        /// </summary>
-        internal bool Ⴓ(string filter)
-        {
-            lock (Sync)
-            {
-                var rows = DataSet.Tables[0].Rows;
-                if (rows.Count == 0)
-                    return false;
-                string newest = "ID = " + rows[rows.Count - 1]["ID"];
-                return DataSet.Tables[0].Select(string.IsNullOrEmpty(filter) ? newest : newest + " AND (" + filter + ")").Length > 0;
-            }
-        }
     }
 }

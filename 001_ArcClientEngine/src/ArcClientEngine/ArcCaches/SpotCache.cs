@@ -58,6 +58,22 @@ namespace ArcClientEngine.ArcCaches
         }
 
         /// <summary>
+        /// Whether the newest row passes the row filter (already built by the caller); an empty
+        /// filter passes every row, an empty cache none.
+        /// </summary>
+        internal bool Ⴓ(string filter)
+        {
+            lock (Sync)
+            {
+                var rows = DataSet.Tables[0].Rows;
+                if (rows.Count == 0)
+                    return false;
+                string newest = "ID = " + rows[rows.Count - 1]["ID"];
+                return DataSet.Tables[0].Select(string.IsNullOrEmpty(filter) ? newest : newest + " AND (" + filter + ")").Length > 0;
+            }
+        }
+
+        /// <summary>
         /// True when the table can apply the row filter built from the filter text.
         /// </summary>
         public bool IsValidFilter(string filterText)

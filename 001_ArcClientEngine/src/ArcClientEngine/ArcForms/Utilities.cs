@@ -101,6 +101,8 @@ namespace ArcClientEngine.ArcForms
                     Log.Error("Filter cannot be applied: " + filter);
             }
             grid.DataSource = bindings;
+            // Mono leaves the scroll bars of a grid scrolled while hidden where they were laid out.
+            grid.VisibleChanged += (s, e) => grid.PerformLayout();
             return bindings;
         }
 
@@ -152,7 +154,8 @@ namespace ArcClientEngine.ArcForms
         {
             if (grid.RowCount <= 0)
                 return;
-            grid.FirstDisplayedScrollingRowIndex = grid.RowCount - 1;
+            // Mono moves the view only for a new current cell, not for FirstDisplayedScrollingRowIndex.
+            grid.CurrentCell = grid[grid.FirstDisplayedScrollingColumnIndex, grid.RowCount - 1];
             grid.ClearSelection();
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Reflection;
 using Alerts;
 using ArcClientEngine.ArcObjs;
@@ -93,21 +92,10 @@ namespace ArcClientEngine.ArcIo
                 case "DX":
                     return objMgr.Caches.Dx.Ⴓ(session.DxFilter);
                 case "ANN":
-                    return NewestRowPasses(objMgr.Caches.Ann.DataSet, session.AnnFilter);
+                    return objMgr.Caches.Ann.Ⴓ(session.AnnFilter);
                 default:
-                    return NewestRowPasses(objMgr.Caches.Wx.DataSet, session.WxFilter);
+                    return objMgr.Caches.Wx.Ⴓ(session.WxFilter);
             }
-        }
-
-        /// <summary>
-        /// True when the last row added to the cache's table passes the row filter.
-        /// </summary>
-        private static bool NewestRowPasses(DataSet data, string filter)
-        {
-            DataTable table = data.Tables[0];
-            DataTable newest = table.Clone();
-            newest.ImportRow(table.Rows[table.Rows.Count - 1]);
-            return newest.Select(filter).Length > 0;
         }
 
         private SessionHandler[] Snapshot()

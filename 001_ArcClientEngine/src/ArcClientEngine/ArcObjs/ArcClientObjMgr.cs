@@ -50,7 +50,7 @@ namespace ArcClientEngine.ArcObjs
             Instance = this;
             cfgPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "ClientCfg.xml");
             Cfg = ClientCfg.Load(cfgPath);
-            Caches = new CacheManager(this);
+            Caches = new CacheManager();
             commandHandler = new CommandHandler(this);
             Mailer = new AlertMailer(this);
             Mailer.ApplyEmailFilter();

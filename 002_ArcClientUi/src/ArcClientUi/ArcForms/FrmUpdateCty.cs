@@ -16,15 +16,17 @@ namespace ArcClientUi.ArcForms
          }
 
          /// <summary>
-         /// Downloads the URL into the program folder's cty.dat and re-reads the country caches; a
-         /// failure is shown on the form and leaves the file and the caches as they were.
+         /// Downloads the URL into the program folder's cty.dat, copies it to the country lookup's own
+         /// copy and re-reads the country caches; a failure is shown on the form and leaves the files
+         /// and the caches as they were.
          /// </summary>
          private void downloadButton_Click(object sender, System.EventArgs e)
          {
-            string folder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            string file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "cty.dat");
             try
             {
-               new ArcShared.ArcUtils.DownloadUrl2().DownloadToFile(this.holder.label, System.IO.Path.Combine(folder, "cty.dat"), string.Empty);
+               new ArcShared.ArcUtils.DownloadUrl2().DownloadToFile(this.holder.label, file, string.Empty);
+               System.IO.File.Copy(file, ArcClientEngine.ArcCaches.CtyCache.FilePath, true);
             }
             catch (System.Exception ex)
             {

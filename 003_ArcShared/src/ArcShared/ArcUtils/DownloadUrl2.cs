@@ -18,7 +18,7 @@ namespace ArcShared.ArcUtils
         /// <summary>
         /// The bytes go to filePath + ".part" and replace filePath only when all have arrived, so a
         /// failed download leaves filePath as it was; the failure (WebException, IOException) is
-        /// thrown to the caller. A non-empty userAgent is sent with the request.
+        /// thrown to the caller.
         /// </summary>
         public void DownloadToFile(string url, string filePath, string userAgent)
         {
@@ -26,9 +26,6 @@ namespace ArcShared.ArcUtils
             Progress = 0;
             string partPath = filePath + ".part";
             var request = WebRequest.Create(url);
-            var http = request as HttpWebRequest;
-            if (http != null && userAgent.Length > 0)
-                http.UserAgent = userAgent;
             try
             {
                 using (var response = request.GetResponse())
