@@ -221,8 +221,7 @@ namespace ArcClientEngine.ArcForms
             }
             // Scrolling to the last row keeps the newest spot in view. An empty grid returns early
             // because index -1 would throw.
-            // Mono moves the view only for a new current cell, not for FirstDisplayedScrollingRowIndex.
-            this.DataGrid.CurrentCell = this.DataGrid[this.DataGrid.FirstDisplayedScrollingColumnIndex, this.DataGrid.RowCount - 1];
+            Utilities.ScrollToLast(this.DataGrid);
             HighlightCfg.ClearGridSelection<DataGridView>(this.DataGrid, 'Ϫ', 970);
             this.DataGrid.Rows[this.DataGrid.RowCount - 1].Selected = true;
             this.DataGrid.ClearSelection();
