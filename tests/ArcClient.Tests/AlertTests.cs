@@ -40,10 +40,11 @@ namespace ArcClient.Tests
             repo.Root.AddAppender(Log);
             repo.Configured = true;
             // Announce All plays "<program folder>1414817479" + each character + "1697221052" and
-            // four more files of hidden names; a missing one ends the program from its thread.
+            // four more files of hidden names ('.' among them); a missing one is logged.
             string dir = TestHost.ProgramFolder + "1414817479";
-            foreach (string name in "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789,-".Select(c => c + "1697221052").Concat(new[] { "650259694", "1134378677", "1134378656", "1134378654" }))
+            foreach (string name in "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789-".Select(c => c + "1697221052").Concat(new[] { "650259694", "1134378677", "1134378656", "1134378654" }))
                 File.WriteAllBytes(dir + name, Wav());
+            File.Delete(dir + ",1697221052");
         }
 
         public AlertTests()
@@ -118,6 +119,20 @@ namespace ArcClient.Tests
             Assert.True(TestHost.Field<Thread>(main.ObjMgr.Io.Multimedia, "_doSound").Join(10000));
             Assert.Equal("K1ABC", Request().Spot.DxCall);
             Assert.Empty(Errors("1134378636"));
+
+            // On a comma-decimal system 14025.5 is still read with the '.' file (there is no ','
+            // file); a character without a file is logged, and the program goes on.
+            foreach (string call in new[] { "K2ABC", "K3AB#" })
+            {
+                Request().Timestamp = DateTime.MinValue;
+                Feed(Spot(call, 20).Replace("^14025^", "^14025.5^"));
+                Assert.True(TestHost.Field<Thread>(main.ObjMgr.Io.Multimedia, "_doSound").Join(10000));
+                var announce = new Thread(() => typeof(ArcClientEngine.ArcIo.MultimediaIo).GetMethod("AnnounceSpot", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(main.ObjMgr.Io.Multimedia, null)) { CurrentCulture = new System.Globalization.CultureInfo("de-DE") };
+                announce.Start();
+                Assert.True(announce.Join(10000));
+            }
+            Assert.Equal(2, Errors("1134378636").Length);
         }
 
         [Fact]

@@ -192,6 +192,10 @@ namespace ArcClient.Tests
                 Assert.Equal("150", grid.Rows.Cast<DataGridViewRow>().Single().Cells["SFI"].Value);
                 manager["SFI"].FilterText = "";
                 Assert.Equal(2, grid.Rows.Count);
+                // Closing the window stores its columns, one entry each, in the settings.
+                int columns = grid.Columns.Count;
+                w.Close();
+                Assert.Equal(columns, main.ObjMgr.Cfg.WwvGridState.Count);
             }
         }
 

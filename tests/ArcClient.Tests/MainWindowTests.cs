@@ -43,9 +43,12 @@ namespace ArcClient.Tests
                 Assert.True(panel.Documents.Count() > 1);
 
                 File.Delete(cfg);
+                int columns = ((ArcClientEngine.ArcForms.DxWindow)panel.Documents.First()).DataGrid.Columns.Count;
                 TestHost.Leaves(menu).First(i => i.Text == "E&xit").PerformClick();
                 Assert.True(main.Form.IsDisposed || !main.Form.Visible);
                 Assert.True(File.Exists(cfg));
+                // Exit stores the DX window's columns, one entry each, in the settings file.
+                Assert.Equal(columns, ArcClientEngine.ArcCfg.ClientCfg.Load(cfg).DxGridState.Count);
             }
             File.Delete(cfg);
         }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ArcClientEngine.ArcCaches;
 using ArcClientEngine.ArcCfg;
@@ -70,9 +72,25 @@ namespace ArcClient.Tests
                 {
                     Assert.Equal(bounds, main.Form.Bounds);
                     var shown = new List<string>();
-                    Settings(main, f => shown.AddRange(new[] { Control(f, "NameBox").Text, Control(f, "tbLatitude").Text,
-                        Control(f, "tbLongitude").Text, ((CheckBox)Control(f, "EnableCheck")).Checked.ToString() }));
-                    Assert.Equal(new[] { "DL1ABC", "50.1", "8.7", "True" }, shown);
+                    // On a comma-decimal system OK keeps the numbers that the dialog shows.
+                    var culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    try
+                    {
+                        Settings(main, f =>
+                        {
+                            shown.AddRange(new[] { Control(f, "NameBox").Text, Control(f, "tbLatitude").Text,
+                                Control(f, "tbLongitude").Text, ((CheckBox)Control(f, "EnableCheck")).Checked.ToString() });
+                            ((Button)Control(f, "bOk")).PerformClick();
+                            shown.Add(Control(f, "StatusLabel").Text);
+                        });
+                    }
+                    finally
+                    {
+                        Thread.CurrentThread.CurrentCulture = culture;
+                    }
+                    Assert.Equal(new[] { "DL1ABC", "50.1", "8.7", "True", "" }, shown);
+                    Assert.Equal(new[] { 50.1f, 8.7f }, new[] { main.ObjMgr.Cfg.Info.Latitude, main.ObjMgr.Cfg.Info.Longitude });
                 }
             }
         }
@@ -127,6 +145,18 @@ namespace ArcClient.Tests
                     .Invoke(cache, new object[] { "W6(3)[6]<34.05/118.25>{oc}~8.0~", us });
                 Assert.Equal(new object[] { (byte)3, (byte)6, 34.05f, 118.25f, "OC", "8.0", (byte)5 },
                     new object[] { w6.CqZone, w6.ItuZone, w6.Latitude, w6.Longitude, w6.Continent, w6.TimeOffset, us.CqZone });
+            }
+
+            // The heading cache reads on past a blank line, and its group tables hold the entries
+            // that UpdateHeadingRange updates.
+            using (Keep(CtyDat))
+            {
+                string group = "Group:  01:  02:  GROUP_EXACT:  10.00:  -20.00:  0.0:".PadRight(69) + "TG:";
+                File.WriteAllText(CtyDat, group + "\n    TG;\n\n" + File.ReadAllText(CtyDat));
+                var headings = new CtyHdgDistCache();
+                headings.UpdateHeadingRange(51.5, -0.13);
+                Assert.Equal(7, TestHost.Field<TelnetServerCfg.ConnectionState>(headings, "tServerCfg").NeedCtyCache.Count);
+                Assert.InRange(headings.ExactPrefixes["TG:"].Dist, 4000f, 6000f);
             }
 
             // London to New York: about 5570 km, first heading about 288 degrees.

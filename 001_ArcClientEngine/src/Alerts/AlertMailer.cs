@@ -48,7 +48,9 @@ namespace Alerts
         MailMessage message = new MailMessage(this.context.Ⴓ.Cfg.DxEmail.MailFrom, this.context.Ⴓ.Cfg.DxEmail.MailTo, WxFilters.DecodeString(4, typeof (ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCfg.HighlightSettings), 1134377849), body);
         SmtpClient client = new SmtpClient(this.context.Ⴓ.Cfg.DxEmail.MailServer, this.context.Ⴓ.Cfg.DxEmail.MailPort);
         ReportHelpers.SetUseDefaultCredentials<SmtpClient>(client, true, 567, 534);
-        HighlightItuZoneCfg.Ⴄ<MailMessage, SmtpClient>(client, message, 499, 468);
+        using (message)
+        using (client)
+          HighlightItuZoneCfg.Ⴄ<MailMessage, SmtpClient>(client, message, 499, 468);
       }
       catch (Exception ex)
       {

@@ -198,9 +198,8 @@ namespace ArcClientUi {
 
             // Save Out the grid states as needed
             foreach (IDockContent idock in this.Panel.Documents) {
-                // Only documents whose tab text equals DESK are cast to DxWindow and have their
-                // grid state saved.
-                if (idock.DockHandler.TabText == ClientUiStrings.DESK) {
+                // Only the DX windows have their grid state saved (their tab text follows the filter).
+                if (idock is DxWindow) {
                     ((DxWindow)idock).SaveGridState();
                 }
             }
@@ -227,10 +226,10 @@ namespace ArcClientUi {
         /// Finds the dx window among the documents of the dock panel.
         /// </summary>
         private DxWindow GetDxWindow() {
-            // Windows are matched by tab text, and the first match in dock order wins, so with
+            // Windows are matched by type, and the first match in dock order wins, so with
             // several DX windows only one of them is returned.
             foreach (IDockContent content in this.Panel.Documents) {
-                if (content.DockHandler.TabText == ClientUiStrings.DX_WINDOW) {
+                if (content is DxWindow) {
                     return (DxWindow)content;
                 }
             }

@@ -3,10 +3,6 @@ namespace ArcClientUi {
     /// Texts, file names and addresses used by the main window.
     /// </summary>
     internal static class ClientUiStrings {
-        /// <summary>Tab text of a DX window whose grid state is saved at exit.</summary>
-        internal const string DESK = "DX Desk";
-        /// <summary>Tab text by which the main window finds its DX window.</summary>
-        internal const string DX_WINDOW = "DX Window";
         /// <summary>The call while none has been set (the connect check treats empty as no call).</summary>
         internal const string NO_CALL = "";
         /// <summary>Program that opens the help site's pages.</summary>

@@ -71,9 +71,9 @@ namespace ArcClientEngine.ArcCaches
                             {
                                 // A line whose second character is not a space starts a new
                                 // entity, so the lines collected so far are parsed first. Indented
-                                // continuation lines stay in the same block. An empty line throws
-                                // here, and the catch below then stops the whole load.
-                                if (str[1] != ' ')
+                                // continuation lines stay in the same block, and so does a line
+                                // shorter than two characters, such as a blank line.
+                                if (str.Length > 1 && str[1] != ' ')
                                 {
                                     if (listCty.Count > 0)
                                     {
@@ -112,9 +112,9 @@ namespace ArcClientEngine.ArcCaches
             }
 
             CtyInfo cty = new CtyInfo(lines[0]);
-            // This stores a second CtyInfo built from the same line, so the object kept in the
-            // group tables is not the one in NeedCtyCache. A repeated prefix throws from Add.
-            tServerCfg.NeedCtyCache.Add(prefix, new CtyInfo(lines[0]));
+            // The group tables hold the same object as NeedCtyCache, so UpdateHeadingRange reaches
+            // both. A repeated prefix throws from Add.
+            tServerCfg.NeedCtyCache.Add(prefix, cty);
 
             // The group is read from the Continent field. A null value leaves the entry only in
             // NeedCtyCache, and a value matching no group does the same.

@@ -107,9 +107,9 @@ namespace ArcClientEngine.ArcCaches
       catch ( Exception ex )
       {
         dm.Error( ex.Message );
+        return false;
       }
-      // Always returns true, even when building or adding the row threw and only the message was
-      // logged, so callers cannot use the result to detect a failed add.
+      // False only when building or adding the row threw; the message is logged.
       return true;
     }
 
@@ -125,8 +125,9 @@ namespace ArcClientEngine.ArcCaches
 
       filterExp = Utility.BuildTableFilter(filter, SqlFilterType.filterNone );
 
-      // Select runs without taking the lock, so it is not serialized against AddSpot.
-      return DataSet.Tables[ 0 ].Select( filterExp );
+      // Select takes the lock that AddSpot holds, so it never reads the table mid-add.
+      lock ( m_syncHandle )
+        return DataSet.Tables[ 0 ].Select( filterExp );
     }
   }
 }

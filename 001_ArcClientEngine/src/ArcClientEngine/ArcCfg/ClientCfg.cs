@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -56,6 +57,12 @@ namespace ArcClientEngine.ArcCfg
 
         [Description("Local telnet server")]
         public TelnetServerCfg TelnetServer { get; set; }
+
+        [Description("DX window columns, stored when a DX window closes")]
+        public StringCollection DxGridState { get; set; }
+
+        [Description("WWV window columns, stored when the WWV window closes")]
+        public StringCollection WwvGridState { get; set; }
 
         public ClientCfg()
         {

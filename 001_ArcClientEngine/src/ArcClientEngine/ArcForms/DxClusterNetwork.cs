@@ -107,13 +107,13 @@ namespace ArcClientEngine.ArcForms
 				// Only constructed, not kept; any work it does happens inside its constructor.
 				new ArcWebService(this.context.ObjectManager);
 				this.treeView.Refresh();
-				// Not reached on an exception, so the wait cursor stays after a failure, which is
-				// only logged.
+				// The catch below resets the cursor too; a failure is only logged.
 				this.Cursor = Cursors.Default;
 			}
 			catch (Exception ex)
 			{
 				Log.Error(ex.Message);
+				this.Cursor = Cursors.Default;
 			}
 		}
 

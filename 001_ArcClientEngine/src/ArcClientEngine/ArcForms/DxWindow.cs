@@ -185,6 +185,8 @@ namespace ArcClientEngine.ArcForms
                     HighlightCfg.IsBandVisible<DataGridViewBand>(column, 976, 'Ϥ'),
                     num++));
             }
+            // Kept in the settings, which are written to the settings file at exit.
+            this.myArriveSummary.ObjectManager.Cfg.DxGridState = col;
         }
 
         /// <summary>

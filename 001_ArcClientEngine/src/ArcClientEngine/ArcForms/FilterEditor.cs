@@ -211,11 +211,11 @@ namespace ArcClientEngine.ArcForms
 
                 case FilterType.Annotation:
                     str = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.ANNOUNCE);
-                    return this.objMgr.Caches.Ann.IsValidFilter(dialogControls.valueTextBox.Text);
+                    return this.objMgr.Caches.Ann.IsValidFilter(str);
 
                 case FilterType.Wildcard:
                     str = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.ANNOUNCE);
-                    return this.objMgr.Caches.Wx.IsValidFilter(dialogControls.valueTextBox.Text);
+                    return this.objMgr.Caches.Wx.IsValidFilter(str);
             }
             // A filter type not handled above counts as invalid, so OK leaves the dialog open.
             return false;

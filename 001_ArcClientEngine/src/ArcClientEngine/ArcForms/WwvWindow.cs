@@ -120,7 +120,7 @@ namespace ArcClientEngine.ArcForms {
             mouseUpColumn.Width = 75;
             mouseUpColumn.ToolTipText = UserInfo.DecodeString(null, 650258527, 6, null);
 
-            for (int z = 0; z < WwvGrid.Columns.Count - 1; z++)
+            for (int z = 0; z < WwvGrid.Columns.Count; z++)
             {
                 WwvGrid.Columns[z].SortMode = DataGridViewColumnSortMode.Programmatic;
             }
@@ -175,6 +175,8 @@ namespace ArcClientEngine.ArcForms {
                     col.Visible,
                     count++));
             }
+            // Kept in the settings, which are written to the settings file at exit.
+            Omr.Om.Cfg.WwvGridState = writer;
         }
 
         /// <summary>

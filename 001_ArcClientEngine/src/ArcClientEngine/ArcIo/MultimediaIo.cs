@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Media;
 using System.Reflection;
@@ -114,14 +115,23 @@ namespace ArcClientEngine.ArcIo
         /// </summary>
         void AnnounceSpot()
         {
-            AnnounceText(ConfigWatcher.ReadSpotField<DxSpot>(_data.Spot, 171, 157));
-            PlaySound(_dir + UserInfo.Ⴀ(null, 650259694, 5, null));
+            // An exception here would end the program from this thread: a missing file is logged.
+            try
+            {
+                AnnounceText(ConfigWatcher.ReadSpotField<DxSpot>(_data.Spot, 171, 157));
+                PlaySound(_dir + UserInfo.Ⴀ(null, 650259694, 5, null));
 
-            float frequency = ClientCfg.ႷႭ<DxSpot>(_data.Spot, 'ʹ', 686);
-            // The float is spoken via its current-culture string, one character at a time.
-            AnnounceText(frequency.ToString());
+                float frequency = ClientCfg.ႷႭ<DxSpot>(_data.Spot, 'ʹ', 686);
+                // The float is spoken via its invariant string ('.' has its own file), one
+                // character at a time.
+                AnnounceText(frequency.ToString(CultureInfo.InvariantCulture));
 
-            PlaySound(_dir + WxFilters.DecodeString(3, typeof(DelegateInvoker), 1134378677));
+                PlaySound(_dir + WxFilters.DecodeString(3, typeof(DelegateInvoker), 1134378677));
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex.Message);
+            }
         }
 
         void AnnounceText(string text)

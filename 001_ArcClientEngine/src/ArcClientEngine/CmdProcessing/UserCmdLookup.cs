@@ -160,7 +160,9 @@ namespace ArcClientEngine.CmdProcessing
                 if (!tagFound && char.IsLower(tagChar))
                 {
                     tagFound = true;
-                    tags.Add(tagPart.ToLower());
+                    // A word that starts in lowercase has no empty form.
+                    if (tagPart.Length > 0)
+                        tags.Add(tagPart.ToLower());
                 }
 
                 tagPart += tagChar;

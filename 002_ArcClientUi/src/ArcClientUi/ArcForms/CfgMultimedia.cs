@@ -89,6 +89,7 @@ namespace ArcClientUi.ArcForms
                 // stored but will not be found there.
                 audioPath_textbox.Text = dlg.SafeFileName;
             }
+            dlg.Dispose();
         }
 
         // Cancel Button pressed
@@ -125,6 +126,7 @@ namespace ArcClientUi.ArcForms
                 // PlaySync blocks the UI thread until the sound ends, so the dialog cannot be used
                 // during the preview.
                 player.PlaySync();
+                player.Dispose();
             }
             catch (Exception exception)
             {

@@ -53,10 +53,10 @@ namespace ArcClientUi.ArcForms
             // fill in stuffs
             StatusLabel.Text = string.Empty;
             NameBox.Text = _arcObjMgr.Cfg.CallSign;
-            // Shown with the current culture but read back with InvariantCulture, so on a
-            // comma-decimal system 51.5 appears as "51,5".
-            tbLatitude.Text = _arcObjMgr.Cfg.Info.Latitude.ToString();
-            tbLongitude.Text = _arcObjMgr.Cfg.Info.Longitude.ToString();
+            // Shown with InvariantCulture as they are read back, so 51.5 stays "51.5" on a
+            // comma-decimal system.
+            tbLatitude.Text = _arcObjMgr.Cfg.Info.Latitude.ToString(CultureInfo.InvariantCulture);
+            tbLongitude.Text = _arcObjMgr.Cfg.Info.Longitude.ToString(CultureInfo.InvariantCulture);
 
             EnableCheck.Checked = _arcObjMgr.Cfg.AutoUpdateConnects;
         }

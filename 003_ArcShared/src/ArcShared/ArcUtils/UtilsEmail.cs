@@ -45,7 +45,9 @@ namespace ArcShared.ArcUtils
             // assigned.
             smtp.UseDefaultCredentials = false;
             smtp.Credentials = cred;
-            smtp.Send(email);
+            using (email)
+            using (smtp)
+                smtp.Send(email);
         }
 
         /// <summary>

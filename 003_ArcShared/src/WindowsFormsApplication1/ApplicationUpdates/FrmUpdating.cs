@@ -59,6 +59,8 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 			this.timer = new System.Windows.Forms.Timer();
 			this.timer.Interval = 1000;
 			this.timer.Tick += new EventHandler(this.Timer_Tick);
+			// A closed dialog is not disposed, so the timer is released when the form closes.
+			this.FormClosed += (s, e) => this.timer.Dispose();
 		}
 
 		private void DownloadAndExtract() {
@@ -207,8 +209,8 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 				this.btnCancel.Text = "button1";
 			}
 			if (this.downloader.Length > 0L) {
-				double num1 = (double) (this.downloader.Length / 1000000L);
-				double num2 = (double) (this.downloader.Progress / 1000000L);
+				double num1 = (double) this.downloader.Length / 1000000L;
+				double num2 = (double) this.downloader.Progress / 1000000L;
 				double num3 = (double) (this.downloader.Progress * 100L / this.downloader.Length);
 				this.lblStatus.Text = "Downloaded " + num2.ToString("0.00") + " MB out of " + num1.ToString("0.00") + " MB";
 				this.Text = "Downloading update: " + num3.ToString("0") + "% complete" + this.AppName;
@@ -219,9 +221,7 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 		}
 
 		protected override void Dispose(bool disposing) {
-			if (!disposing)
-				return;
-			if (this.components != null)
+			if (disposing && this.components != null)
 				this.components.Dispose();
 			base.Dispose(disposing);
 		}
