@@ -121,18 +121,20 @@ namespace ArcClient.Tests
             Assert.Empty(Errors("1134378636"));
 
             // On a comma-decimal system 14025.5 is still read with the '.' file (there is no ','
-            // file); a character without a file is logged, and the program goes on.
-            foreach (string call in new[] { "K2ABC", "K3AB#" })
-            {
-                Request().Timestamp = DateTime.MinValue;
-                Feed(Spot(call, 20).Replace("^14025^", "^14025.5^"));
-                Assert.True(TestHost.Field<Thread>(main.ObjMgr.Io.Multimedia, "_doSound").Join(10000));
-                var announce = new Thread(() => typeof(ArcClientEngine.ArcIo.MultimediaIo).GetMethod("AnnounceSpot", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(main.ObjMgr.Io.Multimedia, null)) { CurrentCulture = new System.Globalization.CultureInfo("de-DE") };
-                announce.Start();
-                Assert.True(announce.Join(10000));
-            }
-            Assert.Equal(2, Errors("1134378636").Length);
+            // file). Mono gives the announce thread its creator's culture, so it is run on its own.
+            Request().Timestamp = DateTime.MinValue;
+            Feed(Spot("K2ABC", 20).Replace("^14025^", "^14025.5^"));
+            Assert.True(TestHost.Field<Thread>(main.ObjMgr.Io.Multimedia, "_doSound").Join(10000));
+            var announce = new Thread(() => typeof(ArcClientEngine.ArcIo.MultimediaIo).GetMethod("AnnounceSpot", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(main.ObjMgr.Io.Multimedia, null)) { CurrentCulture = new System.Globalization.CultureInfo("de-DE") };
+            announce.Start();
+            Assert.True(announce.Join(10000));
+            Assert.Empty(Errors("1134378636"));
+            // A character without a file is logged, and the program goes on.
+            Request().Timestamp = DateTime.MinValue;
+            Feed(Spot("K3AB#", 20));
+            Assert.True(TestHost.Field<Thread>(main.ObjMgr.Io.Multimedia, "_doSound").Join(10000));
+            Assert.Single(Errors("1134378636"));
         }
 
         [Fact]
