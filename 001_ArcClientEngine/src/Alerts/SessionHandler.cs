@@ -149,7 +149,7 @@ namespace Alerts
 				Assembly assembly = ArcClientEngine.ArcCfg.UserInfo.GetEntryAssembly(266, 306) as Assembly;
 				string path = ArcClientEngine.ArcCfg.FilterCfg.JoinText<string, string>(ArcClientEngine.ArcCfg.Filters.DxFilters.FormatText<string>(ArcClientEngine.ArcCfg.Filters.DxFilters.GetAssemblyLocation<Assembly>(assembly, 'i', 99), 835, 792), fileName, 'Ú', 192);
 				FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-				StreamReader reader = new StreamReader(stream);
+				using StreamReader reader = new StreamReader(stream);
 				string line = ArcClientEngine.ArcCaches.DxSpotRates.ReadLine<TextReader>(reader, 851, 877);
 				while (line != null)
 				{

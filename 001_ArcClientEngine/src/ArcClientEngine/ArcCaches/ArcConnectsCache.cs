@@ -48,7 +48,7 @@ namespace ArcClientEngine.ArcCaches
 					Assembly assembly = UserInfo.ႠႠ(285, 293) as Assembly;
 					string path = FilterCfg.JoinText<string, string>(DxFilters.FormatText<string>(DxFilters.GetAssemblyLocation<Assembly>(assembly, '\u0379', 883), 360, 307), HighlightCtyCfg.DecodeString(typeof(TelnetServerCfg), 1414816021, 2), '\u0087', 157);
 					FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-					StreamReader reader = new StreamReader(stream);
+					using StreamReader reader = new StreamReader(stream);
 					string line = DxSpotRates.ႠႳ<TextReader>(reader, 218, 228);
 					// Skips lines that fail the hash and prefix checks and parses the rest, one
 					// connection per line.
@@ -61,7 +61,6 @@ namespace ArcClientEngine.ArcCaches
 						}
 						line = reader.ReadLine();
 					}
-					// Skipped on an exception, so the reader and stream stay open in that case.
 					reader.Close();
 					timer.Stop();
 					result = true;

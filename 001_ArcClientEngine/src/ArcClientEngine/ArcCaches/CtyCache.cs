@@ -63,7 +63,7 @@ namespace ArcClientEngine.ArcCaches
           // open a file for reading
           var fileObject = new FileStream(s, FileMode.Open, FileAccess.Read);
           // create a reader with the file object
-          var reader = new StreamReader(fileObject);
+          using var reader = new StreamReader(fileObject);
           string line;
           // read a line of text from the file
           while(( line = reader.ReadLine() ) != null) 

@@ -42,7 +42,8 @@ namespace ArcClientEngine.ArcCaches
         /// <summary>
         /// Read the cty.dat file from disk into the lookup dictionary
         /// </summary>
-        public void Init()
+        /// <returns>false when the file could not be read whole (the error is logged)</returns>
+        public bool Init()
         {
             lock (Lock)
             {
@@ -91,10 +92,12 @@ namespace ArcClientEngine.ArcCaches
                     timer.Stop();
 
                     Log.Info(timer + " - " + tServerCfg.NeedCtyCache.Count + " countries loaded");
+                    return true;
                 }
                 catch (Exception ex)
                 {
                     Log.Error(ex.Message);
+                    return false;
                 }
             }
         }

@@ -69,7 +69,7 @@ namespace ArcClientEngine.ArcCaches
 
                     // The file path is fixed relative to the executing assembly's folder, not the
                     // working directory.
-                    var sr = new StreamReader(new FileStream(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
+                    using var sr = new StreamReader(new FileStream(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
                                                              @"\DATA\SOURCE.DX", FileMode.Open, FileAccess.Read));
                     String line;
                     while ((line = sr.ReadLine()) != null)
@@ -79,8 +79,6 @@ namespace ArcClientEngine.ArcCaches
                             ProcessLine(line);
                         }
                     }
-                    // Close is skipped if ReadLine or ProcessLine throws, leaving the stream to
-                    // the finalizer.
                     sr.Close();
                     executeToUpdateCache.Stop();
                     Log.Info(executeToUpdateCache +

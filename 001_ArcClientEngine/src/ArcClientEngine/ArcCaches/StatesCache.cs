@@ -46,7 +46,7 @@ namespace ArcClientEngine.ArcCaches
                     var assembly = Assembly.GetExecutingAssembly();
                     var path = Path.GetDirectoryName(assembly.Location) + HighlightCtyCfg.DecodeString(typeof(StatesHighlightCfg), 1414817291, 3);
                     var stateStream = new FileStream(path, FileMode.Open, FileAccess.Read);
-                    var sr = new StreamReader(stateStream);
+                    using var sr = new StreamReader(stateStream);
                     var str = sr.ReadLine();
                     while (str != null) 
                     {

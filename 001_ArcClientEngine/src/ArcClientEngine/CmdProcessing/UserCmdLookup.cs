@@ -69,9 +69,10 @@ namespace ArcClientEngine.CmdProcessing
 
             foreach (string cmd in cmdTagList)
             {
-                // Hashtable.Add throws on a duplicate key, so two definitions sharing an
-                // abbreviation stop the build here.
-                m_CommandLookup.Add( cmd, userCmdCfg );
+                // A form that an earlier definition already holds stays with it, so two
+                // definitions sharing an abbreviation do not stop the build here.
+                if (!m_CommandLookup.ContainsKey(cmd))
+                    m_CommandLookup.Add( cmd, userCmdCfg );
             }
         }
 
@@ -89,7 +90,8 @@ namespace ArcClientEngine.CmdProcessing
             {
                 foreach (string cmd2 in secCmdTagList)
                 {
-                    m_CommandLookup.Add(cmd + " " + cmd2, userCmdCfg);
+                    if (!m_CommandLookup.ContainsKey(cmd + " " + cmd2))
+                        m_CommandLookup.Add(cmd + " " + cmd2, userCmdCfg);
                 }
             }
         }
@@ -110,7 +112,8 @@ namespace ArcClientEngine.CmdProcessing
                 {
                     foreach (string cmd3 in thirdCmdTagList)
                     {
-                        m_CommandLookup.Add(cmd + " " + cmd2 + " " + cmd3, userCmdCfg);
+                        if (!m_CommandLookup.ContainsKey(cmd + " " + cmd2 + " " + cmd3))
+                            m_CommandLookup.Add(cmd + " " + cmd2 + " " + cmd3, userCmdCfg);
                     }
                 }
             }
@@ -137,8 +140,9 @@ namespace ArcClientEngine.CmdProcessing
                     {
                         foreach (string cmd4 in fourthCmdTagList)
                         {
-                            m_CommandLookup.Add(cmd + " " + cmd2 + " " + cmd3
-                                + " " + cmd4, userCmdCfg);
+                            if (!m_CommandLookup.ContainsKey(cmd + " " + cmd2 + " " + cmd3 + " " + cmd4))
+                                m_CommandLookup.Add(cmd + " " + cmd2 + " " + cmd3
+                                    + " " + cmd4, userCmdCfg);
                         }
                     }
                 }

@@ -17,8 +17,9 @@ namespace ArcClientUi.ArcForms
 
          /// <summary>
          /// Downloads the URL into the program folder's cty.dat, copies it to the country lookup's own
-         /// copy and re-reads the country caches; a failure is shown on the form and leaves the files
-         /// and the caches as they were.
+         /// copy and re-reads the country caches; a failed download is shown on the form and leaves the
+         /// files and the caches as they were; a downloaded file that the heading cache cannot read
+         /// whole is shown too.
          /// </summary>
          private void downloadButton_Click(object sender, System.EventArgs e)
          {
@@ -35,9 +36,9 @@ namespace ArcClientUi.ArcForms
             }
             var objMgr = ArcClientEngine.ArcObjs.ArcClientObjMgr.Instance;
             objMgr.Caches.CtyCache.Init();
-            objMgr.Caches.CtyHdgDist.Init();
+            bool read = objMgr.Caches.CtyHdgDist.Init();
             objMgr.Caches.CtyHdgDist.UpdateHeadingRange(objMgr.Cfg.Info.Latitude, objMgr.Cfg.Info.Longitude);
-            this.statusLabel.Text = "Country file updated.";
+            this.statusLabel.Text = read ? "Country file updated." : "The country file could not be read whole; see the log.";
          }
 
          private void InitializeComponent()
