@@ -17,6 +17,7 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 	public class FrmUpdating : Form {
 		private DownloadUrl2 downloader;
 		private bool downloadComplete;
+		private volatile bool cancelled;
 		private string error;
 		private System.Windows.Forms.Timer timer;
 		private IContainer components;
@@ -59,8 +60,9 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 			this.timer = new System.Windows.Forms.Timer();
 			this.timer.Interval = 1000;
 			this.timer.Tick += new EventHandler(this.Timer_Tick);
-			// A closed dialog is not disposed, so the timer is released when the form closes.
-			this.FormClosed += (s, e) => this.timer.Dispose();
+			// A closed dialog is not disposed, so the timer is released when the form closes; a
+			// download that is still running is then not extracted.
+			this.FormClosed += (s, e) => { this.timer.Dispose(); this.cancelled = true; };
 		}
 
 		private void DownloadAndExtract() {
@@ -68,6 +70,10 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 			// in the status line instead.
 			try {
 				this.downloader.DownloadToFile(this.Url, this.FilePath, string.Empty);
+				if (this.cancelled) {
+					File.Delete(this.FilePath);
+					return;
+				}
 				UnZipFiles.UnZip(this.FilePath, this.WorkPath);
 				File.Delete(this.FilePath);
 				this.downloadComplete = true;
