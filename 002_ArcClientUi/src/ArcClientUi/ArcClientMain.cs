@@ -132,7 +132,7 @@ namespace ArcClientUi {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
 
             // A failure to build the object manager or bind the server list is logged as fatal and
-            // not rethrown, so the form is still shown.
+            // rethrown: the window does not run without them.
             try {
                 this.ArcClientObjMgr = new ArcClientObjMgr();
 
@@ -143,6 +143,7 @@ namespace ArcClientUi {
                 this.ServerComboBox.ComboBox.ValueMember = AC.Connected.CONNECTED_ID;
             } catch(Exception ex) {
 				log.Fatal(ex.Message);
+				throw;
 			}
 
             // From here on a change of selection in the server drop down is treated as a user
