@@ -18,7 +18,7 @@ using Xunit;
 namespace ArcClient.Tests
 {
     /// <summary>
-    /// Issue 6: multimedia dialog, Alert and Announce All, sound and e-mail alerts for the DX spots
+    /// The multimedia dialog, Alert and Announce All, sound and e-mail alerts for the DX spots
     /// of an in-test node (a TcpListener), with an in-test SMTP server.
     /// </summary>
     public class AlertTests : IDisposable
@@ -150,7 +150,7 @@ namespace ArcClient.Tests
             Assert.Equal(3, Errors("1134378636").Length);
 
             // SpotRefresher's slot 1 drops the spots first seen more than ten minutes ago.
-            var seen = TestHost.Field<System.Collections.Concurrent.ConcurrentDictionary<string, DateTime>>(main.ObjMgr.Caches.Ⴐ(), "duplicates");
+            var seen = TestHost.Field<System.Collections.Concurrent.ConcurrentDictionary<string, DateTime>>(main.ObjMgr.Caches.GetMultimediaCache(), "duplicates");
             seen["K1ABC20CW"] = DateTime.UtcNow.AddMinutes(-11);
             seen["N3DEF20CW"] = DateTime.UtcNow.AddMinutes(-9);
             var refresher = TestHost.Field<SpotRefresher>(main.ObjMgr, "spotRefresher");

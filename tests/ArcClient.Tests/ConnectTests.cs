@@ -16,7 +16,7 @@ using Xunit;
 namespace ArcClient.Tests
 {
     /// <summary>
-    /// Issue 3: server list, connect, node lines into the caches, the four windows, dropped link.
+    /// The server list, connect, node lines into the caches, the four windows, dropped link.
     /// An in-test TcpListener plays the cluster node.
     /// </summary>
     public class ConnectTests

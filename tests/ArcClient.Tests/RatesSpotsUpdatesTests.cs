@@ -56,12 +56,12 @@ namespace ArcClient.Tests
             var rates = new DxSpotRates();
             foreach (bool skimmer in new[] { false, false, true })
                 rates.Count(skimmer);
-            rates.Ⴈ();
-            rates.Ⴈ();
+            rates.CloseMinute();
+            rates.CloseMinute();
             Assert.Equal(new[] { 2, 0 }, rates.DxRates);
             Assert.Equal(new[] { 1, 0 }, rates.SkimmerRates);
             for (int i = 0; i < 60; i++)
-                rates.Ⴈ();
+                rates.CloseMinute();
             Assert.Equal(new int[60], rates.DxRates);
         }
 

@@ -17,7 +17,7 @@ using Xunit;
 namespace ArcClient.Tests
 {
     /// <summary>
-    /// Issue 5: settings, configuration and country data. CtyCache reads the sibling path
+    /// Settings, configuration and country data. CtyCache reads the sibling path
     /// program folder + "1697222559" (a hidden string); the tests put a copy of cty.dat there.
     /// </summary>
     public class SettingsTests

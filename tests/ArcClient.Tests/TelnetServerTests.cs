@@ -13,7 +13,7 @@ namespace ArcClient.Tests
 {
     /// <summary>
     /// The local telnet server as the main window starts it, driven through TcpClients on a port of
-    /// this range. Lines end with the placeholder of their hidden line end.
+    /// its own. Lines end with the placeholder of their hidden line end.
     /// </summary>
     public class TelnetServerTests : IDisposable
     {

@@ -26,12 +26,12 @@ namespace Alerts
     {
       AlertMailer alertMailer = this;
       object obj = (object) objMgr;
-      alertMailer.context.Ⴓ = obj as ArcClientObjMgr;
+      alertMailer.context.ObjectManager = obj as ArcClientObjMgr;
     }
 
     internal void ApplyEmailFilter()
     {
-      this.filter = this.context.Ⴓ.Cfg.DxEmail.Filter;
+      this.filter = this.context.ObjectManager.Cfg.DxEmail.Filter;
       this.filter = WxFilters.BuildSqlFilter<string>(this.filter, SqlFilterType.InBetween, 836, '͍');
     }
 
@@ -41,16 +41,16 @@ namespace Alerts
       {
         // The cache is checked against the filter before the enabled flag, so a disabled alert
         // still performs that check.
-        bool matched = this.context.Ⴓ.Caches.Dx.Ⴓ(this.filter);
+        bool matched = this.context.ObjectManager.Caches.Dx.NewestRowPasses(this.filter);
         // Nothing is sent unless alerts are enabled and the filter matched.
-        if (!this.context.Ⴓ.Cfg.DxEmail.DxAlertEnabled || !matched)
+        if (!this.context.ObjectManager.Cfg.DxEmail.DxAlertEnabled || !matched)
           return;
-        MailMessage message = new MailMessage(this.context.Ⴓ.Cfg.DxEmail.MailFrom, this.context.Ⴓ.Cfg.DxEmail.MailTo, WxFilters.DecodeString(4, typeof (ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCfg.HighlightSettings), 1134377849), body);
-        SmtpClient client = new SmtpClient(this.context.Ⴓ.Cfg.DxEmail.MailServer, this.context.Ⴓ.Cfg.DxEmail.MailPort);
+        MailMessage message = new MailMessage(this.context.ObjectManager.Cfg.DxEmail.MailFrom, this.context.ObjectManager.Cfg.DxEmail.MailTo, WxFilters.DecodeString(4, typeof (ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCfg.HighlightSettings), 1134377849), body);
+        SmtpClient client = new SmtpClient(this.context.ObjectManager.Cfg.DxEmail.MailServer, this.context.ObjectManager.Cfg.DxEmail.MailPort);
         ReportHelpers.SetUseDefaultCredentials<SmtpClient>(client, true, 567, 534);
         using (message)
         using (client)
-          HighlightItuZoneCfg.Ⴄ<MailMessage, SmtpClient>(client, message, 499, 468);
+          HighlightItuZoneCfg.SendMail<MailMessage, SmtpClient>(client, message, 499, 468);
       }
       catch (Exception ex)
       {
@@ -66,7 +66,7 @@ namespace Alerts
       // This registration runs before the logger is created, since it is the first step of the
       // static constructor.
       ConnectSettings.RegisterResourceResolver();
-      AlertMailer.log = DxSpotRates.ႠႥ<string>(HighlightCtyCfg.DecodeString(typeof (DxSpotRateGraph), 1414815888, 8), 846, 856);
+      AlertMailer.log = DxSpotRates.GetLogger<string>(HighlightCtyCfg.DecodeString(typeof (DxSpotRateGraph), 1414815888, 8), 846, 856);
     }
   }
 }

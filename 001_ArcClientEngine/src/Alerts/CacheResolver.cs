@@ -17,7 +17,7 @@ namespace Alerts
 		/// </summary>
 		internal CacheObject LoadObject(string name)
 		{
-			return (CacheObject)this.factoryHolder.Ⴓ.GetObject(name);
+			return (CacheObject)this.factoryHolder.Factory.GetObject(name);
 		}
 
 		internal CacheResolver()
@@ -28,62 +28,62 @@ namespace Alerts
 			resource = new FileSystemResource(ConnectSettings.LookupString(5, 'º', 1697222605));
 			// Getters return whatever the container holds for the name, so singleton or prototype
 			// lifetime comes from the XML file, not from this class.
-			this.factoryHolder.Ⴓ = new XmlObjectFactory(resource);
+			this.factoryHolder.Factory = new XmlObjectFactory(resource);
 		}
 
 		internal DxCache GetDxCache()
 		{
 			// The cast fails at run time if the XML maps this name to a type other than DxCache.
-			DxCache dxCache = (DxCache)factoryHolder.Ⴓ.GetObject(WxFilters.DecodeString(8, typeof(CtyHdgDistCache), 1134377916));
+			DxCache dxCache = (DxCache)factoryHolder.Factory.GetObject(WxFilters.DecodeString(8, typeof(CtyHdgDistCache), 1134377916));
 			return dxCache;
 		}
 
 		internal DxccCache GetDxccCache()
 		{
-			return (DxccCache)factoryHolder.Ⴓ.GetObject(ConnectSettings.LookupString(7, 'Ú', 1697222442));
+			return (DxccCache)factoryHolder.Factory.GetObject(ConnectSettings.LookupString(7, 'Ú', 1697222442));
 		}
 
 		internal BuddyCache GetBuddyCache()
 		{
-			return (BuddyCache)factoryHolder.Ⴓ.GetObject(UserInfo.Ⴀ(null, 650259082, 2, null));
+			return (BuddyCache)factoryHolder.Factory.GetObject(UserInfo.DecodeString(null, 650259082, 2, null));
 		}
 
 		internal AnnCache GetAnnCache()
 		{
-			return (AnnCache)factoryHolder.Ⴓ.GetObject(HighlightCtyCfg.DecodeString(typeof(HighlightCtyCfg), 1414815799, 7));
+			return (AnnCache)factoryHolder.Factory.GetObject(HighlightCtyCfg.DecodeString(typeof(HighlightCtyCfg), 1414815799, 7));
 		}
 
 		internal ArcConnectsCache GetArcConnectsCache()
 		{
-			return (ArcConnectsCache)factoryHolder.Ⴓ.GetObject(WxFilters.DecodeString(0, typeof(SessionHandler), 1134377892));
+			return (ArcConnectsCache)factoryHolder.Factory.GetObject(WxFilters.DecodeString(0, typeof(SessionHandler), 1134377892));
 		}
 
 		internal CtyHdgDistCache GetCtyHdgDistCache()
 		{
-			return (CtyHdgDistCache)factoryHolder.Ⴓ.GetObject(ConnectSettings.LookupString(5, 'É', 1697222430));
+			return (CtyHdgDistCache)factoryHolder.Factory.GetObject(ConnectSettings.LookupString(5, 'É', 1697222430));
 		}
 
 		internal CtyCache GetCtyCache()
 		{
-			CtyCache ctyCache = (CtyCache)factoryHolder.Ⴓ.GetObject(UserInfo.Ⴀ(null, 650259093, 8, null));
+			CtyCache ctyCache = (CtyCache)factoryHolder.Factory.GetObject(UserInfo.DecodeString(null, 650259093, 8, null));
 			return ctyCache;
 		}
 
 		internal WxCache GetWxCache()
 		{
-			WxCache wxCache = (WxCache)factoryHolder.Ⴓ.GetObject(HighlightCtyCfg.DecodeString(typeof(WwvCache), 1414815819, 8));
+			WxCache wxCache = (WxCache)factoryHolder.Factory.GetObject(HighlightCtyCfg.DecodeString(typeof(WwvCache), 1414815819, 8));
 			return wxCache;
 		}
 
 		internal WwvCache GetWwvCache()
 		{
-			WwvCache wwvCache = (WwvCache)factoryHolder.Ⴓ.GetObject(WxFilters.DecodeString(8, typeof(AnnWindow), 1134377863));
+			WwvCache wwvCache = (WwvCache)factoryHolder.Factory.GetObject(WxFilters.DecodeString(8, typeof(AnnWindow), 1134377863));
 			return wwvCache;
 		}
 
 		internal MultimediaCache GetMultimediaCache()
 		{
-			return (MultimediaCache)factoryHolder.Ⴓ.GetObject(ConnectSettings.LookupString(8, '\u001C', 1697222523));
+			return (MultimediaCache)factoryHolder.Factory.GetObject(ConnectSettings.LookupString(8, '\u001C', 1697222523));
 		}
 
 		/// <summary>

@@ -7,6 +7,6 @@ namespace Alerts
     /// </summary>
     internal sealed class ClientContext
     {
-        internal ArcClientObjMgr Ⴓ;
+        internal ArcClientObjMgr ObjectManager;
     }
 }

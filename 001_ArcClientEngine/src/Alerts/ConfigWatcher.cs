@@ -63,7 +63,7 @@ internal sealed class ConfigWatcher
 		if (fileName == null) return;
 		// Only the one expected configuration file triggers a rebuild; other files matching the
 		// filter are ignored.
-		if (!ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCtyCfg.TextEquals<string, string>(fileName, ArcClientEngine.ArcCfg.UserInfo.Ⴀ(null, 650258910, 6, null), 'ʞ', 712)) return;
+		if (!ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCtyCfg.TextEquals<string, string>(fileName, ArcClientEngine.ArcCfg.UserInfo.DecodeString(null, 650258910, 6, null), 'ʞ', 712)) return;
 		// Init must come before UpdateHeadingRange so headings and distances are rebuilt from an
 		// empty cache for the station's current latitude and longitude.
 		this.context.ObjectManager.Caches.CtyHdgDist.Init();

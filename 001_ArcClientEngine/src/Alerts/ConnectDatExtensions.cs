@@ -53,7 +53,7 @@ namespace Alerts
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal static void Ⴅ<T0, T1>(T0 control, T1 handler, int key1, char key2) where T0 : System.Windows.Forms.Control where T1 : class
+		internal static void AddClickHandler<T0, T1>(T0 control, T1 handler, int key1, char key2) where T0 : System.Windows.Forms.Control where T1 : class
 		{
 			control.Click += (System.EventHandler)(object)handler;
 		}

@@ -8,7 +8,7 @@ namespace Alerts
     internal sealed class CurveHelpers
     {
         [System.Security.SecuritySafeCritical]
-        internal static void ႷႷ<T0>(T0 treeView, int imageIndex, int key1, char key2) where T0 : TreeView
+        internal static void SetSelectedImageIndex<T0>(T0 treeView, int imageIndex, int key1, char key2) where T0 : TreeView
         {
             treeView.SelectedImageIndex = imageIndex;
         }

@@ -10,12 +10,12 @@ namespace Alerts
     {
         internal sealed class FactoryHolder
         {
-            internal IObjectFactory Ⴓ;
+            internal IObjectFactory Factory;
         }
 
         internal struct TimeState
         {
-            internal DateTime Ⴈ;
+            internal DateTime StartTime;
         }
     }
 }

@@ -11,12 +11,12 @@ namespace Alerts
     internal sealed class LayoutHelper
     {
         /// <summary>
-        /// Trims a typed callsign (keys XOR 16, the trim branch of Ⴍ).
+        /// Trims a typed callsign (keys XOR 16, the trim branch of TrimOrUpper).
         /// </summary>
         [System.Security.SecuritySafeCritical]
         internal static string NormalizeInput<T0>(T0 text, char key1, int key2) where T0 : class
         {
-            return Ⴍ(text, key1, key2);
+            return TrimOrUpper(text, key1, key2);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace Alerts
         }
 
         [System.Security.SecuritySafeCritical]
-        internal static string Ⴍ<T0>(T0 text, char key1, int key2) where T0 : class
+        internal static string TrimOrUpper<T0>(T0 text, char key1, int key2) where T0 : class
         {
             // key2 XOR key1 less 16: 0 trims (connects file fields), 1 upper-cases (a clicked call
             // or filter line); any other pair returns null.
@@ -48,18 +48,18 @@ namespace Alerts
         /// Parses a port number; text that is not a number throws FormatException.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static int Ⴐ<T0>(T0 text, char key1, char key2) where T0 : class
+        internal static int ParseInt<T0>(T0 text, char key1, char key2) where T0 : class
         {
             return int.Parse((string)(object)text);
         }
 
         [System.Security.SecuritySafeCritical]
-        internal static void Ⴗ<T0>(T0 control, Size size, int key1, char key2) where T0 : Control
+        internal static void SetSize<T0>(T0 control, Size size, int key1, char key2) where T0 : Control
         {
             control.Size = size;
         }
 
         // Type token only: a hidden-string call passes it as its type argument.
-        internal sealed class ႥႰ { }
+        internal sealed class DxGridNameToken { }
     }
 }

@@ -17,7 +17,7 @@ namespace Alerts
 
         internal SpotRefresher(ArcClientObjMgr arcClientObjMgr)
         {
-            this.timeState.Ⴈ = DateTime.UtcNow;
+            this.timeState.StartTime = DateTime.UtcNow;
             // 99 is never a real minute, so the first tick in each half-minute runs its work at
             // once instead of waiting for a minute change.
             this.lastEarlyMinute = 99;
@@ -125,7 +125,7 @@ namespace Alerts
 
             // 分散加载
             // 针对DxSpot进行处理
-            objMgr.Caches.Dx.DxSpotRates.Ⴈ();
+            objMgr.Caches.Dx.DxSpotRates.CloseMinute();
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Alerts
         }
         private void RefreshCaches()
         {
-            this.objMgr.Caches.Ⴐ().PruneExpiredEntries();
+            this.objMgr.Caches.GetMultimediaCache().PruneExpiredEntries();
         }
         private static void UpdateSlot2() { }
         private static void UpdateSlot3() { }

@@ -45,17 +45,17 @@ namespace ArcClientEngine.ArcCaches
 				{
 					PrecisionTimer timer = new PrecisionTimer();
 					global::Alerts.ConnectDatExtensions.StartTimer<PrecisionTimer>(timer, 1001, 'ά');
-					Assembly assembly = UserInfo.ႠႠ(285, 293) as Assembly;
+					Assembly assembly = UserInfo.GetOwnAssembly(285, 293) as Assembly;
 					string path = FilterCfg.JoinText<string, string>(DxFilters.FormatText<string>(DxFilters.GetAssemblyLocation<Assembly>(assembly, '\u0379', 883), 360, 307), HighlightCtyCfg.DecodeString(typeof(TelnetServerCfg), 1414816021, 2), '\u0087', 157);
 					FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
 					using StreamReader reader = new StreamReader(stream);
-					string line = DxSpotRates.ႠႳ<TextReader>(reader, 218, 228);
+					string line = DxSpotRates.ReadLine<TextReader>(reader, 218, 228);
 					// Skips lines that fail the hash and prefix checks and parses the rest, one
 					// connection per line.
 					while (line != null)
 					{
 						if (SkimmerSpotRateGraph.ComputeTextHash<string>(line, 572, 'Ȼ') > 0
-							&& !HighlightItuZoneCfg.Ⴗ<string, string>(line, UserInfo.Ⴀ(null, 650258997, 0, null), 'h', 'j'))
+							&& !HighlightItuZoneCfg.StartsWithText<string, string>(line, UserInfo.DecodeString(null, 650258997, 0, null), 'h', 'j'))
 						{
 							this.ParseLine(line);
 						}
@@ -99,22 +99,22 @@ namespace ArcClientEngine.ArcCaches
 					return;
 				}
 				ArcClientConnectDat entry = new ArcClientConnectDat();
-				int port = global::Alerts.LayoutHelper.Ⴐ<string>(global::Alerts.LayoutHelper.Ⴍ<string>(parts[2], 'ʪ', 698), 'ŝ', 'Ě');
-				global::Alerts.ConnectDatExtensions.ApplyConnection(entry, global::Alerts.LayoutHelper.Ⴍ<string>(parts[0], 'Ȓ', 514), global::Alerts.LayoutHelper.Ⴍ<string>(parts[1], 'D', 84), port);
+				int port = global::Alerts.LayoutHelper.ParseInt<string>(global::Alerts.LayoutHelper.TrimOrUpper<string>(parts[2], 'ʪ', 698), 'ŝ', 'Ě');
+				global::Alerts.ConnectDatExtensions.ApplyConnection(entry, global::Alerts.LayoutHelper.TrimOrUpper<string>(parts[0], 'Ȓ', 514), global::Alerts.LayoutHelper.TrimOrUpper<string>(parts[1], 'D', 84), port);
 				this.List.Add(entry);
 			}
 			catch (Exception ex)
 			{
 				// A bad port or entry is logged together with the line, and the load carries on
 				// with the next line.
-				Log.Error(line + UserInfo.Ⴀ(null, 650259425, 1, null) + ex.Message);
+				Log.Error(line + UserInfo.DecodeString(null, 650259425, 1, null) + ex.Message);
 			}
 		}
 
 		static ArcConnectsCache()
 		{
 			global::Alerts.ConnectSettings.RegisterResourceResolver();
-			Log = DxSpotRates.ႠႥ<string>(UserInfo.Ⴀ(null, 650259454, 4, null), 709, 723);
+			Log = DxSpotRates.GetLogger<string>(UserInfo.DecodeString(null, 650259454, 4, null), 709, 723);
 			SyncRoot = new object();
 		}
 	}

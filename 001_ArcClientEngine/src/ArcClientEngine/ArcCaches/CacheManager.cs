@@ -37,7 +37,7 @@ namespace ArcClientEngine.ArcCaches
         /// <summary>
         /// The multimedia cache of spots already alerted.
         /// </summary>
-        internal MultimediaCache Ⴐ()
+        internal MultimediaCache GetMultimediaCache()
         {
             return multimedia;
         }

@@ -7,7 +7,7 @@ namespace ArcClientEngine.ArcCaches
 {
     /// <summary>
     /// Spots received per minute, DX (from people) and skimmer apart, for the last hour. DxCache
-    /// counts each spot; SpotRefresher closes the minute once a minute through Ⴈ.
+    /// counts each spot; SpotRefresher closes the minute once a minute through CloseMinute.
     /// </summary>
     public sealed class DxSpotRates
     {
@@ -43,7 +43,7 @@ namespace ArcClientEngine.ArcCaches
         /// <summary>
         /// Closes the current minute: its counts become the newest entries and counting restarts.
         /// </summary>
-        internal void Ⴈ()
+        internal void CloseMinute()
         {
             lock (sync)
             {
@@ -67,19 +67,7 @@ namespace ArcClientEngine.ArcCaches
         }
 
         [SecuritySafeCritical]
-        internal static ILog ႠႥ<T>(T name, int key1, int key2) where T : class
-        {
-            return LogManager.GetLogger((string)(object)name);
-        }
-
-        [SecuritySafeCritical]
         internal static string ReadLine<T>(T reader, int key1, int key2) where T : TextReader
-        {
-            return reader.ReadLine();
-        }
-
-        [SecuritySafeCritical]
-        internal static string ႠႳ<T>(T reader, int key1, int key2) where T : TextReader
         {
             return reader.ReadLine();
         }

@@ -61,7 +61,7 @@ namespace ArcClientEngine.ArcCaches
         /// Whether the newest row passes the row filter (already built by the caller); an empty
         /// filter passes every row, an empty cache none.
         /// </summary>
-        internal bool Ⴓ(string filter)
+        internal bool NewestRowPasses(string filter)
         {
             lock (Sync)
             {

@@ -91,9 +91,9 @@ namespace ArcClientEngine.ArcCaches
           row[ "Spotter" ] = DxccCacheData.ExtractSpotterName( spotData, '\u0004', 117 );
           // SFI and K are read through the same helper with different character pairs, so the pair
           // selects which value comes back; keep each pair with its column.
-          row[ "SFI" ] = UserInfo.ႠႷ( spotData, 'Ú', 'þ' );
+          row[ "SFI" ] = UserInfo.GetSfiOrK( spotData, 'Ú', 'þ' );
           row[ "A" ] = FilterViewer.GetSpotUserString( spotData, '\u038D', 903 );
-          row[ "K" ] = UserInfo.ႠႷ( spotData, 'Y', '|' );
+          row[ "K" ] = UserInfo.GetSfiOrK( spotData, 'Y', '|' );
           row[ "Forecast" ] = DxccCacheData.ExtractSpotterName( spotData, 'υ', 951 );
           row[ "RcvrNode" ] = spotData.SpotterNode;
           row[ "RSWAge" ] = spotData.Dts;

@@ -129,28 +129,16 @@ namespace ArcClientEngine.ArcCfg
         /// Parses the XML text of a colour (the ColorName setters); the key arguments are not read.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static Color Ⴜ<T>(T text, int key1, int key2) where T : class
-        {
-            return UtilsXml.DeserializeColor((string)(object)text);
-        }
-
-        [System.Security.SecuritySafeCritical]
         internal static Color ParseColor<T>(T text, int key1, int key2) where T : class
         {
-            return Ⴜ(text, key1, key2);
-        }
-
-        [System.Security.SecuritySafeCritical]
-        internal static Color XmlTextToColor<T>(T text, int key1, int key2) where T : class
-        {
-            return Ⴜ(text, key1, key2);
+            return UtilsXml.DeserializeColor((string)(object)text);
         }
 
         /// <summary>
         /// The spot's frequency, as the announcement speaks it.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static float ႷႭ<T>(T spot, char key1, int key2) where T : DxSpot
+        internal static float GetFrequency<T>(T spot, char key1, int key2) where T : DxSpot
         {
             return spot.Frequency;
         }
@@ -176,13 +164,13 @@ namespace ArcClientEngine.ArcCfg
         }
 
         /// <summary>
-        /// DxFilters' list, default filter name (Ⴈ) and default filter text (Ⴐ).
+        /// DxFilters' list, default filter name and default filter text.
         /// </summary>
         internal sealed class FilterConfig
         {
-            internal List<DxFilter> Ⴄ;
-            internal string Ⴈ;
-            internal string Ⴐ;
+            internal List<DxFilter> List;
+            internal string DefaultFilterName;
+            internal string DefaultFilter;
         }
     }
 }

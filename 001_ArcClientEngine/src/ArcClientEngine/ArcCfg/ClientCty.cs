@@ -109,7 +109,7 @@ namespace ArcClientEngine.ArcCfg
         /// ImageList and ImageListStreamer are sealed, so they cannot be the constraints; the casts
         /// throw for any other types.
         /// </summary>
-        internal static void Ⴃ<T0, T1>(T1 list, T0 stream, int key1, int key2)
+        internal static void SetImageStream<T0, T1>(T1 list, T0 stream, int key1, int key2)
             where T0 : class
             where T1 : class
         {
@@ -120,7 +120,7 @@ namespace ArcClientEngine.ArcCfg
         /// Grid style colours: key1 XOR key2 less 48 gives 0 highlight text, 1 control, 2 control
         /// text; any other pair gives Color.Empty.
         /// </summary>
-        internal static System.Drawing.Color Ⴈ(char key1, int key2)
+        internal static System.Drawing.Color PickGridColor(char key1, int key2)
         {
             switch ((key2 ^ key1) - 48)
             {

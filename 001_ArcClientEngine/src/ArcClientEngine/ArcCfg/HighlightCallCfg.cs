@@ -20,7 +20,7 @@ namespace ArcClientEngine.ArcCfg
         {
             private string m_Predicate;
 
-            private FilterViewer.ႥႣ m_colorSettings = new FilterViewer.ႥႣ();
+            private FilterViewer.ColorHolder m_colorSettings = new FilterViewer.ColorHolder();
 
             static HighlightCallCfg()
             {
@@ -52,11 +52,11 @@ namespace ArcClientEngine.ArcCfg
             {
                 get
                 {
-                    return this.m_colorSettings.Ⴀ;
+                    return this.m_colorSettings.Value;
                 }
                 set
                 {
-                    this.m_colorSettings.Ⴀ = value;
+                    this.m_colorSettings.Value = value;
                 }
             }
 
@@ -73,13 +73,13 @@ namespace ArcClientEngine.ArcCfg
                 }
                 set
                 {
-                    this.HighlightColor = ClientCfg.Ⴜ<string>(value, 206, 181);
+                    this.HighlightColor = ClientCfg.ParseColor<string>(value, 206, 181);
                 }
             }
 
             public override string ToString()
             {
-                return UserInfo.Ⴀ(null, 650259320, 8, null);
+                return UserInfo.DecodeString(null, 650259320, 8, null);
             }
 
             /// <summary>

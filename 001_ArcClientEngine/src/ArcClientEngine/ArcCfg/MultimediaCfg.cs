@@ -25,7 +25,7 @@ namespace ArcClientEngine.ArcCfg
         /// Shows the form modally; the key arguments are not read.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static void Ⴜ<T>(T form, int key1, int key2) where T : Form
+        internal static void ShowModal<T>(T form, int key1, int key2) where T : Form
         {
             form.ShowDialog();
         }

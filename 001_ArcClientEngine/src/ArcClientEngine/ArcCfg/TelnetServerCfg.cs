@@ -17,7 +17,7 @@ namespace ArcClientEngine.ArcCfg
         /// The key arguments are not read.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static void Ⴓ<T>(T control, int key1, int key2) where T : Control
+        internal static void SuspendLayout<T>(T control, int key1, int key2) where T : Control
         {
             control.SuspendLayout();
         }

@@ -38,21 +38,13 @@ namespace ArcClientEngine.ArcCfg
         /// <summary>
         /// Hidden text: gives only the placeholder made from the key, its decimal text.
         /// </summary>
-        internal static string Ⴀ(object token, int key, int salt, object unused)
-        {
-            return key.ToString();
-        }
-
-        /// <summary>
-        /// Hidden text: the key's decimal text, like Ⴀ.
-        /// </summary>
         internal static string DecodeString(object token, int key, int salt, object unused)
         {
             return key.ToString();
         }
 
         /// <summary>
-        /// Hidden text: the key's decimal text, like Ⴀ.
+        /// Hidden text: the key's decimal text, like DecodeString.
         /// </summary>
         internal static string DecodeText(object token, int key, int salt, object unused)
         {
@@ -74,7 +66,7 @@ namespace ArcClientEngine.ArcCfg
         /// unlike the entry assembly it is there too when a host such as a test runner loads it.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static object ႠႠ(int key1, int key2)
+        internal static object GetOwnAssembly(int key1, int key2)
         {
             return typeof(UserInfo).Assembly;
         }
@@ -94,7 +86,7 @@ namespace ArcClientEngine.ArcCfg
         /// pair gives null.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static string ႠႷ(WwvSpot spot, char key1, char key2)
+        internal static string GetSfiOrK(WwvSpot spot, char key1, char key2)
         {
             switch ((key1 ^ key2) - 36)
             {

@@ -44,34 +44,34 @@ namespace ArcClientEngine.ArcForms
 			this.closeButton = new Button();
 			this.treeView = new TreeView();
 			this.imageList = new ImageList(this.context.Components);
-			TelnetServerCfg.Ⴓ<Control>(this, 618, 618);
+			TelnetServerCfg.SuspendLayout<Control>(this, 618, 618);
 			// 
 			// closeButton
 			// 
 			SkimmerSpotRateGraph.PlaceControl<Control>(this.closeButton, new Point(122, 318), 'ů', 'Ņ');
-			HighlightCfg.ApplyControlText<Control, string>(this.closeButton, HighlightCtyCfg.DecodeString(typeof(HighlightCfg.ႥႭ), 1414816252, 4), '´', '\u0099');
-			global::Alerts.LayoutHelper.Ⴗ<Control>(this.closeButton, new Size(75, 23), 668, '˺');
+			HighlightCfg.ApplyControlText<Control, string>(this.closeButton, HighlightCtyCfg.DecodeString(typeof(HighlightCfg.CloseButtonTextToken), 1414816252, 4), '´', '\u0099');
+			global::Alerts.LayoutHelper.SetSize<Control>(this.closeButton, new Size(75, 23), 668, '˺');
 			DxFilters.SetTabIndex<Control>(this.closeButton, 0, 144, 240);
-			HighlightCfg.ApplyControlText<Control, string>(this.closeButton, UserInfo.Ⴀ(null, 650259391, 6, null), 'ξ', 'ΐ');
+			HighlightCfg.ApplyControlText<Control, string>(this.closeButton, UserInfo.DecodeString(null, 650259391, 6, null), 'ξ', 'ΐ');
 			ClientCty.SetUseVisualStyleBackColor<ButtonBase>(this.closeButton, true, 'Ů', 362);
-			global::Alerts.ConnectDatExtensions.Ⴅ<Control, EventHandler>(this.closeButton, new EventHandler(this.CloseButton_Click), 108, '%');
+			global::Alerts.ConnectDatExtensions.AddClickHandler<Control, EventHandler>(this.closeButton, new EventHandler(this.CloseButton_Click), 108, '%');
 			// 
 			// treeView
 			// 
 			ClientCty.SetAnchor<Control>(this.treeView, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, 'ϧ', 'Ή');
 			DxFilters.SetImageIndex<TreeView>(this.treeView, 1, 533, 602);
-			global::Alerts.ႨႨ.Ⴃ<ImageList, TreeView>(this.treeView, this.imageList, 578, 579);
+			global::Alerts.DesignerHelpers.SetImageList<ImageList, TreeView>(this.treeView, this.imageList, 578, 579);
 			SkimmerSpotRateGraph.PlaceControl<Control>(this.treeView, new Point(8, 7), 'Y', 's');
-			HighlightCfg.ApplyControlText<Control, string>(this.treeView, HighlightCtyCfg.DecodeString(typeof(SkimmerSpotRateGraph.Ⴈ), 1414816252, 8), '\u008A', '§');
-			global::Alerts.CurveHelpers.ႷႷ<TreeView>(this.treeView, 1, 407, 'ǡ');
-			global::Alerts.LayoutHelper.Ⴗ<Control>(this.treeView, new Size(302, 302), 623, 'ȉ');
+			HighlightCfg.ApplyControlText<Control, string>(this.treeView, HighlightCtyCfg.DecodeString(typeof(SkimmerSpotRateGraph.TreeViewTextToken), 1414816252, 8), '\u008A', '§');
+			global::Alerts.CurveHelpers.SetSelectedImageIndex<TreeView>(this.treeView, 1, 407, 'ǡ');
+			global::Alerts.LayoutHelper.SetSize<Control>(this.treeView, new Size(302, 302), 623, 'ȉ');
 			DxFilters.SetTabIndex<Control>(this.treeView, 1, 391, 487);
 			// 
 			// imageList
 			// 
-			ClientCty.Ⴃ<ImageListStreamer, ImageList>(this.imageList, (ImageListStreamer)FilterCfg.LoadResource<string, ResourceManager>(resources, global::Alerts.ConnectSettings.LookupString(7, '\u0019', 1697222371), 840, 850), 546, 544);
+			ClientCty.SetImageStream<ImageListStreamer, ImageList>(this.imageList, (ImageListStreamer)FilterCfg.LoadResource<string, ResourceManager>(resources, global::Alerts.ConnectSettings.LookupString(7, '\u0019', 1697222371), 840, 850), 546, 544);
 			this.imageList.TransparentColor = global::Alerts.ConnectDatExtensions.PickColor(1005, 945);
-			HighlightArrlSectionCfg.Ⴀ<ImageList>(this.imageList, 'Ϡ', 971).SetKeyName(0, HighlightCtyCfg.DecodeString(typeof(CacheManager), 1414816247, 7));
+			HighlightArrlSectionCfg.GetImages<ImageList>(this.imageList, 'Ϡ', 971).SetKeyName(0, HighlightCtyCfg.DecodeString(typeof(CacheManager), 1414816247, 7));
 			this.imageList.Images.SetKeyName(1, WxFilters.DecodeString(0, typeof(DxSpotRates), 1134377317));
 			// 
 			// DxClusterNetwork
@@ -81,8 +81,8 @@ namespace ArcClientEngine.ArcForms
 			this.ClientSize = new Size(319, 350);
 			this.Controls.Add(this.treeView);
 			this.Controls.Add(this.closeButton);
-			this.Name = UserInfo.Ⴀ(null, 650259377, 3, null);
-			this.Text = WxFilters.DecodeString(6, typeof(global::Alerts.ႳႨ), 1134377304);
+			this.Name = UserInfo.DecodeString(null, 650259377, 3, null);
+			this.Text = WxFilters.DecodeString(6, typeof(global::Alerts.NetworkTitleToken), 1134377304);
 			this.Load += new EventHandler(this.DxClusterNetwork_Load);
 			this.ResumeLayout(false);
 		}
@@ -99,7 +99,7 @@ namespace ArcClientEngine.ArcForms
 		{
 			try
 			{
-				HighlightSpotterCfg.Ⴜ<Cursor, Control>(this, global::Alerts.ReportHelpers.GetWaitCursor(403, 485), 372, 'ł');
+				HighlightSpotterCfg.SetCursor<Cursor, Control>(this, global::Alerts.ReportHelpers.GetWaitCursor(403, 485), 372, 'ł');
 				// Clears the tree first so a repeated load does not stack a second copy of the
 				// nodes.
 				global::Alerts.ConnectDatExtensions.ClearNodes<TreeNodeCollection>(FilterViewer.GetTreeNodes<TreeView>(this.treeView, 'ƙ', 459), 613, 'Ț');
@@ -125,7 +125,7 @@ namespace ArcClientEngine.ArcForms
 		static DxClusterNetwork()
 		{
 			global::Alerts.ConnectSettings.RegisterResourceResolver();
-			Log = DxSpotRates.ႠႥ<string>(UserInfo.Ⴀ(null, 650259379, 1, null), 940, 954);
+			Log = DxSpotRates.GetLogger<string>(UserInfo.DecodeString(null, 650259379, 1, null), 940, 954);
 		}
 	}
 }

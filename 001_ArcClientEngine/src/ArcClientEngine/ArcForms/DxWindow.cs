@@ -69,32 +69,32 @@ namespace ArcClientEngine.ArcForms
             this.DataGrid.AllowUserToOrderColumns = true;
             this.DataGrid.AllowUserToResizeRows = false;
             dataGridViewCellStyle1.SelectionBackColor = ConnectDatExtensions.PickColor(588, 535);
-            dataGridViewCellStyle1.SelectionForeColor = ClientCty.Ⴈ('ģ', 275);
+            dataGridViewCellStyle1.SelectionForeColor = ClientCty.PickGridColor('ģ', 275);
             this.DataGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            dataGridViewCellStyle2.BackColor = ClientCty.Ⴈ('υ', 1012);
+            dataGridViewCellStyle2.BackColor = ClientCty.PickGridColor('υ', 1012);
             dataGridViewCellStyle2.Font = new Font(HighlightCtyCfg.DecodeString(typeof(WxFilters), 1414815835, 8), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle2.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle2.SelectionBackColor = ConnectDatExtensions.PickColor(514, 601);
-            dataGridViewCellStyle2.SelectionForeColor = ClientCty.Ⴈ('ɺ', 586);
+            dataGridViewCellStyle2.SelectionForeColor = ClientCty.PickGridColor('ɺ', 586);
             dataGridViewCellStyle2.WrapMode = DataGridViewTriState.True;
             this.DataGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
             this.DataGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = HighlightCfg.PickColor('\\', 105);
             dataGridViewCellStyle3.Font = new Font(HighlightCtyCfg.DecodeString(typeof(HighlightArrlSectionCfg), 1414815828, 7), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            dataGridViewCellStyle3.ForeColor = ClientCty.Ⴈ('Ⱦ', 524);
+            dataGridViewCellStyle3.ForeColor = ClientCty.PickGridColor('Ⱦ', 524);
             dataGridViewCellStyle3.SelectionBackColor = ConnectDatExtensions.PickColor(257, 346);
-            dataGridViewCellStyle3.SelectionForeColor = ClientCty.Ⴈ('Ϲ', 969);
+            dataGridViewCellStyle3.SelectionForeColor = ClientCty.PickGridColor('Ϲ', 969);
             dataGridViewCellStyle3.WrapMode = DataGridViewTriState.False;
             this.DataGrid.DefaultCellStyle = dataGridViewCellStyle3;
             this.DataGrid.Dock = DockStyle.Fill;
             this.DataGrid.Location = new Point(0, 0);
             this.DataGrid.MultiSelect = false;
-            this.DataGrid.Name = WxFilters.DecodeString(0, typeof(LayoutHelper.ႥႰ), 1134377598);
+            this.DataGrid.Name = WxFilters.DecodeString(0, typeof(LayoutHelper.DxGridNameToken), 1134377598);
             this.DataGrid.ReadOnly = true;
             dataGridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            dataGridViewCellStyle4.BackColor = ClientCty.Ⴈ('È', 249);
+            dataGridViewCellStyle4.BackColor = ClientCty.PickGridColor('È', 249);
             dataGridViewCellStyle4.Font = new Font(HighlightCtyCfg.DecodeString(typeof(WxFilters), 1414815828, 7), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle4.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle4.SelectionBackColor = Color.White;
@@ -117,7 +117,7 @@ namespace ArcClientEngine.ArcForms
             this.ClientSize = new Size(634, 273);
             this.Controls.Add(this.DataGrid);
             this.Font = new Font(WxFilters.DecodeString(3, typeof(HighlightArrlSectionCfg), 1134377593), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.Name = HighlightCtyCfg.DecodeString(typeof(ႨႨ), 1414815849, 2);
+            this.Name = HighlightCtyCfg.DecodeString(typeof(DesignerHelpers), 1414815849, 2);
             this.Text = ConnectSettings.LookupString(4, '\u0015', 1697222511);
             this.FormClosing += new FormClosingEventHandler(this.DockContent_FormClosing);
             ((ISupportInitialize)this.DataGrid).EndInit();
@@ -128,11 +128,11 @@ namespace ArcClientEngine.ArcForms
         {
             Form fe = null;
 
-            Call = LayoutHelper.Ⴍ<string>(Call, 'ɕ', 580);
+            Call = LayoutHelper.TrimOrUpper<string>(Call, 'ɕ', 580);
             // The editor opens with the clicked call as its filter. The new DxFilter is added to
             // the config list only when the dialog returns OK.
             fe = new FilterEditor(myArriveSummary.ObjectManager, FilterType.Direct) { Filter = Call };
-            MultimediaCfg.Ⴜ<Form>(fe, 289, 320);
+            MultimediaCfg.ShowModal<Form>(fe, 289, 320);
             if (fe.DialogResult == DialogResult.OK)
             {
                 myArriveSummary.ObjectManager.Cfg.Filters.Dx.List.Add(new DxFilter(((FilterEditor)fe).FilterName, ((FilterEditor)fe).Filter));
@@ -141,7 +141,7 @@ namespace ArcClientEngine.ArcForms
 
         private void GridFilterViewer_SelectionChanged(object Sender, string CmdLine)
         {
-            CmdLine = LayoutHelper.Ⴍ<string>(CmdLine, 'ě', 266);
+            CmdLine = LayoutHelper.TrimOrUpper<string>(CmdLine, 'ě', 266);
             // The filter is stored before the title branches. Setting the FilterName property
             // would rewrite the title again.
             this.Filter = CmdLine;
@@ -150,12 +150,12 @@ namespace ArcClientEngine.ArcForms
             if (this.FilterName.Length > 0)
             {
                 this.Text = WxFilters.DecodeString(7, typeof(TelnetServerCfg), 1134377572) + this.FilterName;
-                this.ToolTipText = UserInfo.Ⴀ(null, 650258540, 5, null) + this.FilterName + WxFilters.DecodeString(5, typeof(FilterType), 1134377424) + CmdLine;
+                this.ToolTipText = UserInfo.DecodeString(null, 650258540, 5, null) + this.FilterName + WxFilters.DecodeString(5, typeof(FilterType), 1134377424) + CmdLine;
             }
             else if (CmdLine.Length > 0)
             {
                 this.Text = WxFilters.DecodeString(4, typeof(DxccCacheData), 1134377575) + CmdLine;
-                this.ToolTipText = UserInfo.Ⴀ(null, 650258535, 0, null) + CmdLine;
+                this.ToolTipText = UserInfo.DecodeString(null, 650258535, 0, null) + CmdLine;
             }
             else
             {
@@ -179,9 +179,9 @@ namespace ArcClientEngine.ArcForms
             // reordering the user has done.
             foreach (DataGridViewColumn column in this.DataGrid.Columns)
             {
-                col.Add(string.Format(UserInfo.Ⴀ(null, 650258548, 8, null),
+                col.Add(string.Format(UserInfo.DecodeString(null, 650258548, 8, null),
                     column.DisplayIndex.ToString(HighlightCtyCfg.DecodeString(typeof(ClientCty), 1414816429, 4)),
-                    ႨႨ.Ⴄ<DataGridViewColumn>(column, 'Κ', 'Ι'),
+                    DesignerHelpers.GetColumnWidth<DataGridViewColumn>(column, 'Κ', 'Ι'),
                     HighlightCfg.IsBandVisible<DataGridViewBand>(column, 976, 'Ϥ'),
                     num++));
             }
@@ -287,7 +287,7 @@ namespace ArcClientEngine.ArcForms
                 // name, so the header and the column name must stay in step.
                 if (CmdLine == "Call")
                 {
-                    string call = UtilsCallsign.GetNoSsidCall(row.Cells[UserInfo.Ⴀ(null, 650259119, 3, null)].Value.ToString());
+                    string call = UtilsCallsign.GetNoSsidCall(row.Cells[UserInfo.DecodeString(null, 650259119, 3, null)].Value.ToString());
                     call = UtilsCallsign.ScrubCall(call);
                     if (call.Length > 0)
                     {

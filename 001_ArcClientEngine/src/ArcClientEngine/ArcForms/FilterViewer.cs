@@ -78,9 +78,9 @@ namespace ArcClientEngine.ArcForms
         /// <summary>
         /// Colour setting of a call highlight.
         /// </summary>
-        internal sealed class ႥႣ
+        internal sealed class ColorHolder
         {
-            internal Color Ⴀ;
+            internal Color Value;
         }
     }
 }

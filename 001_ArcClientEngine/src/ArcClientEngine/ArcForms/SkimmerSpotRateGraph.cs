@@ -55,7 +55,7 @@ namespace ArcClientEngine.ArcForms
             internal object Value;
         }
 
-        internal sealed class Ⴈ
+        internal sealed class TreeViewTextToken
         {
         }
     }

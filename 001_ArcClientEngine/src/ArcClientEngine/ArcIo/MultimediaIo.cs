@@ -51,7 +51,7 @@ namespace ArcClientEngine.ArcIo
 
             try
             {
-                bool matches = _data.Manager.Caches.Dx.Ⴓ(_filter);
+                bool matches = _data.Manager.Caches.Dx.NewestRowPasses(_filter);
                 if (!matches)
                 {
                     return;
@@ -59,7 +59,7 @@ namespace ArcClientEngine.ArcIo
 
                 // A spot the cache already holds returns true here and is skipped, so each spot
                 // alerts at most once.
-                bool cached = _data.Manager.Caches.Ⴐ().TryCacheSpot(spot);
+                bool cached = _data.Manager.Caches.GetMultimediaCache().TryCacheSpot(spot);
                 if (cached)
                 {
                     return;
@@ -119,9 +119,9 @@ namespace ArcClientEngine.ArcIo
             try
             {
                 AnnounceText(ConfigWatcher.ReadSpotField<DxSpot>(_data.Spot, 171, 157));
-                PlaySound(_dir + UserInfo.Ⴀ(null, 650259694, 5, null));
+                PlaySound(_dir + UserInfo.DecodeString(null, 650259694, 5, null));
 
-                float frequency = ClientCfg.ႷႭ<DxSpot>(_data.Spot, 'ʹ', 686);
+                float frequency = ClientCfg.GetFrequency<DxSpot>(_data.Spot, 'ʹ', 686);
                 // The float is spoken via its invariant string ('.' has its own file), one
                 // character at a time.
                 AnnounceText(frequency.ToString(CultureInfo.InvariantCulture));
@@ -155,10 +155,10 @@ namespace ArcClientEngine.ArcIo
             switch (c)
             {
                 case '.':
-                    file = _dir + WxFilters.DecodeString(8, typeof(HighlightCfg.ႥႣ), 1134378656);
+                    file = _dir + WxFilters.DecodeString(8, typeof(HighlightCfg.DotSoundFileToken), 1134378656);
                     break;
                 case '/':
-                    file = _dir + WxFilters.DecodeString(2, typeof(HighlightCfg.ႥႨ), 1134378654);
+                    file = _dir + WxFilters.DecodeString(2, typeof(HighlightCfg.SlashSoundFileToken), 1134378654);
                     break;
                 default:
                     file = _dir + c + ConnectSettings.LookupString(5, c, 1697221052);

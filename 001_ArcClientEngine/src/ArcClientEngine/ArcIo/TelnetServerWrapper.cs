@@ -90,11 +90,11 @@ namespace ArcClientEngine.ArcIo
             switch (tag)
             {
                 case "DX":
-                    return objMgr.Caches.Dx.Ⴓ(session.DxFilter);
+                    return objMgr.Caches.Dx.NewestRowPasses(session.DxFilter);
                 case "ANN":
-                    return objMgr.Caches.Ann.Ⴓ(session.AnnFilter);
+                    return objMgr.Caches.Ann.NewestRowPasses(session.AnnFilter);
                 default:
-                    return objMgr.Caches.Wx.Ⴓ(session.WxFilter);
+                    return objMgr.Caches.Wx.NewestRowPasses(session.WxFilter);
             }
         }
 

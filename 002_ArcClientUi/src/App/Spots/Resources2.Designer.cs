@@ -55,7 +55,7 @@ namespace App.Spots
 			{
 				if (resourceMan == null)
 				{
-					resourceMan = new ResourceManager("Ⴗ.Ⴃ", typeof(Resources2).Assembly);
+					resourceMan = new ResourceManager("App.Spots.Resources2", typeof(Resources2).Assembly);
 				}
 				return resourceMan;
 			}

@@ -24,13 +24,13 @@ namespace ArcClientEngine.ArcCfg.Filters
         #region Properties
 
         [DescriptionAttribute("List of DX filters")]
-        public List<DxFilter> List { get { return _filters.Ⴄ; } set { _filters.Ⴄ = value; } }
+        public List<DxFilter> List { get { return _filters.List; } set { _filters.List = value; } }
 
         [DescriptionAttribute("Default DX filter name")]
-        public string DefaultFilterName { get { return _filters.Ⴈ; } set { _filters.Ⴈ = value; } }
+        public string DefaultFilterName { get { return _filters.DefaultFilterName; } set { _filters.DefaultFilterName = value; } }
 
         [DescriptionAttribute("Default DX filter")]
-        public string DefaultFilter { get { return _filters.Ⴐ; } set { _filters.Ⴐ = value; } }
+        public string DefaultFilter { get { return _filters.DefaultFilter; } set { _filters.DefaultFilter = value; } }
 
         #endregion
 
@@ -57,11 +57,11 @@ namespace ArcClientEngine.ArcCfg.Filters
         /// duplicates the stock filters.
         /// </summary>
         internal void PopulateFilters() {
-            List.Add(new DxFilter(UserInfo.Ⴀ(null,650258955,0,null), string.Empty));
-            List.Add(new DxFilter(HighlightCtyCfg.DecodeString(typeof(CtyCache), 1414817355, 1), UserInfo.Ⴀ(null,650258834,8,null)));
+            List.Add(new DxFilter(UserInfo.DecodeString(null,650258955,0,null), string.Empty));
+            List.Add(new DxFilter(HighlightCtyCfg.DecodeString(typeof(CtyCache), 1414817355, 1), UserInfo.DecodeString(null,650258834,8,null)));
             List.Add(new DxFilter(WxFilters.DecodeString(0,typeof(UserInfo),1134378278), WxFilters.DecodeString(2,typeof(StatesCache),1134377804)));
             List.Add(new DxFilter(global::Alerts.ConnectSettings.LookupString(6, '\u00fd', 1697221001), global::Alerts.ConnectSettings.LookupString(2, '\u001a', 1697222590)));
-            List.Add(new DxFilter(UserInfo.Ⴀ(null,650259748,3,null), HighlightCtyCfg.DecodeString(typeof(HighlightCfg), 1414817375,6)));
+            List.Add(new DxFilter(UserInfo.DecodeString(null,650259748,3,null), HighlightCtyCfg.DecodeString(typeof(HighlightCfg), 1414817375,6)));
             List.Add(new DxFilter(HighlightCtyCfg.DecodeString(typeof(ArcClientObjMgr), 1414817396,5), WxFilters.DecodeString(3,typeof(HighlightStateCfg),1134378251)));
         }
         #endregion

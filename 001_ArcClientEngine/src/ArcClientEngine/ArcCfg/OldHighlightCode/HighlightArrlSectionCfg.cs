@@ -58,7 +58,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
             {
                 // Parses the saved text back into a color, so the getter and setter must stay
                 // matched for settings to load again.
-                BackColor = ClientCfg.Ⴜ<string>(value, 220, 167);
+                BackColor = ClientCfg.ParseColor<string>(value, 220, 167);
             }
         }
 
@@ -74,9 +74,9 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
 
         public override String ToString()
         {
-            // The display text is built by UserInfo.Ⴀ and does not depend on the section name or
+            // The display text is built by UserInfo.DecodeString and does not depend on the section name or
             // color.
-            return UserInfo.Ⴀ(null, 650259738, 3, null);
+            return UserInfo.DecodeString(null, 650259738, 3, null);
         }
 
         internal sealed class GridFilterState
@@ -135,7 +135,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
         /// ImageList is sealed, so it cannot be the constraint; the cast throws for any other type.
         /// </summary>
         [SecuritySafeCritical]
-        internal static ImageList.ImageCollection Ⴀ<T0>(T0 self, char key1, int key2)
+        internal static ImageList.ImageCollection GetImages<T0>(T0 self, char key1, int key2)
             where T0 : class
         {
             return ((ImageList)(object)self).Images;

@@ -262,8 +262,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
     internal sealed class ColorEntry { }
     internal sealed class ColorSetting { }
     internal sealed class HighlightCfgEntry { }
-    internal sealed class ႥႣ { }
-    internal sealed class ႥႨ { }
-    internal sealed class ႥႭ { }
+    internal sealed class DotSoundFileToken { }
+    internal sealed class SlashSoundFileToken { }
+    internal sealed class CloseButtonTextToken { }
   }
 }

@@ -65,7 +65,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
 			}
 			set
 			{
-				HighlightColor = ClientCfg.Ⴜ<string>(value, 90, 33);
+				HighlightColor = ClientCfg.ParseColor<string>(value, 90, 33);
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
 
 		public override string ToString()
 		{
-			return UserInfo.Ⴀ(null, 650259314, 2, null);
+			return UserInfo.DecodeString(null, 650259314, 2, null);
 		}
 
 		static HighlightCqZoneCfg()

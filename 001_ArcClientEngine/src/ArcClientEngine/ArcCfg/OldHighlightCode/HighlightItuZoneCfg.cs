@@ -19,17 +19,11 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
             return ((string)(object)text).StartsWith((string)(object)prefix);
         }
 
-        [System.Security.SecuritySafeCritical]
-        internal static bool Ⴗ<T0, T1>(T0 text, T1 prefix, char key1, char key2) where T0 : class where T1 : class
-        {
-            return StartsWithText(text, prefix, key1, key2);
-        }
-
         /// <summary>
         /// Sends the message and blocks until the server accepts it or SmtpClient.Send throws.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static void Ⴄ<T0, T1>(T1 client, T0 message, int key1, int key2) where T0 : MailMessage where T1 : SmtpClient
+        internal static void SendMail<T0, T1>(T1 client, T0 message, int key1, int key2) where T0 : MailMessage where T1 : SmtpClient
         {
             client.Send(message);
         }

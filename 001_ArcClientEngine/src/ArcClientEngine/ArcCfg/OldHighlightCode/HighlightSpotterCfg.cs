@@ -105,7 +105,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
         /// Cursor is sealed, so it cannot be the constraint; the cast throws for any other type.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static void Ⴜ<T0, T1>(T1 control, T0 cursor, int key1, char key2)
+        internal static void SetCursor<T0, T1>(T1 control, T0 cursor, int key1, char key2)
             where T0 : class
             where T1 : System.Windows.Forms.Control
         {

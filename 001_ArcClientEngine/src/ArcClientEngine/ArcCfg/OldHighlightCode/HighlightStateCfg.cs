@@ -49,7 +49,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
             // The colour persists through this text form only, since HighlightColor is excluded
             // from XML; a reader and a writer must round-trip the same text.
             get => HighlightSpotterCfg.ColorToXmlText(HighlightColor, 616, 'Ɂ');
-            set => HighlightColor = ClientCfg.XmlTextToColor<string>(value, 1016, 899);
+            set => HighlightColor = ClientCfg.ParseColor<string>(value, 1016, 899);
         }
 
         internal HighlightStateCfg()
