@@ -155,7 +155,7 @@ namespace ArcClient.Tests
                 File.WriteAllText(CtyDat, group + "\n    TG;\n\n" + File.ReadAllText(CtyDat));
                 var headings = new CtyHdgDistCache();
                 headings.UpdateHeadingRange(51.5, -0.13);
-                Assert.Equal(7, TestHost.Field<TelnetServerCfg.ConnectionState>(headings, "tServerCfg").NeedCtyCache.Count);
+                Assert.Equal(7, TestHost.Field<TelnetServerCfg.CtyHdgDictHolder>(headings, "countries").NeedCtyCache.Count);
                 Assert.InRange(headings.ExactPrefixes["TG:"].Dist, 4000f, 6000f);
             }
 
@@ -175,7 +175,7 @@ namespace ArcClient.Tests
                 string[] lines = File.ReadAllLines(sourceDx);
                 Assert.True(new DxccCache().Init());
                 var entry = new DxccCacheData(lines[1]);
-                Assert.Equal(new[] { "United States", "k", "Y", "Y" }, new[] { entry.GetPrefix(), entry.GetTitle(), entry.GetComment(), entry.GetTimeOffset() });
+                Assert.Equal(new[] { "United States", "k", "Y", "Y" }, new[] { entry.GetEntityName(), entry.GetPrefix(), entry.GetComment(), entry.GetTimeOffset() });
 
                 // A short line outside the markers is not read; between them it fails the load.
                 File.WriteAllLines(sourceDx, new[] { "short" }.Concat(lines));
@@ -309,7 +309,7 @@ namespace ArcClient.Tests
 
         private static Dictionary<string, CtyInfo> Countries(TestHost main)
         {
-            return TestHost.Field<TelnetServerCfg.ConnectionState>(main.ObjMgr.Caches.CtyHdgDist, "tServerCfg").NeedCtyCache;
+            return TestHost.Field<TelnetServerCfg.CtyHdgDictHolder>(main.ObjMgr.Caches.CtyHdgDist, "countries").NeedCtyCache;
         }
 
         /// <summary>

@@ -24,9 +24,7 @@ namespace Alerts
 
     internal AlertMailer(ArcClientObjMgr objMgr)
     {
-      AlertMailer alertMailer = this;
-      object obj = (object) objMgr;
-      alertMailer.context.ObjectManager = obj as ArcClientObjMgr;
+      this.context.ObjectManager = objMgr;
     }
 
     internal void ApplyEmailFilter()
@@ -56,7 +54,7 @@ namespace Alerts
       {
         // Any failure, from the filter check through sending, is logged with its message only and
         // never reaches the caller.
-        AlertMailer.log.Error((object) ex.Message);
+        AlertMailer.log.Error(ex.Message);
       }
     }
 

@@ -45,7 +45,7 @@ namespace Alerts
                 int count = Math.Min(words.Length, 4);
                 for (; count > 0 && command == null; count--)
                 {
-                    command = lookup.GetCmdTag(string.Join(" ", words, 0, count));
+                    command = lookup.FindCommand(string.Join(" ", words, 0, count));
                 }
                 // The loop steps past the matching count once more, so the argument starts at count + 1.
                 string argument = command == null ? string.Empty : string.Join(" ", words, count + 1, words.Length - count - 1);

@@ -74,7 +74,7 @@ internal sealed class ConfigWatcher
 	/// The spot's DX call (both callers pass keys whose XOR is 54).
 	/// </summary>
 	[System.Security.SecuritySafeCritical]
-	internal static string ReadSpotField<T0>(T0 spot, int key1, int key2) where T0 : ArcInterfaces.Spots.DxSpot {
+	internal static string GetDxCall<T0>(T0 spot, int key1, int key2) where T0 : ArcInterfaces.Spots.DxSpot {
 		return spot.DxCall;
 	}
 

@@ -100,7 +100,7 @@ namespace Alerts
         /// property names do not match the record members they use: ArcNode is Label, Port is Size,
         /// ConnectAs is Path, Id is ByteCount, Name is Note.
         /// </summary>
-        private ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCallCfg.CacheRecord connectData = new ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCallCfg.CacheRecord();
+        private ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCallCfg.ConnectSettingsRecord connectData = new ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCallCfg.ConnectSettingsRecord();
 
         internal ConnectSettings()
         {
@@ -166,14 +166,13 @@ namespace Alerts
         [System.Security.SecuritySafeCritical]
         internal static string GetSpotState<T0>(T0 spot, int key, int seed) where T0 : ArcInterfaces.Spots.DxSpot
         {
-            // A result of 0 reads State and 1 reads SpotterState; any other value gives null, as
-            // does a value that is not a string.
+            // A result of 0 reads State and 1 reads SpotterState; any other value gives null.
             switch ((seed ^ key) - 18)
             {
                 case 0:
-                    return spot.State as string;
+                    return spot.State;
                 case 1:
-                    return spot.SpotterState as string;
+                    return spot.SpotterState;
                 default:
                     return null;
             }

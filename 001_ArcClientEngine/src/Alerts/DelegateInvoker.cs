@@ -30,7 +30,7 @@ namespace Alerts
             this.arguments = arguments;
         }
 
-        public object Model
+        public object Result
         {
             get { return this.holder.Value; }
             private set { this.holder.Value = value; }
@@ -38,9 +38,9 @@ namespace Alerts
 
         public void Invoke()
         {
-            // The delegate's return value is stored in the holder and read back through Model;
-            // exceptions from the call propagate and leave Model unchanged.
-            this.Model = ClientCty.InvokeDelegate<Delegate>(this.method, this.arguments, 584, 'Ƀ');
+            // The delegate's return value is stored in the holder and read back through Result;
+            // exceptions from the call propagate and leave Result unchanged.
+            this.Result = ClientCty.InvokeDelegate<Delegate>(this.method, this.arguments, 584, 'Ƀ');
         }
 
         [SecuritySafeCritical]
@@ -59,7 +59,7 @@ namespace Alerts
         }
 
         [SecuritySafeCritical]
-        internal static float ComputeSpotRate<T0>(T0 spot, int key, int salt) where T0: ArcInterfaces.Spots.DxSpot
+        internal static float GetBand<T0>(T0 spot, int key, int salt) where T0: ArcInterfaces.Spots.DxSpot
         {
             // Returns the spot's Band widened to float; key and salt do not affect the result.
             return spot.Band;

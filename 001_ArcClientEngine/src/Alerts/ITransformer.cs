@@ -4,11 +4,11 @@ using ArcShared;
 
 namespace Alerts {
     /// <summary>
-    /// Contract for turning one CurveHelpers value into a new one; implementations return the
+    /// Contract for turning one TreeViewHelpers value into a new one; implementations return the
     /// result.
     /// </summary>
     internal interface ITransformer
     {
-        CurveHelpers Transform(CurveHelpers value);
+        TreeViewHelpers Transform(TreeViewHelpers value);
     }
 }

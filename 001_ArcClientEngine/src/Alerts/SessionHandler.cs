@@ -66,7 +66,7 @@ namespace Alerts
 		/// Callsign, login state, DX and announcement filters live in this settings object so they
 		/// can be handed on as one unit; the weather filter and session name are kept only here.
 		/// </summary>
-		private ArcClientEngine.ArcCfg.ClientCfg.ClientSettings settings = new ArcClientEngine.ArcCfg.ClientCfg.ClientSettings();
+		private ArcClientEngine.ArcCfg.ClientCfg.SessionState settings = new ArcClientEngine.ArcCfg.ClientCfg.SessionState();
 		/// <summary>
 		/// Shared by all sessions and never reset, so each new session gets a distinct placeholder
 		/// callsign until the user logs in. The increment is not atomic, so sessions created
@@ -137,7 +137,7 @@ namespace Alerts
 
 		public void SendInfo()
 		{
-			SendFile(ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCtyCfg.DecodeString(typeof(ArcClientEngine.ArcCaches.ProvincesCache), 1414817130, 8));
+			SendFile(ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCtyCfg.DecodeString(typeof(ArcClientEngine.ArcCaches.GreetingFileToken), 1414817130, 8));
 		}
 
 		private void SendFile(string fileName)
@@ -156,7 +156,7 @@ namespace Alerts
 					// Lines with this prefix are skipped, not sent.
 					if (!ArcClientEngine.ArcCfg.OldHighlightCode.HighlightItuZoneCfg.StartsWithText<string, string>(line, ArcClientEngine.ArcCfg.UserInfo.DecodeString(null, 650258992, 5, null), 'ǖ', 'ǔ'))
 					{
-						SendLine(StringTable(line));
+						SendLine(ExpandPlaceholders(line));
 					}
 					line = reader.ReadLine();
 				}
@@ -172,7 +172,7 @@ namespace Alerts
 		/// Replaces placeholders in a line with the current values, including the callsign and
 		/// session name, so it reflects the state at the time of sending.
 		/// </summary>
-		public string StringTable(string text)
+		public string ExpandPlaceholders(string text)
 		{
 			text = ArcClientEngine.ArcCfg.OldHighlightCode.HighlightSpotterCfg.ReplaceValue<string, string, string>(text, ConnectSettings.LookupString(0, '0', 1697221205), ConnectSettings.LookupString(4, 'ê', 1697221226), 'Č', 375);
 			text = ArcClientEngine.ArcCfg.OldHighlightCode.HighlightSpotterCfg.ReplaceValue<string, string, string>(text, ArcClientEngine.ArcCfg.Filters.WxFilters.DecodeString(0, typeof(ArcClientEngine.ArcCfg.Filters.DxFilters), 1134378523), ArcClientEngine.ArcCfg.OldHighlightCode.HighlightCallCfg.GetShortVersion(750, 652), 'Ƚ', 582);

@@ -50,11 +50,11 @@ namespace ArcClientEngine.ArcCaches
 					FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
 					using StreamReader reader = new StreamReader(stream);
 					string line = DxSpotRates.ReadLine<TextReader>(reader, 218, 228);
-					// Skips lines that fail the hash and prefix checks and parses the rest, one
+					// Skips empty lines and comment lines and parses the rest, one
 					// connection per line.
 					while (line != null)
 					{
-						if (SkimmerSpotRateGraph.ComputeTextHash<string>(line, 572, 'Ȼ') > 0
+						if (SkimmerSpotRateGraph.GetTextLength<string>(line, 572, 'Ȼ') > 0
 							&& !HighlightItuZoneCfg.StartsWithText<string, string>(line, UserInfo.DecodeString(null, 650258997, 0, null), 'h', 'j'))
 						{
 							this.ParseLine(line);
@@ -91,7 +91,7 @@ namespace ArcClientEngine.ArcCaches
 				// both parse.
 				char separator = '\t';
 				line = HighlightSpotterCfg.ReplaceValue<string, string, string>(line, separator.ToString(), WxFilters.DecodeString(6, typeof(DxSpotRateGraph), 1134377247), 'ϩ', 914);
-				string[] parts = (string[])HighlightCfg.SplitText<string>(line, new char[] { ',' }, 403, 'ǂ');
+				string[] parts = HighlightCfg.SplitText<string>(line, new char[] { ',' }, 403, 'ǂ');
 				// Only lines with exactly name, address and port are used; others are dropped
 				// silently.
 				if (parts.Length != 3)

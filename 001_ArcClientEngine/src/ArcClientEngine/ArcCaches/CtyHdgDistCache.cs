@@ -26,11 +26,11 @@ namespace ArcClientEngine.ArcCaches
         internal readonly SortedDictionary<string, CtyInfo> SecondaryPrefixes;
         internal readonly SortedDictionary<string, CtyInfo> ExtraPrefixes;
 
-        private TelnetServerCfg.ConnectionState tServerCfg = new TelnetServerCfg.ConnectionState();
+        private TelnetServerCfg.CtyHdgDictHolder countries = new TelnetServerCfg.CtyHdgDictHolder();
 
         internal CtyHdgDistCache()
         {
-            tServerCfg.NeedCtyCache = new Dictionary<string, CtyInfo>();
+            countries.NeedCtyCache = new Dictionary<string, CtyInfo>();
             ExactPrefixes = new SortedDictionary<string, CtyInfo>();
             WildcardPrefixes = new SortedDictionary<string, CtyInfo>();
             PartialPrefixes = new SortedDictionary<string, CtyInfo>();
@@ -53,7 +53,7 @@ namespace ArcClientEngine.ArcCaches
                     timer.Start();
                     // All tables are cleared under the lock so a reload starts from empty. A
                     // failure partway leaves them partly filled.
-                    tServerCfg.NeedCtyCache.Clear();
+                    countries.NeedCtyCache.Clear();
                     ExactPrefixes.Clear();
                     WildcardPrefixes.Clear();
                     PartialPrefixes.Clear();
@@ -91,7 +91,7 @@ namespace ArcClientEngine.ArcCaches
                     ParseCty(listCty);
                     timer.Stop();
 
-                    Log.Info(timer + " - " + tServerCfg.NeedCtyCache.Count + " countries loaded");
+                    Log.Info(timer + " - " + countries.NeedCtyCache.Count + " countries loaded");
                     return true;
                 }
                 catch (Exception ex)
@@ -117,7 +117,7 @@ namespace ArcClientEngine.ArcCaches
             CtyInfo cty = new CtyInfo(lines[0]);
             // The group tables hold the same object as NeedCtyCache, so UpdateHeadingRange reaches
             // both. A repeated prefix throws from Add.
-            tServerCfg.NeedCtyCache.Add(prefix, cty);
+            countries.NeedCtyCache.Add(prefix, cty);
 
             // The group is read from the Continent field. A null value leaves the entry only in
             // NeedCtyCache, and a value matching no group does the same.
@@ -157,7 +157,7 @@ namespace ArcClientEngine.ArcCaches
         {
             lock (Lock)
             {
-                foreach (var cty in tServerCfg.NeedCtyCache)
+                foreach (var cty in countries.NeedCtyCache)
                 {
                     float distance = 0f;
                     float heading = 0f;

@@ -28,7 +28,7 @@ namespace ArcClientEngine.ArcCaches
         private Boolean _readingEntries;
 
 
-        private readonly ReportHelpers.DxccCacheHolder _dxccCommand = new ReportHelpers.DxccCacheHolder();
+        private readonly ReportHelpers.DxccCacheHolder _entries = new ReportHelpers.DxccCacheHolder();
 
         static DxccCache()
         {
@@ -38,7 +38,7 @@ namespace ArcClientEngine.ArcCaches
 
         public DxccCache()
         {
-            _dxccCommand.DxccCache = new Dictionary<string, DxccCacheData>();
+            _entries.DxccCache = new Dictionary<string, DxccCacheData>();
             Init();
         }
 
@@ -51,7 +51,7 @@ namespace ArcClientEngine.ArcCaches
         {
             // Init can be called again to reload: the cache is cleared and refilled under one
             // lock, so readers wait rather than see a half-built dictionary.
-            var executeToUpdateCache = new PrecisionTimer();
+            var timer = new PrecisionTimer();
 
             try
             {
@@ -59,13 +59,13 @@ namespace ArcClientEngine.ArcCaches
 
                 try
                 {
-                    // Init still holds ObjectLock when UpdateCountyCache takes it again; Monitor
+                    // Init still holds ObjectLock when AddEntry takes it again; Monitor
                     // is reentrant, so this nests instead of deadlocking.
                     Monitor.Enter(ObjectLock,  ref lockTaken);
-                    executeToUpdateCache.Start();
+                    timer.Start();
                     // A failed reload leaves the cache holding only the entries read before the
                     // failure, and Init returns false.
-                    _dxccCommand.DxccCache.Clear();
+                    _entries.DxccCache.Clear();
 
                     // The file path is fixed relative to the executing assembly's folder, not the
                     // working directory.
@@ -80,9 +80,9 @@ namespace ArcClientEngine.ArcCaches
                         }
                     }
                     sr.Close();
-                    executeToUpdateCache.Stop();
-                    Log.Info(executeToUpdateCache +
-                             " ; " + _dxccCommand.DxccCache.Count + " Callsigns ");
+                    timer.Stop();
+                    Log.Info(timer +
+                             " ; " + _entries.DxccCache.Count + " Callsigns ");
 
                 }
 
@@ -112,7 +112,7 @@ namespace ArcClientEngine.ArcCaches
 
             if (_readingEntries && strLine.Length > 0)
             {
-                UpdateCountyCache(strLine);
+                AddEntry(strLine);
             }
 
             // The start-marker test runs after the entry step, so the start marker line is not
@@ -123,21 +123,21 @@ namespace ArcClientEngine.ArcCaches
             }
         }
 
-        private void UpdateCountyCache(String strLine)
+        private void AddEntry(String strLine)
         {
-            var remoteTalker = new DxccCacheData(strLine);
+            var entry = new DxccCacheData(strLine);
 
             // Only lines whose comment field matches the expected value are cached; all others are
             // dropped.
-            if (remoteTalker.GetComment() == UserInfo.DecodeString(null, 650259066, 6, null))
+            if (entry.GetComment() == UserInfo.DecodeString(null, 650259066, 6, null))
             {
                 Boolean lockTaken = false;
                 try
                 {
                     Monitor.Enter(ObjectLock, ref lockTaken);
-                    // Dictionary.Add throws on a duplicate title, which aborts the whole load and
+                    // Dictionary.Add throws on a duplicate prefix, which aborts the whole load and
                     // makes Init return false.
-                    _dxccCommand.DxccCache.Add(remoteTalker.GetTitle(), remoteTalker);
+                    _entries.DxccCache.Add(entry.GetPrefix(), entry);
                 }
                 finally
                 {
@@ -163,12 +163,12 @@ namespace ArcClientEngine.ArcCaches
             {
                 Monitor.Enter(ObjectLock, ref lockTaken);
 
-                if (_dxccCommand.DxccCache.ContainsKey(cty))
+                if (_entries.DxccCache.ContainsKey(cty))
                 {
-                    var dxccCacheData = _dxccCommand.DxccCache[cty];
-                    // BuildRecord runs while the lock is held, so tooltip building blocks reloads
+                    var dxccCacheData = _entries.DxccCache[cty];
+                    // BuildToolTip runs while the lock is held, so tooltip building blocks reloads
                     // and other lookups.
-                    return dxccCacheData.BuildRecord(call);
+                    return dxccCacheData.BuildToolTip(call);
                 }
             }
             finally
@@ -189,9 +189,9 @@ namespace ArcClientEngine.ArcCaches
             {
                 Monitor.Enter(ObjectLock, ref lockTaken);
 
-                if (_dxccCommand.DxccCache.ContainsKey(entity))
+                if (_entries.DxccCache.ContainsKey(entity))
                 {
-                    var data = _dxccCommand.DxccCache[entity];
+                    var data = _entries.DxccCache[entity];
 
                     return String.Equals(data.GetNotes(),
                         HighlightCtyCfg.DecodeString(typeof(HighlightCfg), 1414817130, 2));
@@ -226,9 +226,9 @@ namespace ArcClientEngine.ArcCaches
             {
                 Monitor.Enter(ObjectLock, ref lockTaken);
 
-                if (_dxccCommand.DxccCache.ContainsKey(entity))
+                if (_entries.DxccCache.ContainsKey(entity))
                 {
-                    dxccCacheData = _dxccCommand.DxccCache[entity];
+                    dxccCacheData = _entries.DxccCache[entity];
                 }
             }
             finally
@@ -258,7 +258,7 @@ namespace ArcClientEngine.ArcCaches
         /// </summary>
         private static Boolean MatchesValue(DxccCacheData dxccCacheData, String value)
         {
-            return String.Equals(dxccCacheData.GetPrefix(), value, StringComparison.OrdinalIgnoreCase);
+            return String.Equals(dxccCacheData.GetEntityName(), value, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

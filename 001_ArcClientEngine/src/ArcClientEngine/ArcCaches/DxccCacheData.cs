@@ -14,7 +14,7 @@ namespace ArcClientEngine.ArcCaches
     /// </summary>
     public sealed class DxccCacheData
     {
-        private string _prefix;
+        private string _entityName;
         private string _country;
         private string _continent;
         private string _cqZone;
@@ -28,22 +28,22 @@ namespace ArcClientEngine.ArcCaches
         /// </summary>
         private DxSpotRateGraph.TextBundle _tag;
 
+        internal void SetEntityName(string value)
+        {
+            _entityName = value;
+        }
+
+        internal string GetEntityName()
+        {
+            return _entityName;
+        }
+
         internal void SetPrefix(string value)
-        {
-            _prefix = value;
-        }
-
-        internal string GetPrefix()
-        {
-            return _prefix;
-        }
-
-        internal void SetTitle(string value)
         {
             _tag.TextOne = value;
         }
 
-        internal string GetTitle()
+        internal string GetPrefix()
         {
             return _tag.TextOne;
         }
@@ -214,13 +214,13 @@ namespace ArcClientEngine.ArcCaches
         /// </summary>
         internal DxccCacheData(string data) 
         {
-            // Prefix is columns 0 to 30, trimmed.
-            SetPrefix(data.Substring(0, 31).Trim());
-            // Title is columns 32 to 37, trimmed and then normalized.
-            SetTitle(DxFilters.NormalizeText(data.Substring(32, 6).Trim(), 915, 1009));
-            // The replacement runs on the already normalized title, so swapping these two steps
+            // The entity name is columns 0 to 30, trimmed.
+            SetEntityName(data.Substring(0, 31).Trim());
+            // The prefix is columns 32 to 37, trimmed and then normalized.
+            SetPrefix(DxFilters.NormalizeText(data.Substring(32, 6).Trim(), 915, 1009));
+            // The replacement runs on the already normalized prefix, so swapping these two steps
             // could change the result.
-            SetTitle(HighlightSpotterCfg.ReplaceValue(GetTitle(), WxFilters.DecodeString(8, typeof(BuddyCache), 1134378634), ConnectSettings.LookupString(1, 'ß', 1697220994), 'ϥ', 926));
+            SetPrefix(HighlightSpotterCfg.ReplaceValue(GetPrefix(), WxFilters.DecodeString(8, typeof(BuddyCache), 1134378634), ConnectSettings.LookupString(1, 'ß', 1697220994), 'ϥ', 926));
             // From here each field is a single untrimmed character, taken at columns 45, 52, 58
             // and so on, 5 to 7 apart; a blank column stays a space.
             SetComment(data.Substring(45, 1));
@@ -241,15 +241,15 @@ namespace ArcClientEngine.ArcCaches
             SetTimeOffset(data.Substring(126, 1));
         }
 
-        internal string BuildRecord(string data) 
+        internal string BuildToolTip(string call) 
         {
-            // The suffix is added only when the hash result is positive; otherwise the line starts
+            // The call and its separator are added only when the call is not empty; otherwise the line starts
             // with an empty string.
-            var cc = SkimmerSpotRateGraph.ComputeTextHash(data, 121, '~') > 0 ? data + UserInfo.DecodeText(null, 650259428, 4, null) : string.Empty;
+            var cc = SkimmerSpotRateGraph.GetTextLength(call, 121, '~') > 0 ? call + UserInfo.DecodeText(null, 650259428, 4, null) : string.Empty;
 
-            // The order of these pieces fixes the start of the output line; the prefix comes after
-            // the title.
-            var data1 = new[] {cc, DxFilters.FormatText(GetTitle(), 110, 51), HighlightCtyCfg.DecodeString(typeof(DxEmailCfg), 1414817321, 7), GetPrefix(), ConnectSettings.LookupString(3, '0', 1697222150)};
+            // The order of these pieces fixes the start of the output line; the entity name comes
+            // after the prefix.
+            var data1 = new[] {cc, DxFilters.FormatText(GetPrefix(), 110, 51), HighlightCtyCfg.DecodeString(typeof(DxEmailCfg), 1414817321, 7), GetEntityName(), ConnectSettings.LookupString(3, '0', 1697222150)};
             var data2 = string.Concat(data1);
             // Each later field is followed by its own separator, so the field order below decides
             // the layout.
@@ -284,7 +284,7 @@ namespace ArcClientEngine.ArcCaches
             return data2 + GetTimeOffset();
         }
 
-        internal static string ExtractSpotterName<T>(T data, char data1, int data2) where T : WwvSpot
+        internal static string GetSpotterOrForecast<T>(T data, char data1, int data2) where T : WwvSpot
         {
             string returnvar = null;
             var flag1 = 0;

@@ -26,11 +26,9 @@ namespace ArcClientEngine.ArcCaches {
         /// Returns true when the key is already present. The stored time stays the first sighting
         /// and is not refreshed.
         /// </summary>
-        internal bool TryCacheSpot(DxSpot spot) {
-            bool flag2;
-            string key = HighlightCqZoneCfg.ConcatValues<object, object, object>(ConfigWatcher.ReadSpotField(spot, 864, 854), DelegateInvoker.ComputeSpotRate(spot, 300, 332), HighlightCfg.ExtractSpotText(spot, 557, 526), 702, 743);
-            flag2 = !duplicates.TryAdd(key, DateTime.UtcNow);
-            return flag2;
+        internal bool IsDuplicate(DxSpot spot) {
+            string key = HighlightCqZoneCfg.ConcatValues<object, object, object>(ConfigWatcher.GetDxCall(spot, 864, 854), DelegateInvoker.GetBand(spot, 300, 332), HighlightCfg.ExtractSpotText(spot, 557, 526), 702, 743);
+            return !duplicates.TryAdd(key, DateTime.UtcNow);
         }
 
         internal void PruneExpiredEntries() {

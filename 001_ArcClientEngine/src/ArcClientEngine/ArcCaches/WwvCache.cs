@@ -20,7 +20,7 @@ namespace ArcClientEngine.ArcCaches
                   LogManager.GetLogger( MethodBase.GetCurrentMethod( ).DeclaringType );
     static readonly Object m_syncHandle = new Object( );
     HighlightCtyCfg.DataHolder m_tableData;
-    bool m_outsideRange;
+    bool m_scrollNeeded;
     #endregion
 
 
@@ -31,10 +31,10 @@ namespace ArcClientEngine.ArcCaches
     }
 
 
-    internal bool m_bJustCloned
+    internal bool ScrollNeeded
     {
-      get{ return m_outsideRange; }
-      set{ m_outsideRange = value; }
+      get{ return m_scrollNeeded; }
+      set{ m_scrollNeeded = value; }
     }
 
 
@@ -88,13 +88,13 @@ namespace ArcClientEngine.ArcCaches
 
           // Assign the data to the DataRow by column name
           row[ "ID" ] = m_tableData.index++;
-          row[ "Spotter" ] = DxccCacheData.ExtractSpotterName( spotData, '\u0004', 117 );
+          row[ "Spotter" ] = DxccCacheData.GetSpotterOrForecast( spotData, '\u0004', 117 );
           // SFI and K are read through the same helper with different character pairs, so the pair
           // selects which value comes back; keep each pair with its column.
           row[ "SFI" ] = UserInfo.GetSfiOrK( spotData, 'Ú', 'þ' );
-          row[ "A" ] = FilterViewer.GetSpotUserString( spotData, '\u038D', 903 );
+          row[ "A" ] = FilterViewer.GetWwvAIndex( spotData, '\u038D', 903 );
           row[ "K" ] = UserInfo.GetSfiOrK( spotData, 'Y', '|' );
-          row[ "Forecast" ] = DxccCacheData.ExtractSpotterName( spotData, 'υ', 951 );
+          row[ "Forecast" ] = DxccCacheData.GetSpotterOrForecast( spotData, 'υ', 951 );
           row[ "RcvrNode" ] = spotData.SpotterNode;
           row[ "RSWAge" ] = spotData.Dts;
 
@@ -102,7 +102,7 @@ namespace ArcClientEngine.ArcCaches
           DataSet.Tables[ 0 ].Rows.Add( row );
         }
         // Set only when the row was added; an exception skips it.
-        m_bJustCloned = true;
+        ScrollNeeded = true;
       }
       catch ( Exception ex )
       {

@@ -146,7 +146,7 @@ namespace ArcClientEngine.ArcCfg
         /// <summary>
         /// Callsign, login state and the DX and announce filters of one telnet session.
         /// </summary>
-        internal sealed class ClientSettings
+        internal sealed class SessionState
         {
             internal ArcClientObjMgr ObjMgr;
             internal string DxFilter;

@@ -135,7 +135,7 @@ namespace ArcClientEngine.ArcCfg
             }
         }
 
-        internal static System.Drawing.Color GetColor(char key1, int key2)
+        internal static System.Drawing.Color GetHighlightTextColor(char key1, int key2)
         {
             return System.Drawing.SystemColors.HighlightText;
         }

@@ -18,7 +18,7 @@ namespace ArcClientEngine.ArcCfg
         /// </summary>
         public sealed class HighlightCallCfg
         {
-            private string m_Predicate;
+            private string m_DisplayText;
 
             private FilterViewer.ColorHolder m_colorSettings = new FilterViewer.ColorHolder();
 
@@ -35,12 +35,12 @@ namespace ArcClientEngine.ArcCfg
 
             internal string GetDisplayText()
             {
-                return this.m_Predicate;
+                return this.m_DisplayText;
             }
 
             internal void SetDisplayText(string value)
             {
-                this.m_Predicate = value;
+                this.m_DisplayText = value;
             }
 
             /// <summary>
@@ -138,7 +138,7 @@ namespace ArcClientEngine.ArcCfg
                 return UserInfo.GetObjProp(property);
             }
 
-            internal sealed class CacheRecord
+            internal sealed class ConnectSettingsRecord
             {
                 internal string Label;
                 internal int Size;
@@ -148,7 +148,7 @@ namespace ArcClientEngine.ArcCfg
                 internal long ByteCount;
                 internal string Note;
 
-                internal CacheRecord()
+                internal ConnectSettingsRecord()
                 {
                 }
             }

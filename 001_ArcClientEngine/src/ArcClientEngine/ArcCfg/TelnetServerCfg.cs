@@ -25,7 +25,7 @@ namespace ArcClientEngine.ArcCfg
         /// <summary>
         /// CtyHdgDistCache's countries, each with its heading and distance from the station.
         /// </summary>
-        internal sealed class ConnectionState
+        internal sealed class CtyHdgDictHolder
         {
             internal Dictionary<string, CtyInfo> NeedCtyCache;
         }

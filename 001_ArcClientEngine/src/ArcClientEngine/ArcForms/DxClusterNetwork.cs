@@ -63,7 +63,7 @@ namespace ArcClientEngine.ArcForms
 			global::Alerts.DesignerHelpers.SetImageList<ImageList, TreeView>(this.treeView, this.imageList, 578, 579);
 			SkimmerSpotRateGraph.PlaceControl<Control>(this.treeView, new Point(8, 7), 'Y', 's');
 			HighlightCfg.ApplyControlText<Control, string>(this.treeView, HighlightCtyCfg.DecodeString(typeof(SkimmerSpotRateGraph.TreeViewTextToken), 1414816252, 8), '\u008A', '§');
-			global::Alerts.CurveHelpers.SetSelectedImageIndex<TreeView>(this.treeView, 1, 407, 'ǡ');
+			global::Alerts.TreeViewHelpers.SetSelectedImageIndex<TreeView>(this.treeView, 1, 407, 'ǡ');
 			global::Alerts.LayoutHelper.SetSize<Control>(this.treeView, new Size(302, 302), 623, 'ȉ');
 			DxFilters.SetTabIndex<Control>(this.treeView, 1, 391, 487);
 			// 

@@ -21,7 +21,7 @@ namespace ArcClientEngine.ArcForms
         internal DataGridView DataGrid;
         private static readonly object syncObject;
         private string cachedFilterName;
-        private HighlightCqZoneCfg.FormServices myArriveSummary;
+        private HighlightCqZoneCfg.FormServices services;
 
         [SecuritySafeCritical]
         static DxWindow()
@@ -32,12 +32,12 @@ namespace ArcClientEngine.ArcForms
 
         public DxWindow()
         {
-            this.myArriveSummary = new HighlightCqZoneCfg.FormServices();
+            this.services = new HighlightCqZoneCfg.FormServices();
             // The name is cleared before InitializeComponent so that FilterName never returns
             // null.
             this.cachedFilterName = string.Empty;
             this.InitializeComponent();
-            // Filter is set last because it writes to myArriveSummary, which must already exist.
+            // Filter is set last because it writes to services, which must already exist.
             this.Filter = string.Empty;
         }
 
@@ -45,9 +45,9 @@ namespace ArcClientEngine.ArcForms
         {
             // Only the services container is disposed here. The grid is disposed with the form's
             // own controls by the base class.
-            if (disposing && this.myArriveSummary.Container != null)
+            if (disposing && this.services.Container != null)
             {
-                this.myArriveSummary.Container.Dispose();
+                this.services.Container.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -104,10 +104,10 @@ namespace ArcClientEngine.ArcForms
             this.DataGrid.RowTemplate.Height = 24;
             this.DataGrid.Size = new Size(634, 273);
             this.DataGrid.TabIndex = 2;
-            this.DataGrid.CellContentClick += new DataGridViewCellEventHandler(this.myArriveDataGridView_CellContentClick);
-            this.DataGrid.CellContentDoubleClick += new DataGridViewCellEventHandler(this.myArriveDataGridView_CellValueClick);
-            this.DataGrid.CellFormatting += new DataGridViewCellFormattingEventHandler(this.myArriveDataGridView_CellFormatting);
-            this.DataGrid.CellToolTipTextNeeded += new DataGridViewCellToolTipTextNeededEventHandler(this.myArriveDataGridView_CellToolTipTextNeeded);
+            this.DataGrid.CellContentClick += new DataGridViewCellEventHandler(this.DataGrid_CellContentClick);
+            this.DataGrid.CellContentDoubleClick += new DataGridViewCellEventHandler(this.DataGrid_CellContentDoubleClick);
+            this.DataGrid.CellFormatting += new DataGridViewCellFormattingEventHandler(this.DataGrid_CellFormatting);
+            this.DataGrid.CellToolTipTextNeeded += new DataGridViewCellToolTipTextNeededEventHandler(this.DataGrid_CellToolTipTextNeeded);
             this.DataGrid.DataError += new DataGridViewDataErrorEventHandler(this.OnDataError);
             // 
             // DxWindow
@@ -119,43 +119,41 @@ namespace ArcClientEngine.ArcForms
             this.Font = new Font(WxFilters.DecodeString(3, typeof(HighlightArrlSectionCfg), 1134377593), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.Name = HighlightCtyCfg.DecodeString(typeof(DesignerHelpers), 1414815849, 2);
             this.Text = ConnectSettings.LookupString(4, '\u0015', 1697222511);
-            this.FormClosing += new FormClosingEventHandler(this.DockContent_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.DxWindow_FormClosing);
             ((ISupportInitialize)this.DataGrid).EndInit();
             this.ResumeLayout(false);
         }
 
-        private void GridFilterViewer_RecordAdded(object Sender, string Call)
+        private void AddDxFilterForCall(object sender, string call)
         {
-            Form fe = null;
-
-            Call = LayoutHelper.TrimOrUpper<string>(Call, 'ɕ', 580);
+            call = LayoutHelper.TrimOrUpper<string>(call, 'ɕ', 580);
             // The editor opens with the clicked call as its filter. The new DxFilter is added to
             // the config list only when the dialog returns OK.
-            fe = new FilterEditor(myArriveSummary.ObjectManager, FilterType.Direct) { Filter = Call };
-            MultimediaCfg.ShowModal<Form>(fe, 289, 320);
-            if (fe.DialogResult == DialogResult.OK)
+            FilterEditor editor = new FilterEditor(services.ObjectManager, FilterType.Direct) { Filter = call };
+            MultimediaCfg.ShowModal<Form>(editor, 289, 320);
+            if (editor.DialogResult == DialogResult.OK)
             {
-                myArriveSummary.ObjectManager.Cfg.Filters.Dx.List.Add(new DxFilter(((FilterEditor)fe).FilterName, ((FilterEditor)fe).Filter));
+                services.ObjectManager.Cfg.Filters.Dx.List.Add(new DxFilter(editor.FilterName, editor.Filter));
             }
         }
 
-        private void GridFilterViewer_SelectionChanged(object Sender, string CmdLine)
+        private void SetFilterAndTitle(object sender, string filter)
         {
-            CmdLine = LayoutHelper.TrimOrUpper<string>(CmdLine, 'ě', 266);
+            filter = LayoutHelper.TrimOrUpper<string>(filter, 'ě', 266);
             // The filter is stored before the title branches. Setting the FilterName property
             // would rewrite the title again.
-            this.Filter = CmdLine;
-            // A named filter takes precedence in the title. Without a name, the raw command line
+            this.Filter = filter;
+            // A named filter takes precedence in the title. Without a name, the raw filter
             // is shown, and with neither a default title is used.
             if (this.FilterName.Length > 0)
             {
                 this.Text = WxFilters.DecodeString(7, typeof(TelnetServerCfg), 1134377572) + this.FilterName;
-                this.ToolTipText = UserInfo.DecodeString(null, 650258540, 5, null) + this.FilterName + WxFilters.DecodeString(5, typeof(FilterType), 1134377424) + CmdLine;
+                this.ToolTipText = UserInfo.DecodeString(null, 650258540, 5, null) + this.FilterName + WxFilters.DecodeString(5, typeof(FilterType), 1134377424) + filter;
             }
-            else if (CmdLine.Length > 0)
+            else if (filter.Length > 0)
             {
-                this.Text = WxFilters.DecodeString(4, typeof(DxccCacheData), 1134377575) + CmdLine;
-                this.ToolTipText = UserInfo.DecodeString(null, 650258535, 0, null) + CmdLine;
+                this.Text = WxFilters.DecodeString(4, typeof(DxccCacheData), 1134377575) + filter;
+                this.ToolTipText = UserInfo.DecodeString(null, 650258535, 0, null) + filter;
             }
             else
             {
@@ -164,7 +162,7 @@ namespace ArcClientEngine.ArcForms
             }
         }
 
-        private void DockContent_FormClosing(object sender, FormClosingEventArgs e)
+        private void DxWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The grid layout is saved on every close, before the form is torn down.
             this.SaveGridState();
@@ -172,21 +170,21 @@ namespace ArcClientEngine.ArcForms
 
         public void SaveGridState()
         {
-            StringCollection col = new StringCollection();
+            StringCollection gridState = new StringCollection();
             int num = 0;
 
             // Each column is recorded with its display index, so the saved order reflects any
             // reordering the user has done.
             foreach (DataGridViewColumn column in this.DataGrid.Columns)
             {
-                col.Add(string.Format(UserInfo.DecodeString(null, 650258548, 8, null),
+                gridState.Add(string.Format(UserInfo.DecodeString(null, 650258548, 8, null),
                     column.DisplayIndex.ToString(HighlightCtyCfg.DecodeString(typeof(ClientCty), 1414816429, 4)),
                     DesignerHelpers.GetColumnWidth<DataGridViewColumn>(column, 'Κ', 'Ι'),
                     HighlightCfg.IsBandVisible<DataGridViewBand>(column, 976, 'Ϥ'),
                     num++));
             }
             // Kept in the settings, which are written to the settings file at exit.
-            this.myArriveSummary.ObjectManager.Cfg.DxGridState = col;
+            this.services.ObjectManager.Cfg.DxGridState = gridState;
         }
 
         /// <summary>
@@ -195,8 +193,8 @@ namespace ArcClientEngine.ArcForms
         /// </summary>
         public void DoFormSetup(ArcObjs.ArcClientObjMgr om)
         {
-            this.myArriveSummary.ObjectManager = om;
-            this.GridFilterViewer_SelectionChanged(this, this.Filter);
+            this.services.ObjectManager = om;
+            this.SetFilterAndTitle(this, this.Filter);
             // The tool-tip handler finds the spot's and the spotter's country columns by hidden
             // names; the grid generates its columns from the DX table (again when it is shown).
             this.DataGrid.ColumnAdded += (s, e) =>
@@ -205,13 +203,13 @@ namespace ArcClientEngine.ArcForms
                 if (e.Column.DataPropertyName == "Cty") e.Column.Name = ConnectSettings.LookupString(1, '¹', 1697222357);
                 if (e.Column.DataPropertyName == "DeCty") e.Column.Name = ConnectSettings.LookupString(4, '\u000E', 1697222352);
             };
-            this.myArriveSummary.Bindings = Utilities.BindSpotGrid(this.DataGrid, om.Caches.Dx, FilterType.Direct, this.Filter);
-            // Nothing else raises GridFilterViewer_RecordAdded: a right click on a call opens the
+            this.services.Bindings = Utilities.BindSpotGrid(this.DataGrid, om.Caches.Dx, FilterType.Direct, this.Filter);
+            // Nothing else calls AddDxFilterForCall: a right click on a call opens the
             // filter editor with that call.
             this.DataGrid.CellMouseClick += (s, e) =>
             {
                 if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && e.ColumnIndex >= 0 && this.DataGrid.Columns[e.ColumnIndex].DataPropertyName == "Call")
-                    this.GridFilterViewer_RecordAdded(s, Convert.ToString(this.DataGrid[e.ColumnIndex, e.RowIndex].Value));
+                    this.AddDxFilterForCall(s, Convert.ToString(this.DataGrid[e.ColumnIndex, e.RowIndex].Value));
             };
         }
 
@@ -229,7 +227,7 @@ namespace ArcClientEngine.ArcForms
             this.DataGrid.ClearSelection();
         }
 
-        private void myArriveDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void DataGrid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Both indexes are checked against the live grid, because the grid can shrink between
             // the click and this handler when spots are removed.
@@ -265,7 +263,7 @@ namespace ArcClientEngine.ArcForms
             }
         }
 
-        private void myArriveDataGridView_CellValueClick(object sender, DataGridViewCellEventArgs e)
+        private void DataGrid_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // The wait cursor is set before the bounds check, so every exit path must put the
             // default cursor back, including the early return for header clicks.
@@ -317,12 +315,12 @@ namespace ArcClientEngine.ArcForms
             this.Cursor = Cursors.Default;
         }
 
-        private void myArriveDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        private void DataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             ClientCty.GetConvertValue<ConvertEventArgs>(e, 660, 668);
         }
 
-        private void myArriveDataGridView_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
+        private void DataGrid_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
         {
             // A row index of -1 is the column header row, which has no cells to read.
             if (e.RowIndex <= -1)
@@ -335,16 +333,16 @@ namespace ArcClientEngine.ArcForms
             if (e.ColumnIndex == this.DataGrid.Columns["Call"].Index)
             {
                 DataGridViewCell cell = this.DataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                string call = this.DataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                string call = cell.Value.ToString();
                 string info = this.DataGrid.Rows[e.RowIndex].Cells[ConnectSettings.LookupString(1, '¹', 1697222357)].FormattedValue.ToString();
-                cell.ToolTipText = this.myArriveSummary.ObjectManager.Caches.Dxcc.GetToolTipInfo(info, call);
+                cell.ToolTipText = this.services.ObjectManager.Caches.Dxcc.GetToolTipInfo(info, call);
             }
 
             if (e.ColumnIndex == this.DataGrid.Columns[ConnectSettings.LookupString(4, '\u000E', 1697222352)].Index)
             {
                 DataGridViewCell cell = this.DataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                string text = this.DataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue.ToString();
-                cell.ToolTipText = this.myArriveSummary.ObjectManager.Caches.Dxcc.GetToolTipInfo(text, string.Empty);
+                string text = cell.FormattedValue.ToString();
+                cell.ToolTipText = this.services.ObjectManager.Caches.Dxcc.GetToolTipInfo(text, string.Empty);
             }
         }
 
@@ -359,13 +357,13 @@ namespace ArcClientEngine.ArcForms
         {
             get
             {
-                // The active filter is held in myArriveSummary.Label rather than in a field of
+                // The active filter is held in services.Label rather than in a field of
                 // this window.
-                return this.myArriveSummary.Label;
+                return this.services.Label;
             }
             set
             {
-                this.myArriveSummary.Label = value;
+                this.services.Label = value;
             }
         }
 

@@ -100,7 +100,7 @@ namespace ArcClientEngine.ArcForms
             Controls.Add(this.cancelButton);
             Controls.Add(this.dialogControls.okButton);
             Controls.Add(this.dialogControls.titleLabel);
-            Name = WxFilters.DecodeString(6, typeof(TalkCache), 1134377404);
+            Name = WxFilters.DecodeString(6, typeof(FilterEditorNameToken), 1134377404);
             StartPosition = FormStartPosition.CenterParent;
             Text = WxFilters.DecodeString(0, typeof(ArcConnectsCache), 1134377387);
             ResumeLayout(false);
@@ -161,7 +161,7 @@ namespace ArcClientEngine.ArcForms
             this.objMgr = om;
             this.filterType = type;
             this.errorLabel.Text = string.Empty;
-            this.Text = Utilities.NormalizeFilter(this.filterType, this.Text);
+            this.Text = Utilities.InsertFilterKind(this.filterType, this.Text);
         }
 
         private void CancelButton_Click(object sender, EventArgs e)
@@ -200,22 +200,22 @@ namespace ArcClientEngine.ArcForms
 
         private bool IsFilterValid()
         {
-            string str = string.Empty;
+            string rowFilter;
             switch (this.filterType)
             {
                 case FilterType.Direct:
                     // Direct filters are turned into a DX SQL filter before the Dx cache checks
                     // them.
-                    str = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.DX);
-                    return this.objMgr.Caches.Dx.IsValidFilter(str);
+                    rowFilter = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.DX);
+                    return this.objMgr.Caches.Dx.IsValidFilter(rowFilter);
 
                 case FilterType.Annotation:
-                    str = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.ANNOUNCE);
-                    return this.objMgr.Caches.Ann.IsValidFilter(str);
+                    rowFilter = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.ANNOUNCE);
+                    return this.objMgr.Caches.Ann.IsValidFilter(rowFilter);
 
                 case FilterType.Wildcard:
-                    str = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.ANNOUNCE);
-                    return this.objMgr.Caches.Wx.IsValidFilter(str);
+                    rowFilter = UtilsSql.FormatSqlFilter(dialogControls.valueTextBox.Text, SqlFilterType.ANNOUNCE);
+                    return this.objMgr.Caches.Wx.IsValidFilter(rowFilter);
             }
             // A filter type not handled above counts as invalid, so OK leaves the dialog open.
             return false;

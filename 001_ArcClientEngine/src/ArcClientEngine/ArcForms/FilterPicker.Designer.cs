@@ -25,7 +25,7 @@ namespace ArcClientEngine.ArcForms
             DataGridViewCellStyle filterPatternGridViewCellStyle = new DataGridViewCellStyle();
             this.filterGrid = new System.Windows.Forms.DataGridView();
             this.filterPicOKButton = new System.Windows.Forms.Button();
-            this.filterFileLbl = new System.Windows.Forms.Label();
+            this.hintLabel = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.filterGrid)).BeginInit();
             this.SuspendLayout();
             // 
@@ -80,21 +80,21 @@ namespace ArcClientEngine.ArcForms
             filterPicOKButton.UseVisualStyleBackColor = true;
             filterPicOKButton.Click += new System.EventHandler(this.filterPicOKButton_Click);
             // 
-            // filterFileLbl
+            // hintLabel
             // 
-            filterFileLbl.AutoSize = true;
-            filterFileLbl.Location = new System.Drawing.Point(12, 209);
-            filterFileLbl.Name = "filterFileLbl";
-            filterFileLbl.Size = new System.Drawing.Size(278, 13);
-            filterFileLbl.TabIndex = 2;
-            filterFileLbl.Text = "Double click on a row to load a filter above.";
+            hintLabel.AutoSize = true;
+            hintLabel.Location = new System.Drawing.Point(12, 209);
+            hintLabel.Name = "hintLabel";
+            hintLabel.Size = new System.Drawing.Size(278, 13);
+            hintLabel.TabIndex = 2;
+            hintLabel.Text = "Double click on a row to load a filter above.";
             // 
             // FilterPicker
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(687, 233);
-            this.Controls.Add(this.filterFileLbl);
+            this.Controls.Add(this.hintLabel);
             this.Controls.Add(this.filterPicOKButton);
             this.Controls.Add(this.filterGrid);
             this.Name = "FilterPicker";
@@ -109,7 +109,7 @@ namespace ArcClientEngine.ArcForms
 
         private System.Windows.Forms.DataGridView filterGrid;
         private System.Windows.Forms.Button filterPicOKButton;
-        private System.Windows.Forms.Label filterFileLbl;
+        private System.Windows.Forms.Label hintLabel;
         private System.Windows.Forms.BindingSource filterBindingSource;
     }
 }

@@ -48,8 +48,8 @@ namespace ArcClientEngine.ArcForms
             InitializeComponent();
             // This must run after InitializeComponent, which would otherwise overwrite the adapted
             // caption and hint.
-            Text = Utilities.NormalizeFilter(curFilterType, Text);
-            filterFileLbl.Text = Utilities.NormalizeFilter(curFilterType, filterFileLbl.Text);
+            Text = Utilities.InsertFilterKind(curFilterType, Text);
+            hintLabel.Text = Utilities.InsertFilterKind(curFilterType, hintLabel.Text);
             InitGrid();
         }
 
@@ -63,7 +63,7 @@ namespace ArcClientEngine.ArcForms
 
         private void filterPicOKButton_Click(object sender, EventArgs e)
         {
-            this.Close(); // automatically sets DiaglogResult.Cancel
+            this.Close(); // closing without a DialogResult leaves it Cancel
         }
 
         private void filterGrid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)

@@ -18,7 +18,7 @@ namespace ArcClientEngine.ArcForms
         public FilterViewer(ArcClientObjMgr om, FilterType type)
         {
             this.InitializeComponent();
-            this.Text = Utilities.NormalizeFilter(type, "Filters");
+            this.Text = Utilities.InsertFilterKind(type, "Filters");
             Utilities.FillFilterGrid(this.filterGrid, om, type);
             string name = type == FilterType.Direct ? om.Cfg.Filters.Dx.DefaultFilterName
                 : type == FilterType.Annotation ? om.Cfg.Filters.Ann.DefaultFilterName : om.Cfg.Filters.Wx.DefaultFilterName;
@@ -64,7 +64,7 @@ namespace ArcClientEngine.ArcForms
         /// The A index of a WWV spot (the WWV table's "A" column).
         /// </summary>
         [SecuritySafeCritical]
-        internal static string GetSpotUserString(WwvSpot spot, char key1, int key2)
+        internal static string GetWwvAIndex(WwvSpot spot, char key1, int key2)
         {
             return spot.A;
         }

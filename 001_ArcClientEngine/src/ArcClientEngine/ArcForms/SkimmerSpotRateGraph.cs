@@ -18,7 +18,8 @@ namespace ArcClientEngine.ArcForms
         }
 
         /// <summary>
-        /// ResourceResolve hook: resolves nothing (PLAN.md section 4).
+        /// AppDomain.ResourceResolve handler (ConnectSettings.RegisterResourceResolver adds it); it
+        /// resolves nothing.
         /// </summary>
         [SecuritySafeCritical]
         internal static Assembly ResolveAssembly(object sender, ResolveEventArgs args)
@@ -30,7 +31,7 @@ namespace ArcClientEngine.ArcForms
         /// Length of a text line; callers skip lines where it is 0.
         /// </summary>
         [SecuritySafeCritical]
-        internal static int ComputeTextHash<T>(T text, int key1, char key2)
+        internal static int GetTextLength<T>(T text, int key1, char key2)
         {
             return ((string)(object)text).Length;
         }

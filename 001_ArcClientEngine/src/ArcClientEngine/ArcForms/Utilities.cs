@@ -22,7 +22,7 @@ namespace ArcClientEngine.ArcForms
         /// Names the filter kind (DX, Announce, WX) in a caption: before its first "filter", or in
         /// front when the caption has none.
         /// </summary>
-        public static string NormalizeFilter(FilterType type, string text)
+        public static string InsertFilterKind(FilterType type, string text)
         {
             string kind = type == FilterType.Direct ? "DX" : type == FilterType.Annotation ? "Announce" : "WX";
             int i = text.IndexOf("filter", StringComparison.OrdinalIgnoreCase);

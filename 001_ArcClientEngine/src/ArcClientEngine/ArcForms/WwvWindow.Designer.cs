@@ -61,7 +61,7 @@ namespace ArcClientEngine.ArcForms
             this.WwvGrid.AllowUserToOrderColumns = true;
             this.WwvGrid.AllowUserToResizeRows = false;
             dgvCellStyle5.SelectionBackColor = ConnectDatExtensions.PickColor(756, 687);
-            dgvCellStyle5.SelectionForeColor = ClientCty.GetColor(';', 846);
+            dgvCellStyle5.SelectionForeColor = ClientCty.GetHighlightTextColor(';', 846);
             this.WwvGrid.AlternatingRowsDefaultCellStyle = dgvCellStyle5;
             dgvCellStyle10.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dgvCellStyle10.BackColor = System.Drawing.SystemColors.Control;
@@ -96,9 +96,9 @@ namespace ArcClientEngine.ArcForms
             this.WwvGrid.RowTemplate.Height = 24;
             this.WwvGrid.Size = new System.Drawing.Size(634, 273);
             this.WwvGrid.TabIndex = 2;
-            this.WwvGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(DgvMgrCellContentClick);
-            this.WwvGrid.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(DgvMgrCellContentDoubleClick);
-            this.WwvGrid.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(DgvMgrCellFormatting);
+            this.WwvGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(WwvGrid_CellContentClick);
+            this.WwvGrid.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(WwvGrid_CellContentDoubleClick);
+            this.WwvGrid.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(WwvGrid_CellFormatting);
             this.WwvGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(HandleDataError);
             // 
             // DgvMgr

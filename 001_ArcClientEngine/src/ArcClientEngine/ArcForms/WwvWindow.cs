@@ -166,17 +166,17 @@ namespace ArcClientEngine.ArcForms {
         ///     Describes each column's display index, width and visibility
         /// </summary>
         public void SaveGridState() {
-            var writer = new StringCollection();
+            var gridState = new StringCollection();
             int count = 0;
             foreach (DataGridViewColumn col in WwvGrid.Columns) {
-                writer.Add(string.Format(UserInfo.DecodeString(null, 650258552, 4, null),
+                gridState.Add(string.Format(UserInfo.DecodeString(null, 650258552, 4, null),
                     col.DisplayIndex.ToString(HighlightCtyCfg.DecodeString(typeof(HighlightCfg.ColorEntry), 1414816424, 1)),
                     col.Width,
                     col.Visible,
                     count++));
             }
             // Kept in the settings, which are written to the settings file at exit.
-            Omr.Om.Cfg.WwvGridState = writer;
+            Omr.Om.Cfg.WwvGridState = gridState;
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace ArcClientEngine.ArcForms {
         /// </summary>
         /// <param name="sender">WwvGrid: sender</param>
         /// <param name="e">DataGridViewCellEventArgs: e</param>
-        private void DgvMgrCellContentDoubleClick(object sender, DataGridViewCellEventArgs e) {
+        private void WwvGrid_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e) {
             // The wait cursor is reset on every path out of this handler, including the early
             // return for header clicks. Any new exit must reset it too, or the cursor stays busy.
             Cursor = Cursors.WaitCursor;
@@ -218,7 +218,7 @@ namespace ArcClientEngine.ArcForms {
         /// </summary>
         /// <param name="sender">WwvGrid: sender</param>
         /// <param name="e">DataGridViewCellEventArgs: e</param>
-        private void DgvMgrCellContentClick(object sender, DataGridViewCellEventArgs e) {
+        private void WwvGrid_CellContentClick(object sender, DataGridViewCellEventArgs e) {
             // A click can arrive after the bound view has shrunk. These bounds checks stop a stale
             // index from reaching the Rows and Cells indexers.
             if (e.RowIndex < 0 || e.RowIndex >= WwvGrid.Rows.Count)
@@ -249,7 +249,7 @@ namespace ArcClientEngine.ArcForms {
         /// Formatting is left to the column styles. This handler is kept only so the designer's
         /// event hookup stays valid.
         /// </summary>
-        private void DgvMgrCellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
+        private void WwvGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
         }
     }
 }

@@ -17,28 +17,28 @@ namespace ArcClientEngine.ArcIo
 {
     public sealed class MultimediaIo
     {
-        string _dir;
+        string _announceDir;
         string _filter;
         Thread _doSound;
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(WxFilters.DecodeString(1, typeof(DxClusterNetwork), 1134378636));
 
         DelegateInvoker.SpotRequest _data;
 
-        internal MultimediaIo(ArcClientObjMgr objs)
+        internal MultimediaIo(ArcClientObjMgr objMgr)
         {
-            _data = new DelegateInvoker.SpotRequest { Timestamp = DateTime.MinValue, Manager = objs as ArcClientObjMgr };
+            _data = new DelegateInvoker.SpotRequest { Timestamp = DateTime.MinValue, Manager = objMgr };
         }
 
         public void Init()
         {
-            _filter = WxFilters.BuildSqlFilter<string>(_data.Manager.Cfg.Multimedia.MultimediaFilter, default(ArcShared.ArcUtils.SqlFilterType), 696, 'ʱ');
+            _filter = WxFilters.BuildSqlFilter<string>(_data.Manager.Cfg.Multimedia.MultimediaFilter, ArcShared.ArcUtils.SqlFilterType.filterNone, 696, 'ʱ');
 
             string baseDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
             _data.Name = baseDir + WxFilters.DecodeString(0, typeof(DxClusterNetwork), 1134378727) +
                 _data.Manager.Cfg.Multimedia.AlertFile;
 
-            _dir = baseDir + HighlightCtyCfg.DecodeString(typeof(ReportHelpers), 1414817479, 5);
+            _announceDir = baseDir + HighlightCtyCfg.DecodeString(typeof(ReportHelpers), 1414817479, 5);
         }
 
         internal void ProcessSpot(DxSpot spot)
@@ -59,7 +59,7 @@ namespace ArcClientEngine.ArcIo
 
                 // A spot the cache already holds returns true here and is skipped, so each spot
                 // alerts at most once.
-                bool cached = _data.Manager.Caches.GetMultimediaCache().TryCacheSpot(spot);
+                bool cached = _data.Manager.Caches.GetMultimediaCache().IsDuplicate(spot);
                 if (cached)
                 {
                     return;
@@ -118,15 +118,15 @@ namespace ArcClientEngine.ArcIo
             // An exception here would end the program from this thread: a missing file is logged.
             try
             {
-                AnnounceText(ConfigWatcher.ReadSpotField<DxSpot>(_data.Spot, 171, 157));
-                PlaySound(_dir + UserInfo.DecodeString(null, 650259694, 5, null));
+                AnnounceText(ConfigWatcher.GetDxCall<DxSpot>(_data.Spot, 171, 157));
+                PlaySound(_announceDir + UserInfo.DecodeString(null, 650259694, 5, null));
 
                 float frequency = ClientCfg.GetFrequency<DxSpot>(_data.Spot, 'ʹ', 686);
                 // The float is spoken via its invariant string ('.' has its own file), one
                 // character at a time.
                 AnnounceText(frequency.ToString(CultureInfo.InvariantCulture));
 
-                PlaySound(_dir + WxFilters.DecodeString(3, typeof(DelegateInvoker), 1134378677));
+                PlaySound(_announceDir + WxFilters.DecodeString(3, typeof(DelegateInvoker), 1134378677));
             }
             catch (Exception ex)
             {
@@ -146,7 +146,7 @@ namespace ArcClientEngine.ArcIo
 
         /// <summary>
         /// '.' and '/' have their own files; any other character maps to a file named after the
-        /// character itself under _dir.
+        /// character itself under _announceDir.
         /// </summary>
         void AnnounceChar(char c)
         {
@@ -155,13 +155,13 @@ namespace ArcClientEngine.ArcIo
             switch (c)
             {
                 case '.':
-                    file = _dir + WxFilters.DecodeString(8, typeof(HighlightCfg.DotSoundFileToken), 1134378656);
+                    file = _announceDir + WxFilters.DecodeString(8, typeof(HighlightCfg.DotSoundFileToken), 1134378656);
                     break;
                 case '/':
-                    file = _dir + WxFilters.DecodeString(2, typeof(HighlightCfg.SlashSoundFileToken), 1134378654);
+                    file = _announceDir + WxFilters.DecodeString(2, typeof(HighlightCfg.SlashSoundFileToken), 1134378654);
                     break;
                 default:
-                    file = _dir + c + ConnectSettings.LookupString(5, c, 1697221052);
+                    file = _announceDir + c + ConnectSettings.LookupString(5, c, 1697221052);
                     break;
             }
 

@@ -21,7 +21,7 @@ namespace ArcClientEngine.CmdProcessing
             {
                 foreach(var userCmdCfg in ArcCaches.UserCmdCacheDat.UserCommands)
                 {
-                    ProcessCommand((UserCmdCfg)userCmdCfg);
+                    AddCommand(userCmdCfg);
                 }
             }
             catch (Exception ex)
@@ -30,7 +30,7 @@ namespace ArcClientEngine.CmdProcessing
             }
         }
 
-        public UserCmdCfg GetCmdTag(string msg)
+        public UserCmdCfg FindCommand(string msg)
         {
             // The typed text must be already trimmed, with words separated by single spaces, to
             // match a key. Unknown text returns null, and a null msg throws.
@@ -38,10 +38,10 @@ namespace ArcClientEngine.CmdProcessing
         }
 
         /// <summary>
-        /// Method to obtain command from a user command configuration object.
+        /// Adds every accepted abbreviation of the command's tag (one to four words) as a lookup key.
         /// </summary>
-        /// <param name="userCmdCfg">The user command configuration object from which the command will be extracted.</param>
-        public void ProcessCommand(UserCmdCfg userCmdCfg)
+        /// <param name="userCmdCfg">The command whose tag is added.</param>
+        public void AddCommand(UserCmdCfg userCmdCfg)
         {
             // Splitting on single spaces means doubled spaces count as extra words. Tags of more
             // than four words match no case and add nothing.
@@ -49,23 +49,23 @@ namespace ArcClientEngine.CmdProcessing
             switch (cmdArray.Length)
             {
                 case 1:
-                    ProcessCmdLength1(userCmdCfg, cmdArray);
+                    AddOneWordKeys(userCmdCfg, cmdArray);
                     break;
                 case 2:
-                    ProcessCmdLength2(userCmdCfg, cmdArray);
+                    AddTwoWordKeys(userCmdCfg, cmdArray);
                     break;
                 case 3:
-                    ProcessCmdLength3(userCmdCfg, cmdArray);
+                    AddThreeWordKeys(userCmdCfg, cmdArray);
                     break;
                 case 4:
-                    ProcessCmdLength4(userCmdCfg, cmdArray);
+                    AddFourWordKeys(userCmdCfg, cmdArray);
                     break;
             }
         }
 
-        private void ProcessCmdLength1(UserCmdCfg userCmdCfg, string[] cmdArray)
+        private void AddOneWordKeys(UserCmdCfg userCmdCfg, string[] cmdArray)
         {
-            List<string> cmdTagList = StringTagList(cmdArray[0]);
+            List<string> cmdTagList = GetWordForms(cmdArray[0]);
 
             foreach (string cmd in cmdTagList)
             {
@@ -76,13 +76,13 @@ namespace ArcClientEngine.CmdProcessing
             }
         }
 
-        private void ProcessCmdLength2(UserCmdCfg userCmdCfg, string[] cmdArray)
+        private void AddTwoWordKeys(UserCmdCfg userCmdCfg, string[] cmdArray)
         {
             List<string> mainCmdTagList;
             List<string> secCmdTagList = null;
 
-            mainCmdTagList = StringTagList(cmdArray[0]);
-            secCmdTagList = StringTagList(cmdArray[1]);
+            mainCmdTagList = GetWordForms(cmdArray[0]);
+            secCmdTagList = GetWordForms(cmdArray[1]);
 
             // Every combination of word forms becomes a key. For "SHow DX" that is 3 × 1 = 3 keys,
             // "sh dx", "sho dx" and "show dx".
@@ -96,15 +96,15 @@ namespace ArcClientEngine.CmdProcessing
             }
         }
 
-        private void ProcessCmdLength3(UserCmdCfg userCmdCfg, string[] cmdArray)
+        private void AddThreeWordKeys(UserCmdCfg userCmdCfg, string[] cmdArray)
         {
             List<string> mainCmdTagList;
             List<string> secCmdTagList = null;
             List<string> thirdCmdTagList = null;
 
-            mainCmdTagList = StringTagList(cmdArray[0]);
-            secCmdTagList = StringTagList(cmdArray[1]);
-            thirdCmdTagList = StringTagList(cmdArray[2]);
+            mainCmdTagList = GetWordForms(cmdArray[0]);
+            secCmdTagList = GetWordForms(cmdArray[1]);
+            thirdCmdTagList = GetWordForms(cmdArray[2]);
 
             foreach (string cmd in mainCmdTagList)
             {
@@ -120,17 +120,17 @@ namespace ArcClientEngine.CmdProcessing
 
         }
 
-        private void ProcessCmdLength4(UserCmdCfg userCmdCfg, string[] cmdArray)
+        private void AddFourWordKeys(UserCmdCfg userCmdCfg, string[] cmdArray)
         {
             List<string> mainCmdTagList;
             List<string> secCmdTagList = null;
             List<string> thirdCmdTagList = null;
             List<string> fourthCmdTagList = null;
 
-            mainCmdTagList = StringTagList(cmdArray[0]);
-            secCmdTagList = StringTagList(cmdArray[1]);
-            thirdCmdTagList = StringTagList(cmdArray[2]);
-            fourthCmdTagList = StringTagList(cmdArray[3])
+            mainCmdTagList = GetWordForms(cmdArray[0]);
+            secCmdTagList = GetWordForms(cmdArray[1]);
+            thirdCmdTagList = GetWordForms(cmdArray[2]);
+            fourthCmdTagList = GetWordForms(cmdArray[3])
 ;
             foreach (string cmd in mainCmdTagList)
             {
@@ -150,7 +150,7 @@ namespace ArcClientEngine.CmdProcessing
         }
 
         //method to create a list of desired user command string equivalents
-        private static List<string> StringTagList(string tag)
+        private static List<string> GetWordForms(string tag)
         {
             List<string> tags = new List<string>();
             bool tagFound = false;

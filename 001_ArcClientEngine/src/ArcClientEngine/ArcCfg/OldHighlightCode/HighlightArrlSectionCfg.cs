@@ -96,7 +96,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
         /// Only the value is used. The key arguments are ignored by this helper and the ones below.
         /// </summary>
         [SecuritySafeCritical]
-        internal static void ConfigureScrollRange<T0>(T0 self, double value, short key1, char key2)
+        internal static void SetScrollMinX<T0>(T0 self, double value, short key1, char key2)
             where T0 : ZedGraphControl
         {
             self.ScrollMinX = value;

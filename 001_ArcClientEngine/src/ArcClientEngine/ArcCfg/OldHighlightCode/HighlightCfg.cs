@@ -23,8 +23,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
     /// Stores the caller's list itself, so later edits to that list show up here; the other setters
     /// do the same.
     /// </summary>
-    internal void SetArrlSections(List<HighlightArrlSectionCfg> arg0) {
-      arrlSections = arg0;
+    internal void SetArrlSections(List<HighlightArrlSectionCfg> value) {
+      arrlSections = value;
     }
 
     private List<HighlightCallCfg> calls;
@@ -33,8 +33,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return calls;
     }
 
-    internal void SetCalls(List<HighlightCallCfg> arg0) {
-      calls = arg0;
+    internal void SetCalls(List<HighlightCallCfg> value) {
+      calls = value;
     }
 
     private List<HighlightCtyCfg> ctys;
@@ -43,8 +43,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return ctys;
     }
 
-    internal void SetCtys(List<HighlightCtyCfg> arg0) {
-      ctys = arg0;
+    internal void SetCtys(List<HighlightCtyCfg> value) {
+      ctys = value;
     }
 
     private List<HighlightCountyCfg> counties;
@@ -53,8 +53,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return counties;
     }
 
-    internal void SetCounties(List<HighlightCountyCfg> arg0) {
-      counties = arg0;
+    internal void SetCounties(List<HighlightCountyCfg> value) {
+      counties = value;
     }
 
     private List<HighlightCqZoneCfg> cqZones;
@@ -63,8 +63,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return cqZones;
     }
 
-    internal void SetCqZones(List<HighlightCqZoneCfg> arg0) {
-      cqZones = arg0;
+    internal void SetCqZones(List<HighlightCqZoneCfg> value) {
+      cqZones = value;
     }
 
     private List<HighlightItuZoneCfg> ituZones;
@@ -73,8 +73,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return ituZones;
     }
 
-    internal void SetItuZones(List<HighlightItuZoneCfg> arg0) {
-      ituZones = arg0;
+    internal void SetItuZones(List<HighlightItuZoneCfg> value) {
+      ituZones = value;
     }
 
     private List<HighlightSpotterCfg> spotters;
@@ -83,8 +83,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return spotters;
     }
 
-    internal void SetSpotters(List<HighlightSpotterCfg> arg0) {
-      spotters = arg0;
+    internal void SetSpotters(List<HighlightSpotterCfg> value) {
+      spotters = value;
     }
 
     private List<HighlightStateCfg> states;
@@ -93,8 +93,8 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       return states;
     }
 
-    internal void SetStates(List<HighlightStateCfg> arg0) {
-      states = arg0;
+    internal void SetStates(List<HighlightStateCfg> value) {
+      states = value;
     }
 
     /// <summary>
@@ -112,67 +112,66 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
     }
 
     public override string ToString() {
-      var ect = "OldHighlightCfg\x0[] (7 items)";
-      return ect;
+      return "OldHighlightCfg\x0[] (7 items)";
     }
 
-    private static Color GetCallColor(HighlightCallCfg arg0) {
-      return arg0.HighlightColor;
+    private static Color GetCallColor(HighlightCallCfg entry) {
+      return entry.HighlightColor;
     }
 
-    private static Color GetCtyColor(HighlightCtyCfg arg0) {
-      return arg0.HighlightColor;
+    private static Color GetCtyColor(HighlightCtyCfg entry) {
+      return entry.HighlightColor;
     }
 
-    private static Color GetSpotterColor(HighlightSpotterCfg arg0) {
-      return arg0.SpotColor;
+    private static Color GetSpotterColor(HighlightSpotterCfg entry) {
+      return entry.SpotColor;
     }
 
-    private static Color GetStateColor(HighlightStateCfg arg0) {
-      return arg0.HighlightColor;
+    private static Color GetStateColor(HighlightStateCfg entry) {
+      return entry.HighlightColor;
     }
 
-    private static Color GetCountyColor(HighlightCountyCfg arg0) {
-      return arg0.DisplayColor;
+    private static Color GetCountyColor(HighlightCountyCfg entry) {
+      return entry.DisplayColor;
     }
 
-    private static Color GetArrlSectionColor(HighlightArrlSectionCfg arg0) {
-      return arg0.BackColor;
+    private static Color GetArrlSectionColor(HighlightArrlSectionCfg entry) {
+      return entry.BackColor;
     }
 
-    private static Color GetCqZoneColor(HighlightCqZoneCfg arg0) {
-      return arg0.HighlightColor;
+    private static Color GetCqZoneColor(HighlightCqZoneCfg entry) {
+      return entry.HighlightColor;
     }
 
-    private static Color GetItuZoneColor(HighlightItuZoneCfg arg0) {
-      return arg0.e_;
+    private static Color GetItuZoneColor(HighlightItuZoneCfg entry) {
+      return entry.HighlightColor;
     }
 
-    internal static string[] SplitText<T0>(T0 arg0, char[] arg1, int arg2, char arg3) where T0 : class {
-      // Acts only when arg2 XOR arg3 equals 81; any other pair returns null. arg0 must be a string
-      // or null, or the cast throws, and a null arg0 makes Split throw.
-      if ((arg2 ^ arg3) - 81 != 0) return null;
-      return ((string)(object)arg0).Split(arg1);
+    internal static string[] SplitText<T0>(T0 text, char[] separators, int key1, char key2) where T0 : class {
+      // Acts only when key1 XOR key2 equals 81; any other pair returns null. text must be a string
+      // or null, or the cast throws, and a null text makes Split throw.
+      if ((key1 ^ key2) - 81 != 0) return null;
+      return ((string)(object)text).Split(separators);
     }
 
     /// <summary>
     /// The getters and setters below all follow one pattern: they act only when the XOR of their
     /// two key arguments equals the constant shown, and otherwise return null, false or nothing.
     /// </summary>
-    internal static ZedGraph.XAxis GetXAxis<T0>(T0 arg0, char arg1, short arg2) where T0 : ZedGraph.GraphPane {
-      if ((arg2 ^ arg1) - 50 != 0) return null;
-      return arg0.XAxis;
+    internal static ZedGraph.XAxis GetXAxis<T0>(T0 pane, char key1, short key2) where T0 : ZedGraph.GraphPane {
+      if ((key2 ^ key1) - 50 != 0) return null;
+      return pane.XAxis;
     }
 
-    internal static ZedGraph.Symbol GetSymbol<T0>(T0 arg0, char arg1, int arg2) where T0 : ZedGraph.LineItem {
-      if ((arg1 ^ arg2) - 53 != 0) return null;
-      return arg0.Symbol;
+    internal static ZedGraph.Symbol GetSymbol<T0>(T0 line, char key1, int key2) where T0 : ZedGraph.LineItem {
+      if ((key1 ^ key2) - 53 != 0) return null;
+      return line.Symbol;
     }
 
-    internal static Color PickColor(char arg0, int arg1) {
+    internal static Color PickColor(char key1, int key2) {
       // The XOR of the two keys, less 52, picks the colour: a result of 0 gives blue, 1 gives the
       // window colour, and anything else gives Color.Empty.
-      switch ((arg1 ^ arg0) - 52) {
+      switch ((key2 ^ key1) - 52) {
         case 0:
           return Color.Blue;
         case 1:
@@ -182,66 +181,66 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
       }
     }
 
-    internal static void ApplyControlText<T0, T1>(T0 arg0, T1 arg1, char arg2, char arg3) where T0 : Control
+    internal static void ApplyControlText<T0, T1>(T0 control, T1 text, char key1, char key2) where T0 : Control
       where T1 : class {
       // There is no default branch, so key pairs other than these two leave the control unchanged.
-      switch ((arg2 ^ arg3) - 45) {
+      switch ((key1 ^ key2) - 45) {
         case 0:
-          arg0.Name = (string)(object)arg1;
+          control.Name = (string)(object)text;
           break;
         case 1:
-          arg0.Text = (string)(object)arg1;
+          control.Text = (string)(object)text;
           break;
       }
     }
 
-    internal static void SetColumnWidth<T0>(T0 arg0, int arg1, int arg2, int arg3) where T0 : DataGridViewColumn {
-      if ((arg3 ^ arg2) - 69 != 0) return;
-      arg0.Width = arg1;
+    internal static void SetColumnWidth<T0>(T0 column, int width, int key1, int key2) where T0 : DataGridViewColumn {
+      if ((key2 ^ key1) - 69 != 0) return;
+      column.Width = width;
     }
 
-    internal static string FormatValue<T0>(ref int arg0, T0 arg1, short arg2, int arg3) where T0 : class {
+    internal static string FormatValue<T0>(ref int value, T0 format, short key1, int key2) where T0 : class {
       // A null format string gives the general numeric format.
-      if ((arg2 ^ arg3) - 9 != 0) return null;
-      return arg0.ToString((string)(object)arg1);
+      if ((key1 ^ key2) - 9 != 0) return null;
+      return value.ToString((string)(object)format);
     }
 
-    internal static bool IsBandVisible<T0>(T0 arg0, short arg1, char arg2) where T0 : DataGridViewBand {
-      if ((arg2 ^ arg1) - 52 != 0) return false;
-      return arg0.Visible;
+    internal static bool IsBandVisible<T0>(T0 band, short key1, char key2) where T0 : DataGridViewBand {
+      if ((key2 ^ key1) - 52 != 0) return false;
+      return band.Visible;
     }
 
-    internal static void ClearGridSelection<T0>(T0 arg0, char arg1, short arg2) where T0 : DataGridView {
-      if ((arg1 ^ arg2) - 32 != 0) return;
-      arg0.ClearSelection();
+    internal static void ClearGridSelection<T0>(T0 grid, char key1, short key2) where T0 : DataGridView {
+      if ((key1 ^ key2) - 32 != 0) return;
+      grid.ClearSelection();
     }
 
-    internal static string ExtractSpotText<T0>(T0 arg0, int arg1, short arg2) where T0 : DxSpot {
+    internal static string ExtractSpotText<T0>(T0 spot, int key1, short key2) where T0 : DxSpot {
       // The XOR of the two keys, less 32, picks the field (0 to 4); any other result returns null.
-      switch ((arg1 ^ arg2) - 32) {
+      switch ((key1 ^ key2) - 32) {
         case 0:
-          return arg0.Spotter;
+          return spot.Spotter;
         case 1:
-          return arg0.SpotterCty;
+          return spot.SpotterCty;
         case 2:
-          return arg0.Comment;
+          return spot.Comment;
         case 3:
-          return arg0.Mode;
+          return spot.Mode;
         case 4:
-          return DxSpotExt.GetUserString(arg0);
+          return DxSpotExt.GetUserString(spot);
         default:
           return null;
       }
     }
 
-    internal static void StartServer<T0>(T0 arg0, short arg1, short arg2) where T0 : TcpServer {
-      if ((arg1 ^ arg2) - 8 != 0) return;
-      arg0.Start();
+    internal static void StartServer<T0>(T0 server, short key1, short key2) where T0 : TcpServer {
+      if ((key1 ^ key2) - 8 != 0) return;
+      server.Start();
     }
 
-    internal static string GetClassName<T0>(T0 arg0, short arg1, char arg2) where T0 : UserCmdCfg {
-      if ((arg2 ^ arg1) - 52 != 0) return null;
-      return arg0.ClassName;
+    internal static string GetClassName<T0>(T0 command, short key1, char key2) where T0 : UserCmdCfg {
+      if ((key2 ^ key1) - 52 != 0) return null;
+      return command.ClassName;
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
     /// </summary>
     public sealed class HighlightItuZoneCfg
     {
-        public Color e_ { get; set; }
+        public Color HighlightColor { get; set; }
 
         /// <summary>
         /// Culture-sensitive string.StartsWith; the key arguments are not read.

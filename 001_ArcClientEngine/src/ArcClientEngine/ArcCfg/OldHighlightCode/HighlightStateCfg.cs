@@ -20,16 +20,16 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
         /// Holds the label; it is created here so GetLabelText and SetLabelText never see a null
         /// settings object.
         /// </summary>
-        private HighlightCfg.HighlightSettings _hColor = new HighlightCfg.HighlightSettings();
+        private HighlightCfg.HighlightSettings _labelSettings = new HighlightCfg.HighlightSettings();
 
         internal string GetLabelText()
         {
-            return _hColor.Label;
+            return _labelSettings.Label;
         }
 
         internal void SetLabelText(string value)
         {
-            _hColor.Label = value;
+            _labelSettings.Label = value;
         }
 
         [XmlIgnore]
@@ -68,7 +68,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
         /// The check and key arguments are accepted but never read; only the AllowUserToAddRows
         /// flag is applied.
         /// </summary>
-        internal static void ApplyGridSettings<T>(T grid, bool allowUserToAddRows, short check, char key)
+        internal static void SetAllowUserToAddRows<T>(T grid, bool allowUserToAddRows, short check, char key)
             where T : DataGridView
         {
             grid.AllowUserToAddRows = allowUserToAddRows;
@@ -80,7 +80,7 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
             return grid.Columns;
         }
 
-        internal static byte GetSpotCqZone<T>(T spot, short check, short key) where T : DxSpot
+        internal static byte GetSpotterCqZone<T>(T spot, short check, short key) where T : DxSpot
         {
             return spot.SpotterCqZone;
         }
