@@ -24,7 +24,7 @@ namespace ArcShared
         public float Dist { get; set; }
 
         /// <summary>Heading from the station, set by CtyHdgDistCache.UpdateHeadingRange.</summary>
-        public float HdgLatLon { get; set; }
+        public float Heading { get; set; }
 
         /// <summary>The continent under its short name.</summary>
         public string Cont
@@ -59,7 +59,7 @@ namespace ArcShared
             Longitude = other.Longitude;
             TimeOffset = other.TimeOffset;
             Dist = other.Dist;
-            HdgLatLon = other.HdgLatLon;
+            Heading = other.Heading;
         }
 
         /// <summary>A zone, from "(5)" or "[8]" overrides or a header field: "5" gives 5.</summary>
@@ -96,7 +96,7 @@ namespace ArcShared
         /// The folder the assembly was loaded from.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static string LocationAssembly(object assembly, int key1, int key2)
+        internal static string GetAssemblyFolder(object assembly, int key1, int key2)
         {
             return Path.GetDirectoryName(((Assembly)assembly).Location);
         }

@@ -165,7 +165,7 @@ namespace ArcClientEngine.ArcCaches
                     // flipped relative to the convention CalcDistanceHeading expects.
                     ClientCfg.CalcDistanceHeading(myLat, myLon, cty.Value.Latitude, -cty.Value.Longitude, ref distance, ref heading);
                     cty.Value.Dist = distance;
-                    cty.Value.HdgLatLon = heading;
+                    cty.Value.Heading = heading;
                 }
             }
         }

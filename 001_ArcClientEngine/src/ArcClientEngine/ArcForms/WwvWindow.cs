@@ -50,7 +50,7 @@ namespace ArcClientEngine.ArcForms {
             var aInColumn = new DataGridViewTextBoxColumn();
             aInColumn.HeaderText = WxFilters.DecodeString(2, typeof(WwvCache), 1134377563);
             aInColumn.Name = WxFilters.DecodeString(5, typeof(SessionHandler), 1134377564);
-            aInColumn.DataPropertyName = WxFilters.DecodeString(6, typeof(GridOperations), 1134377732);
+            aInColumn.DataPropertyName = WxFilters.DecodeString(6, typeof(WwvColumnTextToken), 1134377732);
             aInColumn.DefaultCellStyle.Format = HighlightCtyCfg.DecodeString(typeof(FilterPicker), 1414816454, 7);
             aInColumn.Width = 75;
             aInColumn.ToolTipText = HighlightCtyCfg.DecodeString(typeof(HighlightItuZoneCfg), 1414816136, 7);
@@ -85,7 +85,7 @@ namespace ArcClientEngine.ArcForms {
             wwvCtyComumn.Name = WxFilters.DecodeString(2, typeof(WxWindow), 1134377269);
             wwvCtyComumn.DataPropertyName = WxFilters.DecodeString(5, typeof(ArcClientEngine.ArcIo.Io), 1134377266);
             wwvCtyComumn.Width = 350;
-            wwvCtyComumn.ToolTipText = WxFilters.DecodeString(2, typeof(GridOperations.RowEntry), 1134377269);
+            wwvCtyComumn.ToolTipText = WxFilters.DecodeString(2, typeof(WwvColumnTextToken.ForecastToolTipToken), 1134377269);
             WwvGrid.Columns.Add(wwvCtyComumn);
 
             // Both link columns bind to real data, so UseColumnTextForLinkValue is false and each
@@ -108,7 +108,7 @@ namespace ArcClientEngine.ArcForms {
 
             var mouseUpColumn = new DataGridViewLinkColumn();
             WwvGrid.Columns.Add(mouseUpColumn);
-            mouseUpColumn.HeaderText = WxFilters.DecodeString(1, typeof(GridOperations), 1134377758);
+            mouseUpColumn.HeaderText = WxFilters.DecodeString(1, typeof(WwvColumnTextToken), 1134377758);
             mouseUpColumn.Name = WxFilters.DecodeString(3, typeof(SkimmerSpotRateGraph), 1134377756);
             mouseUpColumn.DataPropertyName = WxFilters.DecodeString(1, typeof(HighlightCountyCfg), 1134377758);
             mouseUpColumn.UseColumnTextForLinkValue = false;

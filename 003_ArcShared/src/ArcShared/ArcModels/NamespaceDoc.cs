@@ -1,7 +1,7 @@
 namespace ArcShared.ArcModels
 {
     /// <summary>
-    /// The sources import this namespace; nothing of it is used yet.
+    /// The sources import this namespace; it declares nothing that is used.
     /// </summary>
     internal static class NamespaceDoc
     {

@@ -34,7 +34,7 @@ namespace ArcShared.ArcUtils
         /// The date a log file was last written, in local time.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static DateTime StringToSpotResults(FileInfo file, int key, char seed)
+        internal static DateTime GetLastWriteTime(FileInfo file, int key, char seed)
         {
             return file.LastWriteTime;
         }

@@ -55,64 +55,44 @@ namespace ArcShared.ArcUtils
         /// must be a string or null, or the cast throws InvalidCastException. Null parts are joined
         /// as empty text.
         /// </summary>
-        internal static string ConcatText<T0, T1, T2>(T1 first, T0 second, T2 third, int v, short v2) where T0 : class where T1 : class where T2 : class
+        internal static string ConcatText<T0, T1, T2>(T1 first, T0 second, T2 third, int key1, short key2) where T0 : class where T1 : class where T2 : class
         {
-            string concatText = null;
-            concatText = string.Concat((string)(object)first, (string)(object)second, (string)(object)third);
-            return concatText;
+            return string.Concat((string)(object)first, (string)(object)second, (string)(object)third);
         }
-        internal static ICredentials NetCredential(char v, int v2)
+        internal static ICredentials GetDefaultCredentials(char key1, int key2)
         {
             // These are the credentials of the current Windows security context.
-            ICredentials credentials = CredentialCache.DefaultCredentials;
-            return credentials;
+            return CredentialCache.DefaultCredentials;
         }
-        internal static string WwvForecast(WwvSpot wwvSpot, int n, short v)
+        internal static string GetWwvForecast(WwvSpot wwvSpot, int key1, short key2)
         {
-            string getWwvForecast = null;
-            string wwvForecast = wwvSpot.Forecast;
-            getWwvForecast = (string)(object)wwvForecast;
-            return getWwvForecast;
+            return wwvSpot.Forecast;
         }
-        internal static string GetXmlNodeData(XmlNode node, int v2, short v3)
+        internal static string GetXmlNodeData(XmlNode node, int key1, short key2)
         {
-            string nodeData = null;
             // InnerText joins the text of every descendant node.
-            var xmlText = node.InnerText;
-            nodeData = (string)(object)xmlText;
-            return nodeData;
+            return node.InnerText;
         }
-        internal static string GetDxSoteName(DxSpot dxSpot, int v, char v2)
+        internal static string GetSpotterNode(DxSpot dxSpot, int key1, char key2)
         {
-            string getDxSoteName = null;
-            string nodeSpotter = dxSpot.SpotterNode;
-            getDxSoteName = (string)(object)nodeSpotter;
-            return getDxSoteName;
+            return dxSpot.SpotterNode;
         }
-        internal static Assembly ArcAssembly(char v, short v2)
+        internal static Assembly GetEntryAssembly(char key1, short key2)
         {
-            Assembly arcAssembly = null;
             // GetEntryAssembly can return null, for example when called from unmanaged code.
-            Assembly arcAssemblyRetrieved = Assembly.GetEntryAssembly();
-            arcAssembly = arcAssemblyRetrieved;
-            return arcAssembly;
+            return Assembly.GetEntryAssembly();
         }
 
-        internal static object InvokeRequired<T_0, T_1>(T_0 control, T_1 method, short v, short v2) where T_0 : Control where T_1 : Delegate
+        internal static object InvokeOnControl<T_0, T_1>(T_0 control, T_1 method, short key1, short key2) where T_0 : Control where T_1 : Delegate
         {
-            object object_A = null;
             // Runs the delegate on the control's UI thread and blocks the caller until it
             // finishes. The result is the delegate's return value, or null.
-            object object_G = control.Invoke(method);
-            object_A = object_G;
-            return object_A;
+            return control.Invoke(method);
         }
 
-        internal static IPAddress ConvertSpotAddress<T_0>(T_0 address, int v, short v2) where T_0 : IPEndPoint
+        internal static IPAddress GetEndPointAddress<T_0>(T_0 address, int key1, short key2) where T_0 : IPEndPoint
         {
-            IPAddress ipAddressConvert = null;
-            ipAddressConvert = address.Address;
-            return ipAddressConvert;
+            return address.Address;
         }
     }
 }

@@ -26,7 +26,7 @@ namespace ArcShared.ArcUtils
         /// <summary>
         /// The prompt line of a telnet session: "K1ABC de ARC-1 >".
         /// </summary>
-        public static string GetArcId(string call, string node)
+        public static string GetPrompt(string call, string node)
         {
             return call + " de " + node + " >";
         }

@@ -8,7 +8,7 @@ namespace ArcShared.ArcUtils
         /// Deletes an expired log file; an error (file in use) reaches the caller.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static void DoUpdate(FileInfo file, int key1, int key2)
+        internal static void DeleteFile(FileInfo file, int key1, int key2)
         {
             file.Delete();
         }

@@ -24,7 +24,7 @@ namespace ArcShared.ArcUtils
         /// The files of a folder (a FileInfo[]).
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static object DgvXslDataGram(DirectoryInfo folder, int key1, int key2)
+        internal static object GetFolderFiles(DirectoryInfo folder, int key1, int key2)
         {
             return folder.GetFiles();
         }

@@ -31,10 +31,10 @@ namespace ArcShared.DgvUtils
             _popup.Padding = Padding.Empty;
             _popup.Items.Add(_host);
             // Mono raises no CellMouseClick for header cells; both raise ColumnHeaderMouseClick.
-            _grid.ColumnHeaderMouseClick += GridCellMouseClick;
+            _grid.ColumnHeaderMouseClick += GridColumnHeaderMouseClick;
         }
 
-        private void GridCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void GridColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.Button != MouseButtons.Right || e.RowIndex != -1)
                 return;

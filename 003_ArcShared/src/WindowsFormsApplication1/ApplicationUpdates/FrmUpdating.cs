@@ -175,17 +175,17 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 			this.AutoScaleDimensions = new SizeF(6f, 13f);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(471, 204);
-			this.Controls.Add((Control) this.lblHeader);
-			this.Controls.Add((Control) this.lblStatus);
-			this.Controls.Add((Control) this.btnCancel);
-			this.Controls.Add((Control) this.pictureBox);
-			this.Controls.Add((Control) this.progressBar);
-			this.Controls.Add((Control) this.labelMandatory);
-			this.Controls.Add((Control) this.labelNumber);
-			this.Controls.Add((Control) this.lblUpdateMandatory);
-			this.Controls.Add((Control) this.lblUpdateNumber);
-			this.Controls.Add((Control) this.picAppLogo);
-			this.Controls.Add((Control) this.shapeContainer);
+			this.Controls.Add(this.lblHeader);
+			this.Controls.Add(this.lblStatus);
+			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.pictureBox);
+			this.Controls.Add(this.progressBar);
+			this.Controls.Add(this.labelMandatory);
+			this.Controls.Add(this.labelNumber);
+			this.Controls.Add(this.lblUpdateMandatory);
+			this.Controls.Add(this.lblUpdateNumber);
+			this.Controls.Add(this.picAppLogo);
+			this.Controls.Add(this.shapeContainer);
 			this.Name = "FrmUpdating";
 			this.Text = "Software Update";
 			this.Load += new EventHandler(this.FrmUpdating_Load);
@@ -215,12 +215,12 @@ namespace WindowsFormsApplication1.ApplicationUpdates {
 				this.btnCancel.Text = "button1";
 			}
 			if (this.downloader.Length > 0L) {
-				double num1 = (double) this.downloader.Length / 1000000L;
-				double num2 = (double) this.downloader.Progress / 1000000L;
-				double num3 = (double) (this.downloader.Progress * 100L / this.downloader.Length);
-				this.lblStatus.Text = "Downloaded " + num2.ToString("0.00") + " MB out of " + num1.ToString("0.00") + " MB";
-				this.Text = "Downloading update: " + num3.ToString("0") + "% complete" + this.AppName;
-				this.progressBar.Value = Convert.ToInt32(num3);
+				double totalMb = (double) this.downloader.Length / 1000000L;
+				double receivedMb = (double) this.downloader.Progress / 1000000L;
+				double percent = (double) (this.downloader.Progress * 100L / this.downloader.Length);
+				this.lblStatus.Text = "Downloaded " + receivedMb.ToString("0.00") + " MB out of " + totalMb.ToString("0.00") + " MB";
+				this.Text = "Downloading update: " + percent.ToString("0") + "% complete" + this.AppName;
+				this.progressBar.Value = Convert.ToInt32(percent);
 			}
 			if (this.error != null)
 				this.lblStatus.Text = this.error;

@@ -96,12 +96,12 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode
         }
 
         /// <summary>
-        /// A non-string argument becomes null through the as cast before it reaches GetArcId, so
+        /// A non-string argument becomes null through the as cast before it reaches GetPrompt, so
         /// callers must pass strings.
         /// </summary>
         internal static string ResolveArcId<T, T1>(T de, T1 cq, int check, int key) where T : class where T1 : class
         {
-            return UtilsString.GetArcId(de as string, cq as string);
+            return UtilsString.GetPrompt(de as string, cq as string);
         }
 
         internal sealed class FlagState

@@ -9,7 +9,7 @@ namespace ArcShared.ArcIo.Telnet
         /// Joins a folder and a name into a path.
         /// </summary>
         [SecuritySafeCritical]
-        public static object DownloadUrlClients(object folder, string name, char key1, char key2)
+        public static object CombinePath(object folder, string name, char key1, char key2)
         {
             return Path.Combine((string)folder, name);
         }

@@ -57,10 +57,10 @@ namespace ArcShared.DxAtlas
         /// Concatenates only when the two trailing arguments XOR to 111. For any other pair it
         /// returns null and does not concatenate.
         /// </summary>
-        internal static string DgvConcatText<T0, T1, T2>(T2 first, T1 second, T0 third, int epoch, char era)
+        internal static string ConcatText<T0, T1, T2>(T2 first, T1 second, T0 third, int key1, char key2)
         {
             string returnVal = null;
-            switch ((era ^ epoch) - 111)
+            switch ((key2 ^ key1) - 111)
             {
                 case 0:
                     returnVal = string.Concat(first, second, third);
@@ -73,24 +73,24 @@ namespace ArcShared.DxAtlas
         /// The name is cast to string, so a non-string TName throws InvalidCastException. Nothing
         /// is read unless the trailing arguments XOR to 41.
         /// </summary>
-        internal static void DgvReadStartElementName<T, TName>(T xtr, TName chalkName, char v, int rNotPk) where T : XmlReader where TName : class
+        internal static void ReadStartElement<T, TName>(T reader, TName name, char key1, int key2) where T : XmlReader where TName : class
         {
-            switch ((rNotPk ^ v) - 41)
+            switch ((key2 ^ key1) - 41)
             {
                 case 0:
-                    xtr.ReadStartElement((string)(object)chalkName);
+                    reader.ReadStartElement((string)(object)name);
                     break;
                 default:
                     break;
             }
         }
 
-        internal static void DgvComboBox<VALUE, DATAPROPERTYNAME>(VALUE convertSpotBar, DATAPROPERTYNAME tB, short lWorked, char eqslCfmd) where VALUE : ComboBox
+        internal static void SetComboBoxDataSource<TComboBox, TDataSource>(TComboBox comboBox, TDataSource dataSource, short key1, char key2) where TComboBox : ComboBox
         {
-            switch ((eqslCfmd ^ lWorked) - 118)
+            switch ((key2 ^ key1) - 118)
             {
                 case 0:
-                    convertSpotBar.DataSource = tB;
+                    comboBox.DataSource = dataSource;
                     break;
             }
         }
@@ -99,10 +99,10 @@ namespace ArcShared.DxAtlas
         /// Returns DateTime.UtcNow only when the arguments XOR to 72. Otherwise it returns
         /// default(DateTime), which callers must treat as "no time".
         /// </summary>
-        internal static DateTime DgvGetCreatedAtUct(short hqR, int scaPk)
+        internal static DateTime GetUtcNow(short key1, int key2)
         {
             DateTime returnVal = default(DateTime);
-            switch((scaPk ^ hqR) - 72)
+            switch((key2 ^ key1) - 72)
             {
                 case 0:
                     returnVal = DateTime.UtcNow;
@@ -114,11 +114,11 @@ namespace ArcShared.DxAtlas
             return returnVal;
         }
 
-        internal static DataGridViewColumn DgvGetCList<T>(T e, char epoch, char era)
+        internal static DataGridViewColumn GetEventColumn<T>(T e, char key1, char key2)
             where T : DataGridViewColumnEventArgs
         {
             DataGridViewColumn column = null;
-            switch ((epoch ^ era) - 108)
+            switch ((key1 ^ key2) - 108)
             {
                 case 0:
                     column = e.Column;
@@ -131,42 +131,42 @@ namespace ArcShared.DxAtlas
         /// The XOR result minus 36 selects a flag: 0 is Lotw, 1 is Cq, 2 is SkimCq and 3 is
         /// IsSkimQsy. Any other value yields false.
         /// </summary>
-        internal static bool DgvGetSourceSkimEpt<T>(T bsi, int epoch, int era) where T : DxSpot
+        internal static bool GetSpotFlag<T>(T spot, int key1, int key2) where T : DxSpot
         {
-            bool cq = false;
-            var spotApi = (DxSpot)bsi;
+            bool flag = false;
+            DxSpot dxSpot = spot;
 
-            switch ((epoch ^ era) - 36)
+            switch ((key1 ^ key2) - 36)
             {
                 case 0:
-                    cq = spotApi.Lotw;
+                    flag = dxSpot.Lotw;
                     break;
                 case 1:
-                    cq = spotApi.Cq;
+                    flag = dxSpot.Cq;
                     break;
                 case 2:
-                    cq = spotApi.SkimCq;
+                    flag = dxSpot.SkimCq;
                     break;
                 case 3:
-                    cq = spotApi.IsSkimQsy;
+                    flag = dxSpot.IsSkimQsy;
                     break;
             }
 
-            return cq;
+            return flag;
         }
 
         /// <summary>
         /// Only SkimCq can be written here, and only when the arguments XOR to 94. Otherwise the
         /// spot is left unchanged.
         /// </summary>
-        internal static void DgvPutSourceSkimEpt<T>(T piS, bool bS, int epoch, char era) where T : DxSpot
+        internal static void SetSkimCq<T>(T spot, bool value, int key1, char key2) where T : DxSpot
         {
-            var spotApi = (DxSpot)piS;
+            DxSpot dxSpot = spot;
 
-            switch ((epoch ^ era) - 94)
+            switch ((key1 ^ key2) - 94)
             {
                 case 0:
-                    spotApi.SkimCq = bS;
+                    dxSpot.SkimCq = value;
                     break;
             }
         }
