@@ -59,7 +59,7 @@ namespace ArcClient.Tests
             File.WriteAllBytes(Path.Combine(TestHost.ProgramFolder, "Media", "alert.wav"), Wav());
             Start(new ClientCfg { Multimedia = new MultimediaCfg { MultimediaFilter = "Band = 20", AlertFile = "old.wav" } }, 0);
             var seen = new List<string>();
-            var item = TestHost.Field<ToolStripMenuItem>(main.Form, "UpdateMenuItem");
+            var item = TestHost.Field<ToolStripMenuItem>(main.Form, "multimediaMenuItem");
             Modal(item.PerformClick, f =>
             {
                 Func<string, Control> c = name => TestHost.Field<Control>(f, name);
@@ -98,8 +98,8 @@ namespace ArcClient.Tests
             Start(new ClientCfg(), 0);
             foreach (bool on in new[] { true, false })
             {
-                var alert = TestHost.Field<ToolStripMenuItem>(main.Form, "FilterMenuItem");
-                var all = TestHost.Field<ToolStripMenuItem>(main.Form, "LogMenuItem");
+                var alert = TestHost.Field<ToolStripMenuItem>(main.Form, "alertMenuItem");
+                var all = TestHost.Field<ToolStripMenuItem>(main.Form, "announceAllMenuItem");
                 Assert.Equal(new[] { !on, !on }, new[] { alert.Checked, all.Checked });
                 alert.PerformClick();
                 all.PerformClick();

@@ -112,7 +112,7 @@ namespace ArcClient.Tests
             using (var node = new Node(20315, lines.ToArray()))
             using (var main = Start("N0CALL", "Not Connected,,0", "Node,127.0.0.1,20315"))
             {
-                foreach (string item in new[] { "annDefaultMenuItem", "LoadMenuItem", "HelpRootMenu", "ClearMenuItem" })
+                foreach (string item in new[] { "annDefaultMenuItem", "wxDefaultMenuItem", "wwvWindowMenuItem", "dxDefaultMenuItem" })
                 {
                     TestHost.Field<ToolStripMenuItem>(main.Form, item).PerformClick();
                 }

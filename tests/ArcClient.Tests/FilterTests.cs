@@ -140,12 +140,12 @@ namespace ArcClient.Tests
                     var status = TestHost.Field<Label>(d, "labelStatus");
                     var tick = typeof(Control).GetMethod("OnClick", Any);
                     // A choice adds its clause, a hidden string: its placeholder is no condition.
-                    tick.Invoke(layout.LogCheck, new object[] { EventArgs.Empty });
+                    tick.Invoke(layout.ChecksMainCheck, new object[] { EventArgs.Empty });
                     layout.Tabs.SelectedIndex = 6;
                     Assert.Equal("1471851213", TestHost.Field<TextBox>(d, "textBoxFilter").Text);
                     Assert.Equal("1471850897", status.Text);
                     Assert.False(save.Enabled);
-                    tick.Invoke(layout.LogCheck, new object[] { EventArgs.Empty });
+                    tick.Invoke(layout.ChecksMainCheck, new object[] { EventArgs.Empty });
                     layout.Tabs.SelectedIndex = 0;
                     layout.Tabs.SelectedIndex = 6;
                     Assert.Equal("1471850881", status.Text);
@@ -153,7 +153,7 @@ namespace ArcClient.Tests
                     save.PerformClick();
                     Assert.Equal("1471850846", status.Text);
                     Assert.Equal(before, list.Count);
-                    layout.TimeoutBox.Text = "Wizard";
+                    layout.FilterNameBox.Text = "Wizard";
                     save.PerformClick();
                 });
                 Assert.Equal(before + 1, list.Count);

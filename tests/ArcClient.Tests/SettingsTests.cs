@@ -54,10 +54,10 @@ namespace ArcClient.Tests
                     Assert.Equal(0f, Countries(main)["G:"].Dist);
                     Settings(main, f =>
                     {
-                        Control(f, "NameBox").Text = "DL1ABC";
+                        Control(f, "tbCallsign").Text = "DL1ABC";
                         Control(f, "tbLatitude").Text = "50.1";
                         Control(f, "tbLongitude").Text = "8.7";
-                        ((CheckBox)Control(f, "EnableCheck")).Checked = true;
+                        ((CheckBox)Control(f, "cbAutoUpdateConnects")).Checked = true;
                         ((Button)Control(f, "bOk")).PerformClick();
                     });
                     Assert.Equal(new[] { "DL1ABC", "DL1ABC", "Fed. Rep. of Germany", "EU", "14", "28" },
@@ -79,8 +79,8 @@ namespace ArcClient.Tests
                     {
                         Settings(main, f =>
                         {
-                            shown.AddRange(new[] { Control(f, "NameBox").Text, Control(f, "tbLatitude").Text,
-                                Control(f, "tbLongitude").Text, ((CheckBox)Control(f, "EnableCheck")).Checked.ToString() });
+                            shown.AddRange(new[] { Control(f, "tbCallsign").Text, Control(f, "tbLatitude").Text,
+                                Control(f, "tbLongitude").Text, ((CheckBox)Control(f, "cbAutoUpdateConnects")).Checked.ToString() });
                             ((Button)Control(f, "bOk")).PerformClick();
                             shown.Add(Control(f, "StatusLabel").Text);
                         });
@@ -109,14 +109,14 @@ namespace ArcClient.Tests
                 {
                     foreach (var bad in new[] { new[] { "", "1", "2" }, new[] { "K2X", "north", "2" }, new[] { "K2X", "1", "2,5" } })
                     {
-                        Control(f, "NameBox").Text = bad[0];
+                        Control(f, "tbCallsign").Text = bad[0];
                         Control(f, "tbLatitude").Text = bad[1];
                         Control(f, "tbLongitude").Text = bad[2];
                         ((Button)Control(f, "bOk")).PerformClick();
                         messages.Add(Control(f, "StatusLabel").Text + (f.Visible ? "" : " (closed)"));
                     }
                     Control(f, "tbLongitude").Text = "2";
-                    ((Button)Control(f, "ApplyButton")).PerformClick();
+                    ((Button)Control(f, "bClose")).PerformClick();
                 });
                 Assert.Equal(new[] { "Can't leave Callsign field blank", "Can't leave Latitude blank", "Can't leave Longitude blank" }, messages);
                 Assert.Equal(kept, new object[] { cfg.Call, cfg.Info.Latitude, cfg.Info.Longitude });

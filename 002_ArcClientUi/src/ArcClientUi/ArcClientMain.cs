@@ -44,7 +44,7 @@ namespace ArcClientUi {
         private ToolStripMenuItem autoScrollMenu;
         private ToolStripMenuItem autoScrollDxMenuItem;
         private ToolStripMenuItem autoScrollAnnMenuItem;
-        private ToolStripSeparator userSeparator;
+        private ToolStripSeparator optionsSeparator;
         private ToolStripMenuItem onlineHelpMenuItem;
         private ToolStripSeparator helpSeparator3;
         private ToolStripMenuItem telnetMenuItem;
@@ -71,44 +71,44 @@ namespace ArcClientUi {
         private ToolStripMenuItem userExperienceMenuItem;
 
         private ToolStripComboBox ServerComboBox;
-        private ToolStripMenuItem HelpRootMenu;
+        private ToolStripMenuItem wwvWindowMenuItem;
         private DateTime LastRefresh;
-        private ToolStripMenuItem EditMenu;
+        private ToolStripMenuItem windowsMenu;
         private System.Windows.Forms.Timer RefreshTimer;
-        private ToolStripMenuItem FileMenu;
-        private ToolStripMenuItem LanguageMenuItem;
-        private ToolStripMenuItem TrayMenuItem;
-        private ToolStripMenuItem StatusMenuItem;
+        private ToolStripMenuItem exitMenuItem;
+        private ToolStripMenuItem clusterMenu;
+        private ToolStripMenuItem accelerateCwPageMenuItem;
+        private ToolStripMenuItem networkStatusMenuItem;
         private ToolStripContainer ToolStripHost;
-        private bool IsLoaded;
-        private ToolStripMenuItem ClearMenuItem;
-        private ToolStripMenuItem AboutMenuItem;
-        private ToolStripMenuItem ConnectMenuItem;
-        private ToolStripMenuItem HelpMenuItem;
-        private ToolStripMenuItem ReportMenuItem;
-        private ToolStripMenuItem OptionsMenuItem;
-        private ToolStripMenuItem DisconnectMenuItem;
-        private ToolStripMenuItem ExitMenuItem;
+        private bool IsLoading;
+        private ToolStripMenuItem dxDefaultMenuItem;
+        private ToolStripMenuItem ratesMenu;
+        private ToolStripMenuItem optionsMenu;
+        private ToolStripMenuItem aboutMenuItem;
+        private ToolStripMenuItem skimmerRateMenuItem;
+        private ToolStripMenuItem helpMenu;
+        private ToolStripMenuItem updateCtyMenuItem;
+        private ToolStripMenuItem settingsMenuItem;
         private ToolStripSeparator SeparatorOne;
-        private ToolStripMenuItem SaveMenuItem;
+        private ToolStripMenuItem dxPickMenuItem;
         private DockPanel Panel;
-        private ToolStripMenuItem LayoutMenuItem;
+        private ToolStripMenuItem spotEntryMenuItem;
         private ToolStripSeparator SeparatorTwo;
-        private ToolStripMenuItem LoadMenuItem;
-        private ToolStripMenuItem FilterMenuItem;
-        private ToolStripMenuItem WindowMenuItem;
-        private ToolStripMenuItem LogMenuItem;
-        private ToolStripMenuItem ResetMenuItem;
-        private ToolStripMenuItem UpdateMenuItem;
-        private ToolStripMenuItem ViewMenuItem;
-        private ToolStripMenuItem ThemeMenuItem;
-        private ToolStripMenuItem ToolsMenu;
-        private ToolStripMenuItem SettingsMenu;
+        private ToolStripMenuItem wxDefaultMenuItem;
+        private ToolStripMenuItem alertMenuItem;
+        private ToolStripMenuItem spotsMenu;
+        private ToolStripMenuItem announceAllMenuItem;
+        private ToolStripMenuItem wxNoFilterMenuItem;
+        private ToolStripMenuItem multimediaMenuItem;
+        private ToolStripMenuItem accelerateCwHelpMenuItem;
+        private ToolStripMenuItem sendMessageMenuItem;
+        private ToolStripMenuItem annWindowMenu;
+        private ToolStripMenuItem autoScrollWxMenuItem;
 
         /// <summary>
         /// Sets the text shown in the server drop down.
         /// </summary>
-        public string Connect {
+        public string ServerText {
             set {
                 this.ServerComboBox.Text = value;
             }
@@ -118,11 +118,11 @@ namespace ArcClientUi {
 		/// Constructor, sets up the form.
 		/// </summary>
 		public ArcClientMain() {
-            // IsLoaded stays true while the constructor runs. Binding the DataSource below raises
-            // SelectedIndexChanged, and mnuTelnetConnect_UserConnected returns early on this flag,
+            // IsLoading stays true while the constructor runs. Binding the DataSource below raises
+            // SelectedIndexChanged, and ServerComboBox_SelectedIndexChanged returns early on this flag,
             // so no connection is opened while the form is still being built.
             LastRefresh = DateTime.Now;
-            IsLoaded = true;
+            IsLoading = true;
 
             InitializeComponent();
 
@@ -148,7 +148,7 @@ namespace ArcClientUi {
 
             // From here on a change of selection in the server drop down is treated as a user
             // request to connect: once shown, as Mono binds the drop-down again while showing it.
-            this.Shown += (s, e) => IsLoaded = false;
+            this.Shown += (s, e) => IsLoading = false;
         }
 
         /// <summary>
@@ -161,8 +161,8 @@ namespace ArcClientUi {
 
             // The Alerts menu checks are loaded from the multimedia config, because the toggle
             // handlers only flip them and never read their state back.
-            this.LogMenuItem.Checked = this.ArcClientObjMgr.Cfg.Multimedia.FullAnnounce;
-            this.FilterMenuItem.Checked = this.ArcClientObjMgr.Cfg.Multimedia.Alert;
+            this.announceAllMenuItem.Checked = this.ArcClientObjMgr.Cfg.Multimedia.FullAnnounce;
+            this.alertMenuItem.Checked = this.ArcClientObjMgr.Cfg.Multimedia.Alert;
 
             // Every start opens one DX window with the default DX filter.
             mnuNewWindowDxQuickStart_Click(null, null);
@@ -214,11 +214,11 @@ namespace ArcClientUi {
         /// when there is none.
         /// </summary>
         public string GetDxWindowFilter() {
-            // When no DX window is open, GetDxWindow returns null, the type test fails and the
-            // result is an empty string.
-            DockContent content = GetDxWindow();
-            if (content is DxWindow) {
-                return ((DxWindow)content).Filter;
+            // When no DX window is open, GetDxWindow returns null and the result is an empty
+            // string.
+            DxWindow content = GetDxWindow();
+            if (content != null) {
+                return content.Filter;
             }
             return string.Empty;
         }
@@ -250,7 +250,7 @@ namespace ArcClientUi {
                 this.ArcClientObjMgr.Housekeeping(this.ServerComboBox.Text);
                 // The connect button image is refreshed on every tick: the first bitmap means
                 // connected and the second means not connected.
-                this.connectButton.Image = this.ArcClientObjMgr.Connected ? Resources2.GetBitmapFirst() : Resources2.GetBitmapSecond();
+                this.connectButton.Image = this.ArcClientObjMgr.Connected ? Resources2.GetConnectedImage() : Resources2.GetDisconnectedImage();
                 AutoScrollWindows();
             } catch (Exception ex) {
                 log.Error(ex.Message);
@@ -274,8 +274,7 @@ namespace ArcClientUi {
                         ((AnnWindow)content).AutoScrollGrid();
                     }
                 } else if (content is WxWindow) {
-                    // SettingsMenu is the menu item that holds the WX auto scroll check.
-                    if (this.SettingsMenu.Checked && this.ArcClientObjMgr.Caches.Wx.ScrollNeeded) {
+                    if (this.autoScrollWxMenuItem.Checked && this.ArcClientObjMgr.Caches.Wx.ScrollNeeded) {
                         ((WxWindow)content).AutoScrollGrid();
                     }
                 }
@@ -304,7 +303,7 @@ namespace ArcClientUi {
 		/// This event handler is called when the user toggles
 		/// auto scrolling of the dx windows.
 		/// </summary>
-		private void onViewDxSpotView(object sender, EventArgs e) {
+		private void mnuAutoScrollDx_Click(object sender, EventArgs e) {
 		    // Only the check state is flipped here; AutoScrollWindows reads it on the next tick.
 		    this.autoScrollDxMenuItem.Checked = !this.autoScrollDxMenuItem.Checked; 
 		}
@@ -313,7 +312,7 @@ namespace ArcClientUi {
         /// This event handler is called when the user toggles
         /// auto scrolling of the announcement windows.
         /// </summary>
-        private void mnuViewAnnouncements_Click(object sender, System.EventArgs e) {
+        private void mnuAutoScrollAnn_Click(object sender, System.EventArgs e) {
             this.autoScrollAnnMenuItem.Checked = !this.autoScrollAnnMenuItem.Checked;
         }
 
@@ -321,17 +320,17 @@ namespace ArcClientUi {
         /// This event handler is called when the user toggles
         /// auto scrolling of the wx windows.
         /// </summary>
-        private void mnuViewWx_Click(object sender, System.EventArgs e) {
-            this.SettingsMenu.Checked = !this.SettingsMenu.Checked;
+        private void mnuAutoScrollWx_Click(object sender, System.EventArgs e) {
+            this.autoScrollWxMenuItem.Checked = !this.autoScrollWxMenuItem.Checked;
         }
 
         /// <summary>
         /// This event is called when the user wants to update
         /// the country file of the client.
         /// </summary>
-        private void mnueOptionsCallsign_Click(object sender, System.EventArgs e) {
-            Form can = new FrmUpdateCty(ArcClientObjMgr.Cfg.Cty.Url);
-            (can as FrmUpdateCty).ShowDialog();	
+        private void mnuOptionsUpdateCty_Click(object sender, System.EventArgs e) {
+            Form updateCtyForm = new FrmUpdateCty(ArcClientObjMgr.Cfg.Cty.Url);
+            updateCtyForm.ShowDialog();	
         }
 
         /// <summary>
@@ -339,26 +338,26 @@ namespace ArcClientUi {
         /// their options on the client.  
         /// </summary>
         private void mnueOptionsOptions_Click(object sender, System.EventArgs e) {
-            Object formOption = new FrmSettings(this.ArcClientObjMgr);
-            (formOption as FrmSettings).ShowDialog();
+            Form formOption = new FrmSettings(this.ArcClientObjMgr);
+            formOption.ShowDialog();
         }
 
         /// <summary>
         /// This event is called when the user wants to turn
         /// the alert on or off.
         /// </summary>
-        private void mnueOptionsAlerts_Click(object sender, System.EventArgs e) {
+        private void mnuAlertsAlert_Click(object sender, System.EventArgs e) {
             // The config value is the source of truth, and the menu check is copied from it after
             // the toggle so the two cannot drift apart.
             ArcClientObjMgr.Cfg.Multimedia.Alert = !ArcClientObjMgr.Cfg.Multimedia.Alert;
-            this.FilterMenuItem.Checked = ArcClientObjMgr.Cfg.Multimedia.Alert;
+            this.alertMenuItem.Checked = ArcClientObjMgr.Cfg.Multimedia.Alert;
         }
         
         /// <summary>
         /// This event is called when the user wants to set
         /// their multimedia options.  
         /// </summary>
-        private void mnuOptionsOpticalAlert_Click(object sender, EventArgs e) {
+        private void mnuAlertsMultimedia_Click(object sender, EventArgs e) {
             CfgMultimedia formMm = new CfgMultimedia(ArcClientObjMgr);
             formMm.ShowDialog();
         }
@@ -368,11 +367,11 @@ namespace ArcClientUi {
         /// "announce all spots" to the opposite of what it is
         /// currently set to.
         /// </summary>
-        private void mnuOptionsAllAnnouncement_Click(object sender, EventArgs e) {
+        private void mnuAlertsAnnounceAll_Click(object sender, EventArgs e) {
             // Same pattern as the alert toggle: flip the config value, then mirror it onto the
             // menu check.
             this.ArcClientObjMgr.Cfg.Multimedia.FullAnnounce = !this.ArcClientObjMgr.Cfg.Multimedia.FullAnnounce;
-            this.LogMenuItem.Checked = this.ArcClientObjMgr.Cfg.Multimedia.FullAnnounce;
+            this.announceAllMenuItem.Checked = this.ArcClientObjMgr.Cfg.Multimedia.FullAnnounce;
         }
         
         private void accelerateCwToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -399,7 +398,7 @@ namespace ArcClientUi {
         /// Adds a new Window of type Dx to the dock panel
         /// without a filter.
         /// </summary>
-        private void gridDx50mbNewWindow(object sender, EventArgs e) {
+        private void mnuNewWindowDxNoFilter_Click(object sender, EventArgs e) {
             // Empty filter name and filter string give a DX window with no filter.
             this.CreateDxWindow(string.Empty, string.Empty);
         }
@@ -419,11 +418,11 @@ namespace ArcClientUi {
         private void CreateDxWindow(string filterName, string filterString) {
 			// The filter name and filter are set before DoFormSetup, so setup sees them; the
 			// window is then docked into the main panel.
-			DxWindow capture = new DxWindow();
-			capture.FilterName = filterName;
-			capture.Filter = filterString;
-            capture.DoFormSetup(this.ArcClientObjMgr);
-			capture.Show(this.Panel);
+			DxWindow window = new DxWindow();
+			window.FilterName = filterName;
+			window.Filter = filterString;
+            window.DoFormSetup(this.ArcClientObjMgr);
+			window.Show(this.Panel);
         }
 
         /// <summary>
@@ -431,19 +430,19 @@ namespace ArcClientUi {
         /// It choose the filter that will be used next.
         /// </summary>
         private void mnuSettingsDxFilterPick_Click(object sender, EventArgs e) {
-            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Direct);
+            FilterPicker fp = new FilterPicker(ArcClientObjMgr, FilterType.Direct);
             fp.ShowDialog();
             // A window is created only when the picker closes with OK; a cancelled pick changes
             // nothing.
             if (fp.DialogResult == DialogResult.OK) {
-                CreateDxWindow(((FilterPicker)fp).FilterName, ((FilterPicker)fp).Filter);
+                CreateDxWindow(fp.FilterName, fp.Filter);
             }
         }
 
         /// <summary>
         /// Creates a blank annouce filter
         /// </summary>
-        private void gridAnnNewWindow(object sender, EventArgs e) {
+        private void mnuNewWindowAnnNoFilter_Click(object sender, EventArgs e) {
             this.CreateAnnWindow(string.Empty, string.Empty);
         }
         
@@ -460,11 +459,11 @@ namespace ArcClientUi {
         /// </summary>
         private void CreateAnnWindow(string filterName, string filterString) {
             // Same order as CreateDxWindow: filter first, then setup, then docking.
-            AnnWindow capture = new AnnWindow();
-            capture.FilterName = filterName;
-            capture.Filter = filterString;
-            capture.DoFormSetup(this.ArcClientObjMgr);
-            capture.Show(this.Panel);
+            AnnWindow window = new AnnWindow();
+            window.FilterName = filterName;
+            window.Filter = filterString;
+            window.DoFormSetup(this.ArcClientObjMgr);
+            window.Show(this.Panel);
         }
 
         /// <summary>
@@ -472,11 +471,11 @@ namespace ArcClientUi {
         /// It choose the filter that will be used next.
         /// </summary>
         private void mnuSettingsAnnFilterPick_Click(object sender, EventArgs e) {
-            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Annotation);
+            FilterPicker fp = new FilterPicker(ArcClientObjMgr, FilterType.Annotation);
             fp.ShowDialog();
             // Only an OK result from the picker opens a new announce window.
             if (fp.DialogResult == DialogResult.OK) {
-                this.CreateAnnWindow(((FilterPicker)fp).FilterName, ((FilterPicker)fp).Filter);
+                this.CreateAnnWindow(fp.FilterName, fp.Filter);
             }
 		}
 
@@ -491,7 +490,7 @@ namespace ArcClientUi {
         /// <summary>
         /// constructs a new Wx window with a cleared filter.
         /// </summary>
-        private void gridWxNewWindow(object sender, EventArgs e) {
+        private void mnuNewWindowWxNoFilter_Click(object sender, EventArgs e) {
             this.CreateWxWindow(string.Empty, string.Empty);
         }
 
@@ -500,11 +499,11 @@ namespace ArcClientUi {
         /// </summary>
         private void CreateWxWindow(string filterName, string filterString) {
             // Same order as the other window factories: filter, setup, then show in the panel.
-            WxWindow capture = new WxWindow();
-            capture.FilterName = filterName;
-            capture.Filter = filterString;
-            capture.DoFormSetup(ArcClientObjMgr);
-            capture.Show(this.Panel);
+            WxWindow window = new WxWindow();
+            window.FilterName = filterName;
+            window.Filter = filterString;
+            window.DoFormSetup(ArcClientObjMgr);
+            window.Show(this.Panel);
         }
 
         /// <summary>
@@ -512,11 +511,11 @@ namespace ArcClientUi {
         /// It choose the filter that will be used next.
         /// </summary>
         private void mnuSettingsWxFilterPick_Click(object sender, EventArgs e) {
-            Form fp = new FilterPicker(ArcClientObjMgr, FilterType.Wildcard);
+            FilterPicker fp = new FilterPicker(ArcClientObjMgr, FilterType.Wildcard);
             fp.ShowDialog();
             // Only an OK result from the picker opens a new WX window.
             if (fp.DialogResult == DialogResult.OK) {
-                this.CreateWxWindow(((FilterPicker)fp).FilterName, ((FilterPicker)fp).Filter);
+                this.CreateWxWindow(fp.FilterName, fp.Filter);
             }
         }
 
@@ -526,19 +525,19 @@ namespace ArcClientUi {
         private void mnuNewWindowWwv_Click(object sender, EventArgs e) {
             // The WWV window takes no filter; it only needs the object manager before it is
             // docked.
-            DockContent tbp = new WwvWindow();
-            (tbp as WwvWindow).Init(this.ArcClientObjMgr);
-			tbp.Show(this.Panel);
+            WwvWindow wwvWindow = new WwvWindow();
+            wwvWindow.Init(this.ArcClientObjMgr);
+			wwvWindow.Show(this.Panel);
         }
 
         private void mnueOptionsDxClusterNetworkStatus_Click(object sender, EventArgs e) {
-            Form capture = new DxClusterNetwork(ArcClientObjMgr);
-            capture.ShowDialog();
+            Form dialog = new DxClusterNetwork(ArcClientObjMgr);
+            dialog.ShowDialog();
         }
 
         private void mnuDxFilterWizard_Click(object sender, EventArgs e) {
-            Form capture = new DxFilterWizard(ArcClientObjMgr);
-            capture.ShowDialog();
+            Form dialog = new DxFilterWizard(ArcClientObjMgr);
+            dialog.ShowDialog();
         }
         
         /// <summary>
@@ -584,26 +583,26 @@ namespace ArcClientUi {
         }
 
         private void spotsPerMinuteGraphApplicationToolStripMenuItem_Click(object sender, EventArgs e) {
-            Form capture = new DxSpotRateGraph(ArcClientObjMgr);
-            capture.ShowDialog();
+            Form dialog = new DxSpotRateGraph(ArcClientObjMgr);
+            dialog.ShowDialog();
         }
 
         private void rawSkimmerSpotsPerMinuteToolStripMenuItem_Click(object sender, EventArgs e) {
-            Form capture = new SkimmerSpotRateGraph(ArcClientObjMgr);
-            capture.ShowDialog();
+            Form dialog = new SkimmerSpotRateGraph(ArcClientObjMgr);
+            dialog.ShowDialog();
         }
 
-        private void OnMenu_View_DXfeed(object sender, EventArgs e) {
+        private void OnMenu_View_DxFilter(object sender, EventArgs e) {
             FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Direct);
             clientViewer.ShowDialog();
         }
 
-        private void OnMenu_View_ANNfeed(object sender, EventArgs e) {
+        private void OnMenu_View_AnnFilter(object sender, EventArgs e) {
             FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Annotation);
             clientViewer.ShowDialog();
         }
 
-        private void OnMenu_View_WXfeed(object sender, EventArgs e) {
+        private void OnMenu_View_WxFilter(object sender, EventArgs e) {
             FilterViewer clientViewer = new FilterViewer(ArcClientObjMgr, FilterType.Wildcard);
             clientViewer.ShowDialog();
         }
@@ -615,8 +614,8 @@ namespace ArcClientUi {
             // Only the first Arx client is checked. When it is not connected, a warning is shown
             // instead of the form.
             if (this.ArcClientObjMgr.Io.ArxClients[0].Connected) {
-                Form capture = new SpotEntryForm(ArcClientObjMgr);
-                capture.ShowDialog();
+                Form dialog = new SpotEntryForm(ArcClientObjMgr);
+                dialog.ShowDialog();
                 return;
             }
             MessageBox.Show("Not connected to the Arx server.", "Arc Client", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -625,12 +624,12 @@ namespace ArcClientUi {
         /// <summary>
         /// Opens the spot send form when the Arx server is connected.
         /// </summary>
-        private void mnuSpotSendOn_Click(object sender, EventArgs e) {
+        private void mnuSendSpot_Click(object sender, EventArgs e) {
             if (this.ArcClientObjMgr.Io.ArxClients[0].Connected) {
                 // The true flag selects the spot sending mode of the form, as used by the Send
                 // Spot menu entry.
-                Form capture = new SpotSendForm(ArcClientObjMgr, true);
-                capture.ShowDialog();
+                Form dialog = new SpotSendForm(ArcClientObjMgr, true);
+                dialog.ShowDialog();
                 return;
             }
             MessageBox.Show("Not connected to the Arx server.", "Arc Client", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -639,22 +638,21 @@ namespace ArcClientUi {
         /// <summary>
         /// Opens the spot send form when the Arx server is connected.
         /// </summary>
-        private void mnuSpotSendOff_Click(object sender, EventArgs e) {
+        private void mnuSendMessage_Click(object sender, EventArgs e) {
             if (this.ArcClientObjMgr.Io.ArxClients[0].Connected) {
                 // The false flag is used by the Send Message menu entry.
-                Form capture = new SpotSendForm(ArcClientObjMgr, false);
-                capture.ShowDialog();
+                Form dialog = new SpotSendForm(ArcClientObjMgr, false);
+                dialog.ShowDialog();
                 return;
             }
             MessageBox.Show("Not connected to the Arx server.", "Arc Client", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         /// <summary>
-        /// Disables the menu option for viewing the log.
+        /// Disables the Accelerate CW Help menu entry.
         /// </summary>
-        public void DisableLogViewing() {
-            // The disabled item is the Accelerate CW Help entry.
-            this.ViewMenuItem.Enabled = false;
+        public void DisableAccelerateCwHelp() {
+            this.accelerateCwHelpMenuItem.Enabled = false;
         }
 
         /// <summary>
@@ -699,9 +697,9 @@ namespace ArcClientUi {
         /// <summary>
         /// Called when the user selects a server in the drop down.
         /// </summary>
-        private void mnuTelnetConnect_UserConnected(object sender, EventArgs e) {
+        private void ServerComboBox_SelectedIndexChanged(object sender, EventArgs e) {
             // Ignore selection changes raised while the constructor binds the list.
-            if (IsLoaded) {
+            if (IsLoading) {
                 return;
             }
             // Connecting needs a call sign. Without one, the user is warned and the selection is
@@ -748,26 +746,26 @@ namespace ArcClientUi {
             this.Panel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileRootMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.LanguageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StatusMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.windowsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.clusterMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.networkStatusMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.windowsSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.telnetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SeparatorOne = new System.Windows.Forms.ToolStripSeparator();
             this.dxWindowMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.ClearMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dxDefaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dxNoFilterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SaveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.dxPickMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.annWindowMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.annDefaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.annNoFilterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.annPickMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wxWindowMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.LoadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ResetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.wxDefaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.wxNoFilterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wxPickMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.HelpRootMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.wwvWindowMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.filtersMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.viewDxFilterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewAnnFilterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -777,27 +775,27 @@ namespace ArcClientUi {
             this.autoScrollMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.autoScrollDxMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.autoScrollAnnMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SettingsMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.WindowMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.LayoutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.autoScrollWxMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.spotsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.spotEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.spotSendMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ThemeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.AboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sendMessageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ratesMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.dxRateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ReportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.skimmerRateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.alertsMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.UpdateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.multimediaMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.alertsSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.LogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.FilterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ConnectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.DisconnectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.userSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.OptionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TrayMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.announceAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.alertMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.updateCtyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.accelerateCwPageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.ViewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accelerateCwHelpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.onlineHelpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpSeparator3 = new System.Windows.Forms.ToolStripSeparator();
@@ -805,7 +803,7 @@ namespace ArcClientUi {
             this.faqMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.userExperienceMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.HelpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.RefreshTimer = new System.Windows.Forms.Timer(this.components);
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.serverLabel = new System.Windows.Forms.ToolStripLabel();
@@ -899,14 +897,14 @@ namespace ArcClientUi {
             this.menuStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileRootMenu,
-            this.EditMenu,
+            this.windowsMenu,
             this.filtersMenu,
             this.autoScrollMenu,
-            this.WindowMenuItem,
-            this.AboutMenuItem,
+            this.spotsMenu,
+            this.ratesMenu,
             this.alertsMenu,
-            this.ConnectMenuItem,
-            this.OptionsMenuItem});
+            this.optionsMenu,
+            this.helpMenu});
             this.menuStrip.Location = new System.Drawing.Point(186, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(539, 24);
@@ -917,47 +915,47 @@ namespace ArcClientUi {
             // fileRootMenu
             // 
             this.fileRootMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.FileMenu});
+            this.exitMenuItem});
             this.fileRootMenu.Name = "fileRootMenu";
             this.fileRootMenu.Size = new System.Drawing.Size(35, 20);
             this.fileRootMenu.Text = "&File";
             // 
-            // FileMenu
+            // exitMenuItem
             // 
-            this.FileMenu.Name = "FileMenu";
-            this.FileMenu.Size = new System.Drawing.Size(103, 22);
-            this.FileMenu.Text = "E&xit";
-            this.FileMenu.Click += new System.EventHandler(this.mnuFileExit_Click);
+            this.exitMenuItem.Name = "exitMenuItem";
+            this.exitMenuItem.Size = new System.Drawing.Size(103, 22);
+            this.exitMenuItem.Text = "E&xit";
+            this.exitMenuItem.Click += new System.EventHandler(this.mnuFileExit_Click);
             // 
-            // EditMenu
+            // windowsMenu
             // 
-            this.EditMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LanguageMenuItem,
+            this.windowsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.clusterMenu,
             this.windowsSeparator,
             this.telnetMenuItem,
             this.SeparatorOne,
             this.dxWindowMenu,
-            this.ToolsMenu,
+            this.annWindowMenu,
             this.wxWindowMenu,
-            this.HelpRootMenu});
-            this.EditMenu.Name = "EditMenu";
-            this.EditMenu.Size = new System.Drawing.Size(41, 20);
-            this.EditMenu.Text = "&Windows";
+            this.wwvWindowMenuItem});
+            this.windowsMenu.Name = "windowsMenu";
+            this.windowsMenu.Size = new System.Drawing.Size(41, 20);
+            this.windowsMenu.Text = "&Windows";
             // 
-            // LanguageMenuItem
+            // clusterMenu
             // 
-            this.LanguageMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.StatusMenuItem});
-            this.LanguageMenuItem.Name = "LanguageMenuItem";
-            this.LanguageMenuItem.Size = new System.Drawing.Size(178, 22);
-            this.LanguageMenuItem.Text = "Cluster";
+            this.clusterMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.networkStatusMenuItem});
+            this.clusterMenu.Name = "clusterMenu";
+            this.clusterMenu.Size = new System.Drawing.Size(178, 22);
+            this.clusterMenu.Text = "Cluster";
             // 
-            // StatusMenuItem
+            // networkStatusMenuItem
             // 
-            this.StatusMenuItem.Name = "StatusMenuItem";
-            this.StatusMenuItem.Size = new System.Drawing.Size(140, 22);
-            this.StatusMenuItem.Text = "Network Status";
-            this.StatusMenuItem.Click += new System.EventHandler(this.mnueOptionsDxClusterNetworkStatus_Click);
+            this.networkStatusMenuItem.Name = "networkStatusMenuItem";
+            this.networkStatusMenuItem.Size = new System.Drawing.Size(140, 22);
+            this.networkStatusMenuItem.Text = "Network Status";
+            this.networkStatusMenuItem.Click += new System.EventHandler(this.mnueOptionsDxClusterNetworkStatus_Click);
             // 
             // windowsSeparator
             // 
@@ -979,43 +977,43 @@ namespace ArcClientUi {
             // dxWindowMenu
             // 
             this.dxWindowMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ClearMenuItem,
+            this.dxDefaultMenuItem,
             this.dxNoFilterMenuItem,
-            this.SaveMenuItem});
+            this.dxPickMenuItem});
             this.dxWindowMenu.Name = "dxWindowMenu";
             this.dxWindowMenu.Size = new System.Drawing.Size(178, 22);
             this.dxWindowMenu.Text = "DX Window";
             // 
-            // ClearMenuItem
+            // dxDefaultMenuItem
             // 
-            this.ClearMenuItem.Name = "ClearMenuItem";
-            this.ClearMenuItem.Size = new System.Drawing.Size(147, 22);
-            this.ClearMenuItem.Text = "Default Filter";
-            this.ClearMenuItem.Click += new System.EventHandler(this.mnuNewWindowDxQuickStart_Click);
+            this.dxDefaultMenuItem.Name = "dxDefaultMenuItem";
+            this.dxDefaultMenuItem.Size = new System.Drawing.Size(147, 22);
+            this.dxDefaultMenuItem.Text = "Default Filter";
+            this.dxDefaultMenuItem.Click += new System.EventHandler(this.mnuNewWindowDxQuickStart_Click);
             // 
             // dxNoFilterMenuItem
             // 
             this.dxNoFilterMenuItem.Name = "dxNoFilterMenuItem";
             this.dxNoFilterMenuItem.Size = new System.Drawing.Size(147, 22);
             this.dxNoFilterMenuItem.Text = "No Filter";
-            this.dxNoFilterMenuItem.Click += new System.EventHandler(this.gridDx50mbNewWindow);
+            this.dxNoFilterMenuItem.Click += new System.EventHandler(this.mnuNewWindowDxNoFilter_Click);
             // 
-            // SaveMenuItem
+            // dxPickMenuItem
             // 
-            this.SaveMenuItem.Name = "SaveMenuItem";
-            this.SaveMenuItem.Size = new System.Drawing.Size(147, 22);
-            this.SaveMenuItem.Text = "Pick Filter...";
-            this.SaveMenuItem.Click += new System.EventHandler(this.mnuSettingsDxFilterPick_Click);
+            this.dxPickMenuItem.Name = "dxPickMenuItem";
+            this.dxPickMenuItem.Size = new System.Drawing.Size(147, 22);
+            this.dxPickMenuItem.Text = "Pick Filter...";
+            this.dxPickMenuItem.Click += new System.EventHandler(this.mnuSettingsDxFilterPick_Click);
             // 
-            // ToolsMenu
+            // annWindowMenu
             // 
-            this.ToolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.annWindowMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.annDefaultMenuItem,
             this.annNoFilterMenuItem,
             this.annPickMenuItem});
-            this.ToolsMenu.Name = "ToolsMenu";
-            this.ToolsMenu.Size = new System.Drawing.Size(178, 22);
-            this.ToolsMenu.Text = "Announce Window";
+            this.annWindowMenu.Name = "annWindowMenu";
+            this.annWindowMenu.Size = new System.Drawing.Size(178, 22);
+            this.annWindowMenu.Text = "Announce Window";
             // 
             // annDefaultMenuItem
             // 
@@ -1029,7 +1027,7 @@ namespace ArcClientUi {
             this.annNoFilterMenuItem.Name = "annNoFilterMenuItem";
             this.annNoFilterMenuItem.Size = new System.Drawing.Size(147, 22);
             this.annNoFilterMenuItem.Text = "No Filter";
-            this.annNoFilterMenuItem.Click += new System.EventHandler(this.gridAnnNewWindow);
+            this.annNoFilterMenuItem.Click += new System.EventHandler(this.mnuNewWindowAnnNoFilter_Click);
             // 
             // annPickMenuItem
             // 
@@ -1041,26 +1039,26 @@ namespace ArcClientUi {
             // wxWindowMenu
             // 
             this.wxWindowMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LoadMenuItem,
-            this.ResetMenuItem,
+            this.wxDefaultMenuItem,
+            this.wxNoFilterMenuItem,
             this.wxPickMenuItem});
             this.wxWindowMenu.Name = "wxWindowMenu";
             this.wxWindowMenu.Size = new System.Drawing.Size(178, 22);
             this.wxWindowMenu.Text = "WX Window";
             // 
-            // LoadMenuItem
+            // wxDefaultMenuItem
             // 
-            this.LoadMenuItem.Name = "LoadMenuItem";
-            this.LoadMenuItem.Size = new System.Drawing.Size(147, 22);
-            this.LoadMenuItem.Text = "Default Filter";
-            this.LoadMenuItem.Click += new System.EventHandler(this.mnuNewWindowWxQuickStart_Click);
+            this.wxDefaultMenuItem.Name = "wxDefaultMenuItem";
+            this.wxDefaultMenuItem.Size = new System.Drawing.Size(147, 22);
+            this.wxDefaultMenuItem.Text = "Default Filter";
+            this.wxDefaultMenuItem.Click += new System.EventHandler(this.mnuNewWindowWxQuickStart_Click);
             // 
-            // ResetMenuItem
+            // wxNoFilterMenuItem
             // 
-            this.ResetMenuItem.Name = "ResetMenuItem";
-            this.ResetMenuItem.Size = new System.Drawing.Size(147, 22);
-            this.ResetMenuItem.Text = "No Filter";
-            this.ResetMenuItem.Click += new System.EventHandler(this.gridWxNewWindow);
+            this.wxNoFilterMenuItem.Name = "wxNoFilterMenuItem";
+            this.wxNoFilterMenuItem.Size = new System.Drawing.Size(147, 22);
+            this.wxNoFilterMenuItem.Text = "No Filter";
+            this.wxNoFilterMenuItem.Click += new System.EventHandler(this.mnuNewWindowWxNoFilter_Click);
             // 
             // wxPickMenuItem
             // 
@@ -1069,12 +1067,12 @@ namespace ArcClientUi {
             this.wxPickMenuItem.Text = "Pick Filter...";
             this.wxPickMenuItem.Click += new System.EventHandler(this.mnuSettingsWxFilterPick_Click);
             // 
-            // HelpRootMenu
+            // wwvWindowMenuItem
             // 
-            this.HelpRootMenu.Name = "HelpRootMenu";
-            this.HelpRootMenu.Size = new System.Drawing.Size(178, 22);
-            this.HelpRootMenu.Text = "WWV Window";
-            this.HelpRootMenu.Click += new System.EventHandler(this.mnuNewWindowWwv_Click);
+            this.wwvWindowMenuItem.Name = "wwvWindowMenuItem";
+            this.wwvWindowMenuItem.Size = new System.Drawing.Size(178, 22);
+            this.wwvWindowMenuItem.Text = "WWV Window";
+            this.wwvWindowMenuItem.Click += new System.EventHandler(this.mnuNewWindowWwv_Click);
             // 
             // filtersMenu
             // 
@@ -1093,21 +1091,21 @@ namespace ArcClientUi {
             this.viewDxFilterMenuItem.Name = "viewDxFilterMenuItem";
             this.viewDxFilterMenuItem.Size = new System.Drawing.Size(195, 22);
             this.viewDxFilterMenuItem.Text = "View DX Filter";
-            this.viewDxFilterMenuItem.Click += new System.EventHandler(this.OnMenu_View_DXfeed);
+            this.viewDxFilterMenuItem.Click += new System.EventHandler(this.OnMenu_View_DxFilter);
             // 
             // viewAnnFilterMenuItem
             // 
             this.viewAnnFilterMenuItem.Name = "viewAnnFilterMenuItem";
             this.viewAnnFilterMenuItem.Size = new System.Drawing.Size(195, 22);
             this.viewAnnFilterMenuItem.Text = "View Announce Filter";
-            this.viewAnnFilterMenuItem.Click += new System.EventHandler(this.OnMenu_View_ANNfeed);
+            this.viewAnnFilterMenuItem.Click += new System.EventHandler(this.OnMenu_View_AnnFilter);
             // 
             // viewWxFilterMenuItem
             // 
             this.viewWxFilterMenuItem.Name = "viewWxFilterMenuItem";
             this.viewWxFilterMenuItem.Size = new System.Drawing.Size(195, 22);
             this.viewWxFilterMenuItem.Text = "View WX Filter";
-            this.viewWxFilterMenuItem.Click += new System.EventHandler(this.OnMenu_View_WXfeed);
+            this.viewWxFilterMenuItem.Click += new System.EventHandler(this.OnMenu_View_WxFilter);
             // 
             // SeparatorTwo
             // 
@@ -1126,7 +1124,7 @@ namespace ArcClientUi {
             this.autoScrollMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.autoScrollDxMenuItem,
             this.autoScrollAnnMenuItem,
-            this.SettingsMenu});
+            this.autoScrollWxMenuItem});
             this.autoScrollMenu.Name = "autoScrollMenu";
             this.autoScrollMenu.Size = new System.Drawing.Size(71, 20);
             this.autoScrollMenu.Text = "&Auto Scroll";
@@ -1138,7 +1136,7 @@ namespace ArcClientUi {
             this.autoScrollDxMenuItem.Name = "autoScrollDxMenuItem";
             this.autoScrollDxMenuItem.Size = new System.Drawing.Size(138, 22);
             this.autoScrollDxMenuItem.Text = "DX";
-            this.autoScrollDxMenuItem.Click += new System.EventHandler(this.onViewDxSpotView);
+            this.autoScrollDxMenuItem.Click += new System.EventHandler(this.mnuAutoScrollDx_Click);
             // 
             // autoScrollAnnMenuItem
             // 
@@ -1147,56 +1145,56 @@ namespace ArcClientUi {
             this.autoScrollAnnMenuItem.Name = "autoScrollAnnMenuItem";
             this.autoScrollAnnMenuItem.Size = new System.Drawing.Size(138, 22);
             this.autoScrollAnnMenuItem.Text = "Announce";
-            this.autoScrollAnnMenuItem.Click += new System.EventHandler(this.mnuViewAnnouncements_Click);
+            this.autoScrollAnnMenuItem.Click += new System.EventHandler(this.mnuAutoScrollAnn_Click);
             // 
-            // SettingsMenu
+            // autoScrollWxMenuItem
             // 
-            this.SettingsMenu.Checked = true;
-            this.SettingsMenu.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.SettingsMenu.Name = "SettingsMenu";
-            this.SettingsMenu.Size = new System.Drawing.Size(138, 22);
-            this.SettingsMenu.Text = "WX";
-            this.SettingsMenu.Click += new System.EventHandler(this.mnuViewWx_Click);
+            this.autoScrollWxMenuItem.Checked = true;
+            this.autoScrollWxMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.autoScrollWxMenuItem.Name = "autoScrollWxMenuItem";
+            this.autoScrollWxMenuItem.Size = new System.Drawing.Size(138, 22);
+            this.autoScrollWxMenuItem.Text = "WX";
+            this.autoScrollWxMenuItem.Click += new System.EventHandler(this.mnuAutoScrollWx_Click);
             // 
-            // WindowMenuItem
+            // spotsMenu
             // 
-            this.WindowMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LayoutMenuItem,
+            this.spotsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.spotEntryMenuItem,
             this.spotSendMenuItem,
-            this.ThemeMenuItem});
-            this.WindowMenuItem.Name = "WindowMenuItem";
-            this.WindowMenuItem.Size = new System.Drawing.Size(41, 20);
-            this.WindowMenuItem.Text = "&Spots";
+            this.sendMessageMenuItem});
+            this.spotsMenu.Name = "spotsMenu";
+            this.spotsMenu.Size = new System.Drawing.Size(41, 20);
+            this.spotsMenu.Text = "&Spots";
             // 
-            // LayoutMenuItem
+            // spotEntryMenuItem
             // 
-            this.LayoutMenuItem.Name = "LayoutMenuItem";
-            this.LayoutMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.LayoutMenuItem.Text = "Spot Entry...";
-            this.LayoutMenuItem.Click += new System.EventHandler(this.mnuSpotEntry_Click);
+            this.spotEntryMenuItem.Name = "spotEntryMenuItem";
+            this.spotEntryMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.spotEntryMenuItem.Text = "Spot Entry...";
+            this.spotEntryMenuItem.Click += new System.EventHandler(this.mnuSpotEntry_Click);
             // 
             // spotSendMenuItem
             // 
             this.spotSendMenuItem.Name = "spotSendMenuItem";
             this.spotSendMenuItem.Size = new System.Drawing.Size(152, 22);
             this.spotSendMenuItem.Text = "Send Spot...";
-            this.spotSendMenuItem.Click += new System.EventHandler(this.mnuSpotSendOn_Click);
+            this.spotSendMenuItem.Click += new System.EventHandler(this.mnuSendSpot_Click);
             // 
-            // ThemeMenuItem
+            // sendMessageMenuItem
             // 
-            this.ThemeMenuItem.Name = "ThemeMenuItem";
-            this.ThemeMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.ThemeMenuItem.Text = "Send Message...";
-            this.ThemeMenuItem.Click += new System.EventHandler(this.mnuSpotSendOff_Click);
+            this.sendMessageMenuItem.Name = "sendMessageMenuItem";
+            this.sendMessageMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.sendMessageMenuItem.Text = "Send Message...";
+            this.sendMessageMenuItem.Click += new System.EventHandler(this.mnuSendMessage_Click);
             // 
-            // AboutMenuItem
+            // ratesMenu
             // 
-            this.AboutMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ratesMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.dxRateMenuItem,
-            this.ReportMenuItem});
-            this.AboutMenuItem.Name = "AboutMenuItem";
-            this.AboutMenuItem.Size = new System.Drawing.Size(48, 20);
-            this.AboutMenuItem.Text = "&Rates";
+            this.skimmerRateMenuItem});
+            this.ratesMenu.Name = "ratesMenu";
+            this.ratesMenu.Size = new System.Drawing.Size(48, 20);
+            this.ratesMenu.Text = "&Rates";
             // 
             // dxRateMenuItem
             // 
@@ -1205,114 +1203,114 @@ namespace ArcClientUi {
             this.dxRateMenuItem.Text = "DX Spots per Minute";
             this.dxRateMenuItem.Click += new System.EventHandler(this.spotsPerMinuteGraphApplicationToolStripMenuItem_Click);
             // 
-            // ReportMenuItem
+            // skimmerRateMenuItem
             // 
-            this.ReportMenuItem.Name = "ReportMenuItem";
-            this.ReportMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.ReportMenuItem.Text = "Skimmer Spots per Minute";
-            this.ReportMenuItem.Click += new System.EventHandler(this.rawSkimmerSpotsPerMinuteToolStripMenuItem_Click);
+            this.skimmerRateMenuItem.Name = "skimmerRateMenuItem";
+            this.skimmerRateMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.skimmerRateMenuItem.Text = "Skimmer Spots per Minute";
+            this.skimmerRateMenuItem.Click += new System.EventHandler(this.rawSkimmerSpotsPerMinuteToolStripMenuItem_Click);
             // 
             // alertsMenu
             // 
             this.alertsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.UpdateMenuItem,
+            this.multimediaMenuItem,
             this.alertsSeparator,
-            this.LogMenuItem,
-            this.FilterMenuItem});
+            this.announceAllMenuItem,
+            this.alertMenuItem});
             this.alertsMenu.Name = "alertsMenu";
             this.alertsMenu.Size = new System.Drawing.Size(69, 20);
             this.alertsMenu.Text = "A&lerts";
             // 
-            // UpdateMenuItem
+            // multimediaMenuItem
             // 
-            this.UpdateMenuItem.Name = "UpdateMenuItem";
-            this.UpdateMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.UpdateMenuItem.Text = "Multimedia...";
-            this.UpdateMenuItem.Click += new System.EventHandler(this.mnuOptionsOpticalAlert_Click);
+            this.multimediaMenuItem.Name = "multimediaMenuItem";
+            this.multimediaMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.multimediaMenuItem.Text = "Multimedia...";
+            this.multimediaMenuItem.Click += new System.EventHandler(this.mnuAlertsMultimedia_Click);
             // 
             // alertsSeparator
             // 
             this.alertsSeparator.Name = "alertsSeparator";
             this.alertsSeparator.Size = new System.Drawing.Size(149, 6);
             // 
-            // LogMenuItem
+            // announceAllMenuItem
             // 
-            this.LogMenuItem.Name = "LogMenuItem";
-            this.LogMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.LogMenuItem.Text = "Announce All";
-            this.LogMenuItem.Click += new System.EventHandler(this.mnuOptionsAllAnnouncement_Click);
+            this.announceAllMenuItem.Name = "announceAllMenuItem";
+            this.announceAllMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.announceAllMenuItem.Text = "Announce All";
+            this.announceAllMenuItem.Click += new System.EventHandler(this.mnuAlertsAnnounceAll_Click);
             // 
-            // FilterMenuItem
+            // alertMenuItem
             // 
-            this.FilterMenuItem.Name = "FilterMenuItem";
-            this.FilterMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.FilterMenuItem.Text = "Alert";
-            this.FilterMenuItem.Click += new System.EventHandler(this.mnueOptionsAlerts_Click);
+            this.alertMenuItem.Name = "alertMenuItem";
+            this.alertMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.alertMenuItem.Text = "Alert";
+            this.alertMenuItem.Click += new System.EventHandler(this.mnuAlertsAlert_Click);
             // 
-            // ConnectMenuItem
+            // optionsMenu
             // 
-            this.ConnectMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.DisconnectMenuItem,
-            this.userSeparator,
-            this.ExitMenuItem});
-            this.ConnectMenuItem.Name = "ConnectMenuItem";
-            this.ConnectMenuItem.Size = new System.Drawing.Size(44, 20);
-            this.ConnectMenuItem.Text = "&Options";
+            this.optionsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.updateCtyMenuItem,
+            this.optionsSeparator,
+            this.settingsMenuItem});
+            this.optionsMenu.Name = "optionsMenu";
+            this.optionsMenu.Size = new System.Drawing.Size(44, 20);
+            this.optionsMenu.Text = "&Options";
             // 
-            // DisconnectMenuItem
+            // updateCtyMenuItem
             // 
-            this.DisconnectMenuItem.Name = "DisconnectMenuItem";
-            this.DisconnectMenuItem.Size = new System.Drawing.Size(185, 22);
-            this.DisconnectMenuItem.Text = "Update Country File...";
-            this.DisconnectMenuItem.Click += new System.EventHandler(this.mnueOptionsCallsign_Click);
+            this.updateCtyMenuItem.Name = "updateCtyMenuItem";
+            this.updateCtyMenuItem.Size = new System.Drawing.Size(185, 22);
+            this.updateCtyMenuItem.Text = "Update Country File...";
+            this.updateCtyMenuItem.Click += new System.EventHandler(this.mnuOptionsUpdateCty_Click);
             // 
-            // userSeparator
+            // optionsSeparator
             // 
-            this.userSeparator.Name = "userSeparator";
-            this.userSeparator.Size = new System.Drawing.Size(182, 6);
+            this.optionsSeparator.Name = "optionsSeparator";
+            this.optionsSeparator.Size = new System.Drawing.Size(182, 6);
             // 
-            // ExitMenuItem
+            // settingsMenuItem
             // 
-            this.ExitMenuItem.Name = "ExitMenuItem";
-            this.ExitMenuItem.Size = new System.Drawing.Size(185, 22);
-            this.ExitMenuItem.Text = "Settings...";
-            this.ExitMenuItem.Click += new System.EventHandler(this.mnueOptionsOptions_Click);
+            this.settingsMenuItem.Name = "settingsMenuItem";
+            this.settingsMenuItem.Size = new System.Drawing.Size(185, 22);
+            this.settingsMenuItem.Text = "Settings...";
+            this.settingsMenuItem.Click += new System.EventHandler(this.mnueOptionsOptions_Click);
             // 
-            // OptionsMenuItem
+            // helpMenu
             // 
-            this.OptionsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.TrayMenuItem,
+            this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.accelerateCwPageMenuItem,
             this.helpSeparator1,
-            this.ViewMenuItem,
+            this.accelerateCwHelpMenuItem,
             this.helpSeparator2,
             this.onlineHelpMenuItem,
             this.helpSeparator3,
             this.linksMenu,
             this.helpSeparator4,
-            this.HelpMenuItem});
-            this.OptionsMenuItem.Name = "OptionsMenuItem";
-            this.OptionsMenuItem.Size = new System.Drawing.Size(40, 20);
-            this.OptionsMenuItem.Text = "&Help";
-            this.OptionsMenuItem.Click += new System.EventHandler(this.helpMenuToolStripMenuItem_Click);
+            this.aboutMenuItem});
+            this.helpMenu.Name = "helpMenu";
+            this.helpMenu.Size = new System.Drawing.Size(40, 20);
+            this.helpMenu.Text = "&Help";
+            this.helpMenu.Click += new System.EventHandler(this.helpMenuToolStripMenuItem_Click);
             // 
-            // TrayMenuItem
+            // accelerateCwPageMenuItem
             // 
-            this.TrayMenuItem.Name = "TrayMenuItem";
-            this.TrayMenuItem.Size = new System.Drawing.Size(156, 22);
-            this.TrayMenuItem.Text = "Accelerate CW Page";
-            this.TrayMenuItem.Click += new System.EventHandler(this.accelerateCWWebPageToolStripMenuItem_Click);
+            this.accelerateCwPageMenuItem.Name = "accelerateCwPageMenuItem";
+            this.accelerateCwPageMenuItem.Size = new System.Drawing.Size(156, 22);
+            this.accelerateCwPageMenuItem.Text = "Accelerate CW Page";
+            this.accelerateCwPageMenuItem.Click += new System.EventHandler(this.accelerateCWWebPageToolStripMenuItem_Click);
             // 
             // helpSeparator1
             // 
             this.helpSeparator1.Name = "helpSeparator1";
             this.helpSeparator1.Size = new System.Drawing.Size(153, 6);
             // 
-            // ViewMenuItem
+            // accelerateCwHelpMenuItem
             // 
-            this.ViewMenuItem.Name = "ViewMenuItem";
-            this.ViewMenuItem.Size = new System.Drawing.Size(156, 22);
-            this.ViewMenuItem.Text = "Accelerate CW Help";
-            this.ViewMenuItem.Click += new System.EventHandler(this.accelerateCwToolStripMenuItem_Click);
+            this.accelerateCwHelpMenuItem.Name = "accelerateCwHelpMenuItem";
+            this.accelerateCwHelpMenuItem.Size = new System.Drawing.Size(156, 22);
+            this.accelerateCwHelpMenuItem.Text = "Accelerate CW Help";
+            this.accelerateCwHelpMenuItem.Click += new System.EventHandler(this.accelerateCwToolStripMenuItem_Click);
             // 
             // helpSeparator2
             // 
@@ -1359,12 +1357,12 @@ namespace ArcClientUi {
             this.helpSeparator4.Name = "helpSeparator4";
             this.helpSeparator4.Size = new System.Drawing.Size(153, 6);
             // 
-            // HelpMenuItem
+            // aboutMenuItem
             // 
-            this.HelpMenuItem.Name = "HelpMenuItem";
-            this.HelpMenuItem.Size = new System.Drawing.Size(156, 22);
-            this.HelpMenuItem.Text = "About...";
-            this.HelpMenuItem.Click += new System.EventHandler(this.mnueHelpAbout_Click);
+            this.aboutMenuItem.Name = "aboutMenuItem";
+            this.aboutMenuItem.Size = new System.Drawing.Size(156, 22);
+            this.aboutMenuItem.Text = "About...";
+            this.aboutMenuItem.Click += new System.EventHandler(this.mnueHelpAbout_Click);
             // 
             // RefreshTimer
             // 
@@ -1396,13 +1394,13 @@ namespace ArcClientUi {
             // 
             this.ServerComboBox.Name = "ServerComboBox";
             this.ServerComboBox.Size = new System.Drawing.Size(92, 25);
-            this.ServerComboBox.SelectedIndexChanged += new System.EventHandler(this.mnuTelnetConnect_UserConnected);
+            this.ServerComboBox.SelectedIndexChanged += new System.EventHandler(this.ServerComboBox_SelectedIndexChanged);
             // 
             // connectButton
             // 
             this.connectButton.CheckOnClick = true;
             this.connectButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.connectButton.Image = Resources2.GetBitmapSecond();
+            this.connectButton.Image = Resources2.GetDisconnectedImage();
             this.connectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.connectButton.Name = "connectButton";
             this.connectButton.Size = new System.Drawing.Size(23, 22);

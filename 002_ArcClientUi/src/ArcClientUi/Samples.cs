@@ -31,11 +31,11 @@ namespace ArcClientUi {
         internal struct ConfigLayout {
             internal ArcClientObjMgr ObjectManager;
             internal TabControl Tabs;
-            internal TabPage GeneralPage, AdvancedPage, AlertsPage;
-            internal TextBox UserBox, PathBox, HostBox, TitleBox, PortBox, TimeoutBox;
-            internal Label UserLabel, FormatLabel, LevelLabel, EncodingLabel, HostLabel, PathLabel, TypeLabel, PortLabel;
-            internal ComboBox LevelCombo, FormatCombo, EncodingCombo, ModeCombo, TypeCombo;
-            internal CheckBox SecureCheck, LogCheck, RetryCheck;
+            internal TabPage OriginPage, AdvancedPage, FinishPage;
+            internal TextBox IntroMiddleBox, IntroTopBox, OriginIntroBox, TypeIntroBox, AdvancedFilterBox, FilterNameBox;
+            internal Label OptionsFilterLabel, FormatLabel, EncodingLabel, OptionsHeadingLabel, OriginFilterLabel, TypeFilterLabel, TypeLabel, AdvancedFilterLabel;
+            internal ComboBox LevelCombo, FormatCombo, EncodingCombo, OriginCombo, TypeCombo;
+            internal CheckBox ChecksSubCheck, ChecksMainCheck, AdvancedSecondCheck;
         }
     }
 }

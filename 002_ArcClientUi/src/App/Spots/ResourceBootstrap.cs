@@ -23,7 +23,7 @@ namespace App.Spots
 		/// The operator's continent, used by the wizard's origin filter.
 		/// </summary>
 		[SecuritySafeCritical]
-		internal static string GetContact<T0>(T0 info, int key1, char key2) where T0 : UserInfo
+		internal static string GetContinent<T0>(T0 info, int key1, char key2) where T0 : UserInfo
 		{
 			return info.Cont;
 		}

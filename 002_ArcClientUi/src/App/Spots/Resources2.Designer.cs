@@ -21,12 +21,12 @@ namespace App.Spots
 	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
 	internal sealed class Resources2
 	{
-		internal sealed class Holder
+		internal sealed class DownloadFormState
 		{
 			internal IContainer components;
-			internal string label;
+			internal string Url;
 
-			internal Holder()
+			internal DownloadFormState()
 			{
 			}
 		}
@@ -79,14 +79,14 @@ namespace App.Spots
 		}
 
 		[SpecialName]
-		internal static Bitmap GetBitmapFirst()
+		internal static Bitmap GetConnectedImage()
 		{
 			object resource = ArcClientUi.ArcForms.DxFilterWizard.GetResourceObject<ResourceManager, CultureInfo, string>(ResourceManager, ArcClientUi.Samples.DecodeString(1471850215, 18, 3), resourceCulture, 899, '\u03A1');
 			return (Bitmap)resource;
 		}
 
 		[SpecialName]
-		internal static Bitmap GetBitmapSecond()
+		internal static Bitmap GetDisconnectedImage()
 		{
 			object resource = ArcClientUi.ArcForms.DxFilterWizard.GetResourceObject<ResourceManager, CultureInfo, string>(ResourceManager, ArcClientUi.Samples.DecodeString(1471850288, 9, 5), resourceCulture, 977, '\u03F3');
 			return (Bitmap)resource;

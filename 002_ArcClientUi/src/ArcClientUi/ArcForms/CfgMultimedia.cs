@@ -27,7 +27,7 @@ namespace ArcClientUi.ArcForms
         // Components container
         private IContainer components = null;
 
-        // Main Menu Controlls
+        // Controls
         private Button cancel_button;
         /// <summary>
         /// Save must write the setting before the audio output is restarted, so the restart picks
@@ -74,9 +74,9 @@ namespace ArcClientUi.ArcForms
         private void browseAudio_button_Click(object sender, EventArgs e)
         {
             // Select the sound file
-            string filename = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Media\\";
+            string mediaFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Media\\";
             OpenFileDialog dlg = new OpenFileDialog();
-            dlg.InitialDirectory = filename;
+            dlg.InitialDirectory = mediaFolder;
             dlg.Filter = "wav files (*.wav)|*.wav";
             // The filter has a single entry, so index 2 does not match any entry in the list.
             dlg.FilterIndex = 2;
@@ -93,7 +93,7 @@ namespace ArcClientUi.ArcForms
         }
 
         // Cancel Button pressed
-        private void btnCancelMainMenu_Click(object sender, EventArgs e)
+        private void cancel_button_Click(object sender, EventArgs e)
         {
             // Closing without saving leaves the stored alert file and the running audio output
             // unchanged.
@@ -101,7 +101,7 @@ namespace ArcClientUi.ArcForms
         }
 
         // Save Button Pressed
-        private void btnSaveMainMenu_Click(object sender, EventArgs e)
+        private void save_button_Click(object sender, EventArgs e)
         {
             // Save
             om.Cfg.Multimedia.AlertFile = audioPath_textbox.Text;
@@ -114,7 +114,7 @@ namespace ArcClientUi.ArcForms
         }
 
         // Listen Button Pressed
-        private void button2_Click(object sender, EventArgs e)
+        private void listen_button_Click(object sender, EventArgs e)
         {
             try
             {
@@ -174,7 +174,7 @@ namespace ArcClientUi.ArcForms
             cancel_button.TabIndex = 16;
             cancel_button.Text = "Cancel";
             cancel_button.UseVisualStyleBackColor = true;
-            cancel_button.Click += new EventHandler(btnCancelMainMenu_Click);
+            cancel_button.Click += new EventHandler(cancel_button_Click);
 
             // 
             // btnSaveMainMenu
@@ -185,7 +185,7 @@ namespace ArcClientUi.ArcForms
             save_button.TabIndex = 0;
             save_button.Text = "Save";
             save_button.UseVisualStyleBackColor = true;
-            save_button.Click += new EventHandler(btnSaveMainMenu_Click);
+            save_button.Click += new EventHandler(save_button_Click);
 
             // 
             // textBox2
@@ -264,7 +264,7 @@ namespace ArcClientUi.ArcForms
             listen_button.TabIndex = 17;
             listen_button.Text = "Listen";
             listen_button.UseVisualStyleBackColor = true;
-            listen_button.Click += new EventHandler(button2_Click);
+            listen_button.Click += new EventHandler(listen_button_Click);
 
             // 
             // CfgMultimedia

@@ -74,67 +74,67 @@ namespace ArcClientUi.ArcForms {
 			layout.Tabs = new TabControl();
 			tabPageIntro = new TabPage();
 			textBoxIntroNote = new TextBox();
-			layout.UserBox = new TextBox();
-			layout.PathBox = new TextBox();
+			layout.IntroMiddleBox = new TextBox();
+			layout.IntroTopBox = new TextBox();
 			labelIntro = new Label();
 			tabPageChecks = new TabPage();
 			labelChecks = new Label();
-			layout.SecureCheck = new CheckBox();
-			layout.LogCheck = new CheckBox();
+			layout.ChecksSubCheck = new CheckBox();
+			layout.ChecksMainCheck = new CheckBox();
 			labelChecksFilter = new Label();
 			textBoxChecksFilter = new TextBox();
 			tabPageOptions = new TabPage();
 			textBoxOptionsFilter = new TextBox();
-			layout.UserLabel = new Label();
+			layout.OptionsFilterLabel = new Label();
 			layout.LevelCombo = new ComboBox();
 			labelLevel = new Label();
 			layout.FormatCombo = new ComboBox();
 			layout.FormatLabel = new Label();
-			layout.LevelLabel = new Label();
+			layout.EncodingLabel = new Label();
 			layout.EncodingCombo = new ComboBox();
 			checkBoxExtra = new CheckBox();
-			layout.EncodingLabel = new Label();
-			layout.GeneralPage = new TabPage();
+			layout.OptionsHeadingLabel = new Label();
+			layout.OriginPage = new TabPage();
 			textBoxOriginFilter = new TextBox();
-			layout.HostLabel = new Label();
-			layout.ModeCombo = new ComboBox();
+			layout.OriginFilterLabel = new Label();
+			layout.OriginCombo = new ComboBox();
 			labelOrigin = new Label();
-			layout.HostBox = new TextBox();
+			layout.OriginIntroBox = new TextBox();
 			tabPageType = new TabPage();
-			layout.PathLabel = new Label();
+			layout.TypeFilterLabel = new Label();
 			textBoxTypeFilter = new TextBox();
 			layout.TypeLabel = new Label();
 			layout.TypeCombo = new ComboBox();
-			layout.TitleBox = new TextBox();
+			layout.TypeIntroBox = new TextBox();
 			layout.AdvancedPage = new TabPage();
-			layout.PortBox = new TextBox();
-			layout.PortLabel = new Label();
+			layout.AdvancedFilterBox = new TextBox();
+			layout.AdvancedFilterLabel = new Label();
 			checkBoxFlag = new CheckBox();
-			layout.RetryCheck = new CheckBox();
-			layout.AlertsPage = new TabPage();
+			layout.AdvancedSecondCheck = new CheckBox();
+			layout.FinishPage = new TabPage();
 			labelStatus = new Label();
 			buttonClose = new Button();
 			buttonSave = new Button();
 			labelName = new Label();
-			layout.TimeoutBox = new TextBox();
+			layout.FilterNameBox = new TextBox();
 			textBoxFilter = new TextBox();
 			labelFilter = new Label();
 			layout.Tabs.SuspendLayout();
 			tabPageIntro.SuspendLayout();
 			tabPageChecks.SuspendLayout();
 			tabPageOptions.SuspendLayout();
-			layout.GeneralPage.SuspendLayout();
+			layout.OriginPage.SuspendLayout();
 			tabPageType.SuspendLayout();
 			layout.AdvancedPage.SuspendLayout();
-			layout.AlertsPage.SuspendLayout();
+			layout.FinishPage.SuspendLayout();
 			this.SuspendLayout();
 			layout.Tabs.Controls.Add(tabPageIntro);
 			layout.Tabs.Controls.Add(tabPageChecks);
 			layout.Tabs.Controls.Add(tabPageOptions);
-			layout.Tabs.Controls.Add(layout.GeneralPage);
+			layout.Tabs.Controls.Add(layout.OriginPage);
 			layout.Tabs.Controls.Add(tabPageType);
 			layout.Tabs.Controls.Add(layout.AdvancedPage);
-			layout.Tabs.Controls.Add(layout.AlertsPage);
+			layout.Tabs.Controls.Add(layout.FinishPage);
 			layout.Tabs.Dock = DockStyle.Fill;
 			layout.Tabs.Location = new Point(0, 0);
 			layout.Tabs.Name = Samples.DecodeString(1471850284, 12, 2);
@@ -143,8 +143,8 @@ namespace ArcClientUi.ArcForms {
 			layout.Tabs.TabIndex = 0;
 			layout.Tabs.SelectedIndexChanged += new EventHandler(Tabs_SelectedIndexChanged);
 			tabPageIntro.Controls.Add(textBoxIntroNote);
-			tabPageIntro.Controls.Add(layout.UserBox);
-			tabPageIntro.Controls.Add(layout.PathBox);
+			tabPageIntro.Controls.Add(layout.IntroMiddleBox);
+			tabPageIntro.Controls.Add(layout.IntroTopBox);
 			tabPageIntro.Controls.Add(labelIntro);
 			tabPageIntro.Location = new Point(4, 22);
 			tabPageIntro.Name = Samples.DecodeString(1471850320, 29, 2);
@@ -161,30 +161,30 @@ namespace ArcClientUi.ArcForms {
 			textBoxIntroNote.Size = new Size(580, 57);
 			textBoxIntroNote.TabIndex = 3;
 			textBoxIntroNote.Text = Samples.DecodeString(1471849709, 4, 0);
-			layout.UserBox.BorderStyle = BorderStyle.None;
-			layout.UserBox.Location = new Point(28, 107);
-			layout.UserBox.Multiline = true;
-			layout.UserBox.Name = Samples.DecodeString(1471849623, 22, 8);
-			layout.UserBox.ReadOnly = true;
-			layout.UserBox.Size = new Size(580, 57);
-			layout.UserBox.TabIndex = 2;
-			layout.UserBox.Text = Samples.DecodeString(1471849624, 24, 2);
-			layout.PathBox.BorderStyle = BorderStyle.None;
-			layout.PathBox.Location = new Point(28, 44);
-			layout.PathBox.Multiline = true;
-			layout.PathBox.Name = Samples.DecodeString(1471850285, 28, 7);
-			layout.PathBox.ReadOnly = true;
-			layout.PathBox.Size = new Size(580, 57);
-			layout.PathBox.TabIndex = 1;
-			layout.PathBox.Text = resources.GetString(Samples.DecodeString(1471849471, 22, 2));
+			layout.IntroMiddleBox.BorderStyle = BorderStyle.None;
+			layout.IntroMiddleBox.Location = new Point(28, 107);
+			layout.IntroMiddleBox.Multiline = true;
+			layout.IntroMiddleBox.Name = Samples.DecodeString(1471849623, 22, 8);
+			layout.IntroMiddleBox.ReadOnly = true;
+			layout.IntroMiddleBox.Size = new Size(580, 57);
+			layout.IntroMiddleBox.TabIndex = 2;
+			layout.IntroMiddleBox.Text = Samples.DecodeString(1471849624, 24, 2);
+			layout.IntroTopBox.BorderStyle = BorderStyle.None;
+			layout.IntroTopBox.Location = new Point(28, 44);
+			layout.IntroTopBox.Multiline = true;
+			layout.IntroTopBox.Name = Samples.DecodeString(1471850285, 28, 7);
+			layout.IntroTopBox.ReadOnly = true;
+			layout.IntroTopBox.Size = new Size(580, 57);
+			layout.IntroTopBox.TabIndex = 1;
+			layout.IntroTopBox.Text = resources.GetString(Samples.DecodeString(1471849471, 22, 2));
 			labelIntro.AutoSize = true;
 			labelIntro.Location = new Point(52, 44);
 			labelIntro.Name = Samples.DecodeString(1471850216, 26, 8);
 			labelIntro.Size = new Size(0, 13);
 			labelIntro.TabIndex = 0;
 			tabPageChecks.Controls.Add(labelChecks);
-			tabPageChecks.Controls.Add(layout.SecureCheck);
-			tabPageChecks.Controls.Add(layout.LogCheck);
+			tabPageChecks.Controls.Add(layout.ChecksSubCheck);
+			tabPageChecks.Controls.Add(layout.ChecksMainCheck);
 			tabPageChecks.Controls.Add(labelChecksFilter);
 			tabPageChecks.Controls.Add(textBoxChecksFilter);
 			tabPageChecks.Location = new Point(4, 22);
@@ -199,23 +199,23 @@ namespace ArcClientUi.ArcForms {
 			labelChecks.Size = new Size(180, 13);
 			labelChecks.TabIndex = 5;
 			labelChecks.Text = Samples.DecodeString(1471849411, 30, 3);
-			layout.SecureCheck.AutoSize = true;
-			layout.SecureCheck.Enabled = false;
-			layout.SecureCheck.Location = new Point(311, 89);
-			layout.SecureCheck.Name = Samples.DecodeString(1471849402, 21, 6);
-			layout.SecureCheck.Size = new Size(144, 17);
-			layout.SecureCheck.TabIndex = 1;
-			layout.SecureCheck.Text = Samples.DecodeString(1471849407, 10, 8);
-			layout.SecureCheck.UseVisualStyleBackColor = true;
-			layout.SecureCheck.Click += new EventHandler(SecureCheck_Click);
-			layout.LogCheck.AutoSize = true;
-			layout.LogCheck.Location = new Point(110, 89);
-			layout.LogCheck.Name = Samples.DecodeString(1471849363, 4, 8);
-			layout.LogCheck.Size = new Size(121, 17);
-			layout.LogCheck.TabIndex = 4;
-			layout.LogCheck.Text = Samples.DecodeString(1471849361, 23, 7);
-			layout.LogCheck.UseVisualStyleBackColor = true;
-			layout.LogCheck.Click += new EventHandler(LogCheck_Click);
+			layout.ChecksSubCheck.AutoSize = true;
+			layout.ChecksSubCheck.Enabled = false;
+			layout.ChecksSubCheck.Location = new Point(311, 89);
+			layout.ChecksSubCheck.Name = Samples.DecodeString(1471849402, 21, 6);
+			layout.ChecksSubCheck.Size = new Size(144, 17);
+			layout.ChecksSubCheck.TabIndex = 1;
+			layout.ChecksSubCheck.Text = Samples.DecodeString(1471849407, 10, 8);
+			layout.ChecksSubCheck.UseVisualStyleBackColor = true;
+			layout.ChecksSubCheck.Click += new EventHandler(ChecksSubCheck_Click);
+			layout.ChecksMainCheck.AutoSize = true;
+			layout.ChecksMainCheck.Location = new Point(110, 89);
+			layout.ChecksMainCheck.Name = Samples.DecodeString(1471849363, 4, 8);
+			layout.ChecksMainCheck.Size = new Size(121, 17);
+			layout.ChecksMainCheck.TabIndex = 4;
+			layout.ChecksMainCheck.Text = Samples.DecodeString(1471849361, 23, 7);
+			layout.ChecksMainCheck.UseVisualStyleBackColor = true;
+			layout.ChecksMainCheck.Click += new EventHandler(ChecksMainCheck_Click);
 			labelChecksFilter.AutoSize = true;
 			labelChecksFilter.Location = new Point(21, 153);
 			labelChecksFilter.Name = Samples.DecodeString(1471849315, 20, 3);
@@ -229,15 +229,15 @@ namespace ArcClientUi.ArcForms {
 			textBoxChecksFilter.Size = new Size(480, 40);
 			textBoxChecksFilter.TabIndex = 2;
 			tabPageOptions.Controls.Add(textBoxOptionsFilter);
-			tabPageOptions.Controls.Add(layout.UserLabel);
+			tabPageOptions.Controls.Add(layout.OptionsFilterLabel);
 			tabPageOptions.Controls.Add(layout.LevelCombo);
 			tabPageOptions.Controls.Add(labelLevel);
 			tabPageOptions.Controls.Add(layout.FormatCombo);
 			tabPageOptions.Controls.Add(layout.FormatLabel);
-			tabPageOptions.Controls.Add(layout.LevelLabel);
+			tabPageOptions.Controls.Add(layout.EncodingLabel);
 			tabPageOptions.Controls.Add(layout.EncodingCombo);
 			tabPageOptions.Controls.Add(checkBoxExtra);
-			tabPageOptions.Controls.Add(layout.EncodingLabel);
+			tabPageOptions.Controls.Add(layout.OptionsHeadingLabel);
 			tabPageOptions.Location = new Point(4, 22);
 			tabPageOptions.Name = Samples.DecodeString(1471849331, 4, 5);
 			tabPageOptions.Size = new Size(652, 242);
@@ -250,12 +250,12 @@ namespace ArcClientUi.ArcForms {
 			textBoxOptionsFilter.ReadOnly = true;
 			textBoxOptionsFilter.Size = new Size(441, 62);
 			textBoxOptionsFilter.TabIndex = 17;
-			layout.UserLabel.AutoSize = true;
-			layout.UserLabel.Location = new Point(17, 160);
-			layout.UserLabel.Name = Samples.DecodeString(1471849304, 24, 4);
-			layout.UserLabel.Size = new Size(29, 13);
-			layout.UserLabel.TabIndex = 16;
-			layout.UserLabel.Text = Samples.DecodeString(1471850124, 20, 5);
+			layout.OptionsFilterLabel.AutoSize = true;
+			layout.OptionsFilterLabel.Location = new Point(17, 160);
+			layout.OptionsFilterLabel.Name = Samples.DecodeString(1471849304, 24, 4);
+			layout.OptionsFilterLabel.Size = new Size(29, 13);
+			layout.OptionsFilterLabel.TabIndex = 16;
+			layout.OptionsFilterLabel.Text = Samples.DecodeString(1471850124, 20, 5);
 			layout.LevelCombo.Enabled = false;
 			layout.LevelCombo.FormattingEnabled = true;
 			layout.LevelCombo.Items.AddRange(new object[] {
@@ -295,12 +295,12 @@ namespace ArcClientUi.ArcForms {
 			layout.FormatLabel.Size = new Size(59, 13);
 			layout.FormatLabel.TabIndex = 12;
 			layout.FormatLabel.Text = Samples.DecodeString(1471849097, 11, 0);
-			layout.LevelLabel.AutoSize = true;
-			layout.LevelLabel.Location = new Point(26, 67);
-			layout.LevelLabel.Name = Samples.DecodeString(1471850052, 12, 6);
-			layout.LevelLabel.Size = new Size(129, 13);
-			layout.LevelLabel.TabIndex = 11;
-			layout.LevelLabel.Text = Samples.DecodeString(1471849115, 17, 5);
+			layout.EncodingLabel.AutoSize = true;
+			layout.EncodingLabel.Location = new Point(26, 67);
+			layout.EncodingLabel.Name = Samples.DecodeString(1471850052, 12, 6);
+			layout.EncodingLabel.Size = new Size(129, 13);
+			layout.EncodingLabel.TabIndex = 11;
+			layout.EncodingLabel.Text = Samples.DecodeString(1471849115, 17, 5);
 			layout.EncodingCombo.FormattingEnabled = true;
 			layout.EncodingCombo.Items.AddRange(new object[] {
 				Samples.DecodeString(1471849062, 19, 2),
@@ -323,67 +323,67 @@ namespace ArcClientUi.ArcForms {
 			checkBoxExtra.Text = Samples.DecodeString(1471849399, 22, 0);
 			checkBoxExtra.UseVisualStyleBackColor = true;
 			checkBoxExtra.Click += new EventHandler(checkBoxExtra_Click);
-			layout.EncodingLabel.AutoSize = true;
-			layout.EncodingLabel.Location = new Point(158, 24);
-			layout.EncodingLabel.Name = Samples.DecodeString(1471848969, 7, 6);
-			layout.EncodingLabel.Size = new Size(217, 13);
-			layout.EncodingLabel.TabIndex = 3;
-			layout.EncodingLabel.Text = Samples.DecodeString(1471848962, 18, 8);
-			layout.GeneralPage.Controls.Add(textBoxOriginFilter);
-			layout.GeneralPage.Controls.Add(layout.HostLabel);
-			layout.GeneralPage.Controls.Add(layout.ModeCombo);
-			layout.GeneralPage.Controls.Add(labelOrigin);
-			layout.GeneralPage.Controls.Add(layout.HostBox);
-			layout.GeneralPage.Location = new Point(4, 22);
-			layout.GeneralPage.Name = Samples.DecodeString(1471850165, 5, 0);
-			layout.GeneralPage.Size = new Size(652, 242);
-			layout.GeneralPage.TabIndex = 2;
-			layout.GeneralPage.Text = Samples.DecodeString(1471848930, 8, 2);
-			layout.GeneralPage.UseVisualStyleBackColor = true;
+			layout.OptionsHeadingLabel.AutoSize = true;
+			layout.OptionsHeadingLabel.Location = new Point(158, 24);
+			layout.OptionsHeadingLabel.Name = Samples.DecodeString(1471848969, 7, 6);
+			layout.OptionsHeadingLabel.Size = new Size(217, 13);
+			layout.OptionsHeadingLabel.TabIndex = 3;
+			layout.OptionsHeadingLabel.Text = Samples.DecodeString(1471848962, 18, 8);
+			layout.OriginPage.Controls.Add(textBoxOriginFilter);
+			layout.OriginPage.Controls.Add(layout.OriginFilterLabel);
+			layout.OriginPage.Controls.Add(layout.OriginCombo);
+			layout.OriginPage.Controls.Add(labelOrigin);
+			layout.OriginPage.Controls.Add(layout.OriginIntroBox);
+			layout.OriginPage.Location = new Point(4, 22);
+			layout.OriginPage.Name = Samples.DecodeString(1471850165, 5, 0);
+			layout.OriginPage.Size = new Size(652, 242);
+			layout.OriginPage.TabIndex = 2;
+			layout.OriginPage.Text = Samples.DecodeString(1471848930, 8, 2);
+			layout.OriginPage.UseVisualStyleBackColor = true;
 			textBoxOriginFilter.Location = new Point(115, 130);
 			textBoxOriginFilter.Multiline = true;
 			textBoxOriginFilter.Name = Samples.DecodeString(1471848907, 9, 6);
 			textBoxOriginFilter.ReadOnly = true;
 			textBoxOriginFilter.Size = new Size(438, 84);
 			textBoxOriginFilter.TabIndex = 4;
-			layout.HostLabel.AutoSize = true;
-			layout.HostLabel.Location = new Point(37, 130);
-			layout.HostLabel.Name = Samples.DecodeString(1471848907, 25, 3);
-			layout.HostLabel.Size = new Size(29, 13);
-			layout.HostLabel.TabIndex = 3;
-			layout.HostLabel.Text = Samples.DecodeString(1471850113, 13, 8);
-			layout.ModeCombo.FormattingEnabled = true;
-			layout.ModeCombo.Items.AddRange(new object[] {
+			layout.OriginFilterLabel.AutoSize = true;
+			layout.OriginFilterLabel.Location = new Point(37, 130);
+			layout.OriginFilterLabel.Name = Samples.DecodeString(1471848907, 25, 3);
+			layout.OriginFilterLabel.Size = new Size(29, 13);
+			layout.OriginFilterLabel.TabIndex = 3;
+			layout.OriginFilterLabel.Text = Samples.DecodeString(1471850113, 13, 8);
+			layout.OriginCombo.FormattingEnabled = true;
+			layout.OriginCombo.Items.AddRange(new object[] {
 				Samples.DecodeString(1471848902, 10, 5),
 				Samples.DecodeString(1471848925, 28, 7),
 				Samples.DecodeString(1471848839, 13, 8),
 				Samples.DecodeString(1471848811, 28, 3),
 				Samples.DecodeString(1471848773, 6, 4) });
-			layout.ModeCombo.Location = new Point(177, 56);
-			layout.ModeCombo.Name = Samples.DecodeString(1471849854, 21, 7);
-			layout.ModeCombo.Size = new Size(369, 21);
-			layout.ModeCombo.TabIndex = 2;
-			layout.ModeCombo.Text = Samples.DecodeString(1471848896, 6, 3);
-			layout.ModeCombo.SelectedValueChanged += new EventHandler(ModeCombo_SelectedValueChanged);
+			layout.OriginCombo.Location = new Point(177, 56);
+			layout.OriginCombo.Name = Samples.DecodeString(1471849854, 21, 7);
+			layout.OriginCombo.Size = new Size(369, 21);
+			layout.OriginCombo.TabIndex = 2;
+			layout.OriginCombo.Text = Samples.DecodeString(1471848896, 6, 3);
+			layout.OriginCombo.SelectedValueChanged += new EventHandler(ModeCombo_SelectedValueChanged);
 			labelOrigin.AutoSize = true;
 			labelOrigin.Location = new Point(37, 59);
 			labelOrigin.Name = Samples.DecodeString(1471849805, 0, 6);
 			labelOrigin.Size = new Size(116, 13);
 			labelOrigin.TabIndex = 1;
 			labelOrigin.Text = Samples.DecodeString(1471848767, 0, 6);
-			layout.HostBox.BorderStyle = BorderStyle.None;
-			layout.HostBox.Location = new Point(54, 22);
-			layout.HostBox.Multiline = true;
-			layout.HostBox.Name = Samples.DecodeString(1471849817, 30, 2);
-			layout.HostBox.ReadOnly = true;
-			layout.HostBox.Size = new Size(546, 34);
-			layout.HostBox.TabIndex = 0;
-			layout.HostBox.Text = Samples.DecodeString(1471848729, 10, 5);
-			tabPageType.Controls.Add(layout.PathLabel);
+			layout.OriginIntroBox.BorderStyle = BorderStyle.None;
+			layout.OriginIntroBox.Location = new Point(54, 22);
+			layout.OriginIntroBox.Multiline = true;
+			layout.OriginIntroBox.Name = Samples.DecodeString(1471849817, 30, 2);
+			layout.OriginIntroBox.ReadOnly = true;
+			layout.OriginIntroBox.Size = new Size(546, 34);
+			layout.OriginIntroBox.TabIndex = 0;
+			layout.OriginIntroBox.Text = Samples.DecodeString(1471848729, 10, 5);
+			tabPageType.Controls.Add(layout.TypeFilterLabel);
 			tabPageType.Controls.Add(textBoxTypeFilter);
 			tabPageType.Controls.Add(layout.TypeLabel);
 			tabPageType.Controls.Add(layout.TypeCombo);
-			tabPageType.Controls.Add(layout.TitleBox);
+			tabPageType.Controls.Add(layout.TypeIntroBox);
 			tabPageType.Location = new Point(4, 22);
 			tabPageType.Name = Samples.DecodeString(1471850209, 22, 5);
 			tabPageType.Padding = new Padding(3);
@@ -391,12 +391,12 @@ namespace ArcClientUi.ArcForms {
 			tabPageType.TabIndex = 1;
 			tabPageType.Text = Samples.DecodeString(1471850248, 16, 5);
 			tabPageType.UseVisualStyleBackColor = true;
-			layout.PathLabel.AutoSize = true;
-			layout.PathLabel.Location = new Point(4, 140);
-			layout.PathLabel.Name = Samples.DecodeString(1471850301, 10, 8);
-			layout.PathLabel.Size = new Size(82, 13);
-			layout.PathLabel.TabIndex = 4;
-			layout.PathLabel.Text = Samples.DecodeString(1471848627, 15, 1);
+			layout.TypeFilterLabel.AutoSize = true;
+			layout.TypeFilterLabel.Location = new Point(4, 140);
+			layout.TypeFilterLabel.Name = Samples.DecodeString(1471850301, 10, 8);
+			layout.TypeFilterLabel.Size = new Size(82, 13);
+			layout.TypeFilterLabel.TabIndex = 4;
+			layout.TypeFilterLabel.Text = Samples.DecodeString(1471848627, 15, 1);
 			textBoxTypeFilter.Location = new Point(100, 140);
 			textBoxTypeFilter.Multiline = true;
 			textBoxTypeFilter.Name = Samples.DecodeString(1471850223, 5, 7);
@@ -433,36 +433,36 @@ namespace ArcClientUi.ArcForms {
 			layout.TypeCombo.TabIndex = 1;
 			layout.TypeCombo.Text = Samples.DecodeString(1471848896, 10, 3);
 			layout.TypeCombo.SelectedValueChanged += new EventHandler(TypeCombo_SelectedValueChanged);
-			layout.TitleBox.BorderStyle = BorderStyle.None;
-			layout.TitleBox.Location = new Point(113, 31);
-			layout.TitleBox.Multiline = true;
-			layout.TitleBox.Name = Samples.DecodeString(1471850207, 21, 8);
-			layout.TitleBox.ReadOnly = true;
-			layout.TitleBox.Size = new Size(605, 26);
-			layout.TitleBox.TabIndex = 0;
-			layout.TitleBox.Text = Samples.DecodeString(1471852477, 26, 5);
-			layout.AdvancedPage.Controls.Add(layout.PortBox);
-			layout.AdvancedPage.Controls.Add(layout.PortLabel);
+			layout.TypeIntroBox.BorderStyle = BorderStyle.None;
+			layout.TypeIntroBox.Location = new Point(113, 31);
+			layout.TypeIntroBox.Multiline = true;
+			layout.TypeIntroBox.Name = Samples.DecodeString(1471850207, 21, 8);
+			layout.TypeIntroBox.ReadOnly = true;
+			layout.TypeIntroBox.Size = new Size(605, 26);
+			layout.TypeIntroBox.TabIndex = 0;
+			layout.TypeIntroBox.Text = Samples.DecodeString(1471852477, 26, 5);
+			layout.AdvancedPage.Controls.Add(layout.AdvancedFilterBox);
+			layout.AdvancedPage.Controls.Add(layout.AdvancedFilterLabel);
 			layout.AdvancedPage.Controls.Add(checkBoxFlag);
-			layout.AdvancedPage.Controls.Add(layout.RetryCheck);
+			layout.AdvancedPage.Controls.Add(layout.AdvancedSecondCheck);
 			layout.AdvancedPage.Location = new Point(4, 22);
 			layout.AdvancedPage.Name = Samples.DecodeString(1471850070, 27, 5);
 			layout.AdvancedPage.Size = new Size(652, 242);
 			layout.AdvancedPage.TabIndex = 4;
 			layout.AdvancedPage.Text = Samples.DecodeString(1471852354, 8, 8);
 			layout.AdvancedPage.UseVisualStyleBackColor = true;
-			layout.PortBox.Location = new Point(48, 132);
-			layout.PortBox.Multiline = true;
-			layout.PortBox.Name = Samples.DecodeString(1471852382, 26, 6);
-			layout.PortBox.ReadOnly = true;
-			layout.PortBox.Size = new Size(503, 68);
-			layout.PortBox.TabIndex = 3;
-			layout.PortLabel.AutoSize = true;
-			layout.PortLabel.Location = new Point(11, 130);
-			layout.PortLabel.Name = Samples.DecodeString(1471852372, 15, 7);
-			layout.PortLabel.Size = new Size(29, 13);
-			layout.PortLabel.TabIndex = 2;
-			layout.PortLabel.Text = Samples.DecodeString(1471850113, 13, 8);
+			layout.AdvancedFilterBox.Location = new Point(48, 132);
+			layout.AdvancedFilterBox.Multiline = true;
+			layout.AdvancedFilterBox.Name = Samples.DecodeString(1471852382, 26, 6);
+			layout.AdvancedFilterBox.ReadOnly = true;
+			layout.AdvancedFilterBox.Size = new Size(503, 68);
+			layout.AdvancedFilterBox.TabIndex = 3;
+			layout.AdvancedFilterLabel.AutoSize = true;
+			layout.AdvancedFilterLabel.Location = new Point(11, 130);
+			layout.AdvancedFilterLabel.Name = Samples.DecodeString(1471852372, 15, 7);
+			layout.AdvancedFilterLabel.Size = new Size(29, 13);
+			layout.AdvancedFilterLabel.TabIndex = 2;
+			layout.AdvancedFilterLabel.Text = Samples.DecodeString(1471850113, 13, 8);
 			checkBoxFlag.AutoSize = true;
 			checkBoxFlag.Location = new Point(61, 52);
 			checkBoxFlag.Name = Samples.DecodeString(1471852328, 9, 6);
@@ -471,27 +471,27 @@ namespace ArcClientUi.ArcForms {
 			checkBoxFlag.Text = Samples.DecodeString(1471852328, 20, 1);
 			checkBoxFlag.UseVisualStyleBackColor = true;
 			checkBoxFlag.CheckedChanged += new EventHandler(checkBoxFlag_CheckedChanged);
-			layout.RetryCheck.AutoSize = true;
-			layout.RetryCheck.Location = new Point(265, 52);
-			layout.RetryCheck.Name = Samples.DecodeString(1471852341, 18, 3);
-			layout.RetryCheck.Size = new Size(195, 17);
-			layout.RetryCheck.TabIndex = 0;
-			layout.RetryCheck.Text = Samples.DecodeString(1471852336, 19, 1);
-			layout.RetryCheck.UseVisualStyleBackColor = true;
-			layout.RetryCheck.CheckedChanged += new EventHandler(RetryCheck_CheckedChanged);
-			layout.AlertsPage.Controls.Add(labelStatus);
-			layout.AlertsPage.Controls.Add(buttonClose);
-			layout.AlertsPage.Controls.Add(buttonSave);
-			layout.AlertsPage.Controls.Add(labelName);
-			layout.AlertsPage.Controls.Add(layout.TimeoutBox);
-			layout.AlertsPage.Controls.Add(textBoxFilter);
-			layout.AlertsPage.Controls.Add(labelFilter);
-			layout.AlertsPage.Location = new Point(4, 22);
-			layout.AlertsPage.Name = Samples.DecodeString(1471849865, 10, 1);
-			layout.AlertsPage.Size = new Size(652, 242);
-			layout.AlertsPage.TabIndex = 5;
-			layout.AlertsPage.Text = Samples.DecodeString(1471852270, 21, 0);
-			layout.AlertsPage.UseVisualStyleBackColor = true;
+			layout.AdvancedSecondCheck.AutoSize = true;
+			layout.AdvancedSecondCheck.Location = new Point(265, 52);
+			layout.AdvancedSecondCheck.Name = Samples.DecodeString(1471852341, 18, 3);
+			layout.AdvancedSecondCheck.Size = new Size(195, 17);
+			layout.AdvancedSecondCheck.TabIndex = 0;
+			layout.AdvancedSecondCheck.Text = Samples.DecodeString(1471852336, 19, 1);
+			layout.AdvancedSecondCheck.UseVisualStyleBackColor = true;
+			layout.AdvancedSecondCheck.CheckedChanged += new EventHandler(RetryCheck_CheckedChanged);
+			layout.FinishPage.Controls.Add(labelStatus);
+			layout.FinishPage.Controls.Add(buttonClose);
+			layout.FinishPage.Controls.Add(buttonSave);
+			layout.FinishPage.Controls.Add(labelName);
+			layout.FinishPage.Controls.Add(layout.FilterNameBox);
+			layout.FinishPage.Controls.Add(textBoxFilter);
+			layout.FinishPage.Controls.Add(labelFilter);
+			layout.FinishPage.Location = new Point(4, 22);
+			layout.FinishPage.Name = Samples.DecodeString(1471849865, 10, 1);
+			layout.FinishPage.Size = new Size(652, 242);
+			layout.FinishPage.TabIndex = 5;
+			layout.FinishPage.Text = Samples.DecodeString(1471852270, 21, 0);
+			layout.FinishPage.UseVisualStyleBackColor = true;
 			labelStatus.AutoSize = true;
 			labelStatus.ForeColor = Color.Red;
 			labelStatus.Location = new Point(63, 129);
@@ -519,10 +519,10 @@ namespace ArcClientUi.ArcForms {
 			labelName.Size = new Size(60, 13);
 			labelName.TabIndex = 3;
 			labelName.Text = Samples.DecodeString(1471850107, 0, 0);
-			layout.TimeoutBox.Location = new Point(66, 147);
-			layout.TimeoutBox.Name = Samples.DecodeString(1471852229, 21, 6);
-			layout.TimeoutBox.Size = new Size(363, 20);
-			layout.TimeoutBox.TabIndex = 2;
+			layout.FilterNameBox.Location = new Point(66, 147);
+			layout.FilterNameBox.Name = Samples.DecodeString(1471852229, 21, 6);
+			layout.FilterNameBox.Size = new Size(363, 20);
+			layout.FilterNameBox.TabIndex = 2;
 			textBoxFilter.Location = new Point(66, 23);
 			textBoxFilter.Multiline = true;
 			textBoxFilter.Name = Samples.DecodeString(1471852252, 8, 2);
@@ -550,14 +550,14 @@ namespace ArcClientUi.ArcForms {
 			tabPageChecks.PerformLayout();
 			tabPageOptions.ResumeLayout(false);
 			tabPageOptions.PerformLayout();
-			layout.GeneralPage.ResumeLayout(false);
-			layout.GeneralPage.PerformLayout();
+			layout.OriginPage.ResumeLayout(false);
+			layout.OriginPage.PerformLayout();
 			tabPageType.ResumeLayout(false);
 			tabPageType.PerformLayout();
 			layout.AdvancedPage.ResumeLayout(false);
 			layout.AdvancedPage.PerformLayout();
-			layout.AlertsPage.ResumeLayout(false);
-			layout.AlertsPage.PerformLayout();
+			layout.FinishPage.ResumeLayout(false);
+			layout.FinishPage.PerformLayout();
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -638,7 +638,7 @@ namespace ArcClientUi.ArcForms {
 		}
 
 		private void ModeCombo_SelectedValueChanged(object sender, EventArgs e) {
-			string mode = layout.ModeCombo.Text;
+			string mode = layout.OriginCombo.Text;
 			if (mode == null) {
 				return;
 			}
@@ -648,7 +648,7 @@ namespace ArcClientUi.ArcForms {
 			else if (mode == Samples.DecodeString(1471848920, 1, 2)) {
 				// The origin filters append the operator's own values from the client
 				// configuration, so the result depends on those settings.
-				textBoxOriginFilter.Text = Samples.DecodeString(1471851309, 11, 8) + ResourceBootstrap.GetContact(layout.ObjectManager.Cfg.Info, 531, 'Ƞ');
+				textBoxOriginFilter.Text = Samples.DecodeString(1471851309, 11, 8) + ResourceBootstrap.GetContinent(layout.ObjectManager.Cfg.Info, 531, 'Ƞ');
 			}
 			else if (mode == Samples.DecodeString(1471848845, 21, 2)) {
 				textBoxOriginFilter.Text = Samples.DecodeString(1471851316, 8, 2) + layout.ObjectManager.Cfg.Info.Cty;
@@ -661,27 +661,27 @@ namespace ArcClientUi.ArcForms {
 			}
 		}
 
-		private void LogCheck_Click(object sender, EventArgs e) {
-			// SecureCheck can only be used while LogCheck is checked.
-			layout.SecureCheck.Enabled = layout.LogCheck.Checked;
+		private void ChecksMainCheck_Click(object sender, EventArgs e) {
+			// ChecksSubCheck can only be used while ChecksMainCheck is checked.
+			layout.ChecksSubCheck.Enabled = layout.ChecksMainCheck.Checked;
 			UpdateChecksFilter();
 		}
 
-		private void SecureCheck_Click(object sender, EventArgs e) {
+		private void ChecksSubCheck_Click(object sender, EventArgs e) {
 			UpdateChecksFilter();
 		}
 
 		/// <summary>
-		/// The text is cleared first, so unchecking LogCheck always leaves this part empty.
-		/// SecureCheck only matters while LogCheck is checked. Its ticked state can remain while it
+		/// The text is cleared first, so unchecking ChecksMainCheck always leaves this part empty.
+		/// ChecksSubCheck only matters while ChecksMainCheck is checked. Its ticked state can remain while it
 		/// is disabled, but the early return means that state is ignored.
 		/// </summary>
 		private void UpdateChecksFilter() {
 			textBoxChecksFilter.Text = string.Empty;
-			if (!layout.LogCheck.Checked) {
+			if (!layout.ChecksMainCheck.Checked) {
 				return;
 			}
-			if (!layout.SecureCheck.Checked) {
+			if (!layout.ChecksSubCheck.Checked) {
 				textBoxChecksFilter.Text = Samples.DecodeString(1471851213, 31, 3);
 				return;
 			}
@@ -809,32 +809,32 @@ namespace ArcClientUi.ArcForms {
 		/// both checkboxes are ticked.
 		/// </summary>
 		private void UpdateAdvancedFilter() {
-			layout.PortBox.Text = string.Empty;
+			layout.AdvancedFilterBox.Text = string.Empty;
 			if (checkBoxFlag.Checked) {
-				layout.PortBox.Text = Samples.DecodeString(1471850958, 3, 8);
+				layout.AdvancedFilterBox.Text = Samples.DecodeString(1471850958, 3, 8);
 			}
-			if (layout.RetryCheck.Checked) {
-				if (layout.PortBox.Text.Length > 0) {
-					layout.PortBox.Text = layout.PortBox.Text + Samples.DecodeString(1471850973, 0, 3);
+			if (layout.AdvancedSecondCheck.Checked) {
+				if (layout.AdvancedFilterBox.Text.Length > 0) {
+					layout.AdvancedFilterBox.Text = layout.AdvancedFilterBox.Text + Samples.DecodeString(1471850973, 0, 3);
 				}
-				layout.PortBox.Text += Samples.DecodeString(1471850967, 18, 1);
+				layout.AdvancedFilterBox.Text += Samples.DecodeString(1471850967, 18, 1);
 			}
 		}
 
 		private void Tabs_SelectedIndexChanged(object sender, EventArgs e) {
 			// Only the last tab builds the combined filter. Index 6 is that tab's position in the
-			// order the pages were added (intro 0, checks 1, options 2, general 3, type 4,
-			// advanced 5, alerts 6), not its TabIndex property of 5. Reordering the Controls.Add
+			// order the pages were added (intro 0, checks 1, options 2, origin 3, type 4,
+			// advanced 5, finish 6), not its TabIndex property of 5. Reordering the Controls.Add
 			// calls changes which tab triggers this.
 			if (layout.Tabs.SelectedIndex != 6) {
 				return;
 			}
 			// When both the checks part and the options part are present, each is wrapped and
-			// joined, then passed through FormatText. When only one is present, it is used as is.
+			// joined, then passed through ReplaceText. When only one is present, it is used as is.
 			// When neither is, the filter starts empty.
 			if (textBoxChecksFilter.Text.Length > 0 && textBoxOptionsFilter.Text.Length > 0) {
 				textBoxFilter.Text = Samples.DecodeString(1471851129, 7, 0) + textBoxChecksFilter.Text + Samples.DecodeString(1471850925, 27, 2) + textBoxOptionsFilter.Text + Samples.DecodeString(1471851127, 19, 2);
-				textBoxFilter.Text = SpotSendForm.FormatText(textBoxFilter.Text, Samples.DecodeString(1471850912, 23, 8), string.Empty, 'Ŕ', 298);
+				textBoxFilter.Text = SpotSendForm.ReplaceText(textBoxFilter.Text, Samples.DecodeString(1471850912, 23, 8), string.Empty, 'Ŕ', 298);
 			}
 			else if (textBoxChecksFilter.Text.Length > 0) {
 				textBoxFilter.Text = textBoxChecksFilter.Text;
@@ -848,7 +848,7 @@ namespace ArcClientUi.ArcForms {
 			// The remaining parts are appended in this fixed order: origin, then advanced, then
 			// type. The saved text follows this order.
 			AppendFilter(textBoxOriginFilter.Text);
-			AppendFilter(layout.PortBox.Text);
+			AppendFilter(layout.AdvancedFilterBox.Text);
 			AppendFilter(textBoxTypeFilter.Text);
 			// The filter is formatted for spot queries and tried against the spot cache. Save
 			// stays disabled until the cache accepts it, so an invalid filter cannot be stored
@@ -886,9 +886,9 @@ namespace ArcClientUi.ArcForms {
 			if (!ValidateInput()) {
 				return;
 			}
-			// The name is taken from TimeoutBox. It is added to the list together with the
+			// The name is taken from FilterNameBox. It is added to the list together with the
 			// combined filter text, and the window then closes.
-			Samples.GetDxFilters(ResourceBootstrap.GetFilterCfg(layout.ObjectManager.Cfg, '®', 'Ð'), 270, 337).List.Add(new DxFilter(layout.TimeoutBox.Text, textBoxFilter.Text));
+			Samples.GetDxFilters(ResourceBootstrap.GetFilterCfg(layout.ObjectManager.Cfg, '®', 'Ð'), 270, 337).List.Add(new DxFilter(layout.FilterNameBox.Text, textBoxFilter.Text));
 			Close();
 		}
 
@@ -896,7 +896,7 @@ namespace ArcClientUi.ArcForms {
 		/// Only the name is checked here. The filter itself is checked when the last tab is shown.
 		/// </summary>
 		private bool ValidateInput() {
-			if (layout.TimeoutBox.Text.Length == 0) {
+			if (layout.FilterNameBox.Text.Length == 0) {
 				labelStatus.Text = Samples.DecodeString(1471850846, 15, 8);
 				return false;
 			}

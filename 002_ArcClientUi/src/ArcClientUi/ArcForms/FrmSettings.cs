@@ -18,20 +18,20 @@ namespace ArcClientUi.ArcForms
     {
         private ArcClientObjMgr _arcObjMgr;
         private IContainer components;
-        private TabPage tabPage1;
-        private GroupBox groupBox1;
+        private TabPage tabGeneral;
+        private GroupBox gbStation;
         private TextBox tbLongitude;
         private TextBox tbLatitude;
         private Label lblLongitude;
         private Button bOk;
-        private TabPage tabPage2;
+        private TabPage tabOptions;
         private TabControl MainTabs;
-        private TextBox NameBox;
-        private Label NameLabel;
-        private Label ValueLabel;
-        private Button ApplyButton;
+        private TextBox tbCallsign;
+        private Label lblLatitude;
+        private Label lblCallsign;
+        private Button bClose;
         private Label StatusLabel;
-        private CheckBox EnableCheck;
+        private CheckBox cbAutoUpdateConnects;
 
         public FrmSettings()
         {
@@ -40,7 +40,7 @@ namespace ArcClientUi.ArcForms
 
         /// <summary>
         /// Use this constructor at runtime; the parameterless one leaves _arcObjMgr null and
-        /// Form1_Load would throw.
+        /// FrmSettings_Load would throw.
         /// </summary>
         public FrmSettings(ArcClientObjMgr om)
             : this()
@@ -48,17 +48,17 @@ namespace ArcClientUi.ArcForms
             _arcObjMgr = om;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FrmSettings_Load(object sender, EventArgs e)
         {
             // fill in stuffs
             StatusLabel.Text = string.Empty;
-            NameBox.Text = _arcObjMgr.Cfg.CallSign;
+            tbCallsign.Text = _arcObjMgr.Cfg.CallSign;
             // Shown with InvariantCulture as they are read back, so 51.5 stays "51.5" on a
             // comma-decimal system.
             tbLatitude.Text = _arcObjMgr.Cfg.Info.Latitude.ToString(CultureInfo.InvariantCulture);
             tbLongitude.Text = _arcObjMgr.Cfg.Info.Longitude.ToString(CultureInfo.InvariantCulture);
 
-            EnableCheck.Checked = _arcObjMgr.Cfg.AutoUpdateConnects;
+            cbAutoUpdateConnects.Checked = _arcObjMgr.Cfg.AutoUpdateConnects;
         }
 
         private void bClose_Click(object sender, EventArgs e)
@@ -72,31 +72,31 @@ namespace ArcClientUi.ArcForms
             if( !ValidFields() )
                 return;
 
-            _arcObjMgr.Cfg.CallSign = NameBox.Text;
+            _arcObjMgr.Cfg.CallSign = tbCallsign.Text;
 
             _arcObjMgr.Cfg.Info.Latitude = float.Parse(tbLatitude.Text, CultureInfo.InvariantCulture);
 
             _arcObjMgr.Cfg.Info.Longitude = float.Parse(tbLongitude.Text, CultureInfo.InvariantCulture);
 
-            // The lookup uses the text as typed; NameBox forces upper case, so a lower-case call
+            // The lookup uses the text as typed; tbCallsign forces upper case, so a lower-case call
             // sign cannot reach the cache.
-            object ctycache = _arcObjMgr.Caches.CtyCache.CtyInfoFromCall(NameBox.Text);
+            CtyInfo ctyInfo = _arcObjMgr.Caches.CtyCache.CtyInfoFromCall(tbCallsign.Text);
 
             // When the call sign is not found, the previous Cont, Cty and zones stay as they were.
-            if( ctycache is CtyInfo == true )
+            if( ctyInfo != null )
             {
-                _arcObjMgr.Cfg.Info.Cont = (ctycache as CtyInfo).Cont;
+                _arcObjMgr.Cfg.Info.Cont = ctyInfo.Cont;
 
-                _arcObjMgr.Cfg.Info.Cty = (ctycache as CtyInfo).Cty;
-                _arcObjMgr.Cfg.Info.CqZone = ((ctycache as CtyInfo).CqZone).ToString();
-                _arcObjMgr.Cfg.Info.ItuZone = ((ctycache as CtyInfo).ItuZone).ToString();
+                _arcObjMgr.Cfg.Info.Cty = ctyInfo.Cty;
+                _arcObjMgr.Cfg.Info.CqZone = ctyInfo.CqZone.ToString();
+                _arcObjMgr.Cfg.Info.ItuZone = ctyInfo.ItuZone.ToString();
             }
 
             // Runs after Latitude and Longitude are stored so headings and distances use the new
             // station position.
-            _arcObjMgr.Caches.CtyHdgDist.UpdateHeadingRange((double)_arcObjMgr.Cfg.Info.Latitude, (double)_arcObjMgr.Cfg.Info.Longitude);
+            _arcObjMgr.Caches.CtyHdgDist.UpdateHeadingRange(_arcObjMgr.Cfg.Info.Latitude, _arcObjMgr.Cfg.Info.Longitude);
 
-            _arcObjMgr.Cfg.AutoUpdateConnects = EnableCheck.Checked;
+            _arcObjMgr.Cfg.AutoUpdateConnects = cbAutoUpdateConnects.Checked;
 
             this.Close();
         }
@@ -104,7 +104,7 @@ namespace ArcClientUi.ArcForms
         private bool ValidFields()
         {
             // verify THE CALLSIGN
-            if( NameBox.Text.Length <= 0 )
+            if( tbCallsign.Text.Length <= 0 )
             {
                 StatusLabel.Text = "Can't leave Callsign field blank";
                 return false;
@@ -136,60 +136,60 @@ namespace ArcClientUi.ArcForms
         private void InitializeComponent()
         {
             this.MainTabs = new TabControl();
-            this.tabPage1 = new TabPage();
-            this.groupBox1 = new GroupBox();
+            this.tabGeneral = new TabPage();
+            this.gbStation = new GroupBox();
             this.tbLongitude = new TextBox();
             this.tbLatitude = new TextBox();
-            this.NameBox = new TextBox();
+            this.tbCallsign = new TextBox();
             this.lblLongitude = new Label();
-            this.NameLabel = new Label();
-            this.ValueLabel = new Label();
-            this.ApplyButton = new Button();
+            this.lblLatitude = new Label();
+            this.lblCallsign = new Label();
+            this.bClose = new Button();
             this.bOk = new Button();
             this.StatusLabel = new Label();
-            this.tabPage2 = new TabPage();
-            this.EnableCheck = new CheckBox();
+            this.tabOptions = new TabPage();
+            this.cbAutoUpdateConnects = new CheckBox();
             this.MainTabs.SuspendLayout();
-            this.tabPage1.SuspendLayout();
-            this.groupBox1.SuspendLayout();
-            this.tabPage2.SuspendLayout();
+            this.tabGeneral.SuspendLayout();
+            this.gbStation.SuspendLayout();
+            this.tabOptions.SuspendLayout();
             this.SuspendLayout();
             // 
             // MainTabs
             // 
-            this.MainTabs.Controls.Add(this.tabPage1);
-            this.MainTabs.Controls.Add(this.tabPage2);
+            this.MainTabs.Controls.Add(this.tabGeneral);
+            this.MainTabs.Controls.Add(this.tabOptions);
             this.MainTabs.Location = new Point(12, 12);
             this.MainTabs.Name = "MainTabs";
             this.MainTabs.SelectedIndex = 0;
             this.MainTabs.Size = new Size(254, 203);
             this.MainTabs.TabIndex = 0;
             // 
-            // tabPage1
+            // tabGeneral
             // 
-            this.tabPage1.Controls.Add(this.groupBox1);
-            this.tabPage1.Location = new Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new Padding(3);
-            this.tabPage1.Size = new Size(246, 177);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "General";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabGeneral.Controls.Add(this.gbStation);
+            this.tabGeneral.Location = new Point(4, 22);
+            this.tabGeneral.Name = "tabGeneral";
+            this.tabGeneral.Padding = new Padding(3);
+            this.tabGeneral.Size = new Size(246, 177);
+            this.tabGeneral.TabIndex = 0;
+            this.tabGeneral.Text = "General";
+            this.tabGeneral.UseVisualStyleBackColor = true;
             // 
-            // groupBox1
+            // gbStation
             // 
-            this.groupBox1.Controls.Add(this.tbLongitude);
-            this.groupBox1.Controls.Add(this.tbLatitude);
-            this.groupBox1.Controls.Add(this.NameBox);
-            this.groupBox1.Controls.Add(this.lblLongitude);
-            this.groupBox1.Controls.Add(this.NameLabel);
-            this.groupBox1.Controls.Add(this.ValueLabel);
-            this.groupBox1.Location = new Point(6, 17);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new Size(234, 154);
-            this.groupBox1.TabIndex = 0;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Station";
+            this.gbStation.Controls.Add(this.tbLongitude);
+            this.gbStation.Controls.Add(this.tbLatitude);
+            this.gbStation.Controls.Add(this.tbCallsign);
+            this.gbStation.Controls.Add(this.lblLongitude);
+            this.gbStation.Controls.Add(this.lblLatitude);
+            this.gbStation.Controls.Add(this.lblCallsign);
+            this.gbStation.Location = new Point(6, 17);
+            this.gbStation.Name = "gbStation";
+            this.gbStation.Size = new Size(234, 154);
+            this.gbStation.TabIndex = 0;
+            this.gbStation.TabStop = false;
+            this.gbStation.Text = "Station";
             // 
             // tbLongitude
             // 
@@ -205,13 +205,13 @@ namespace ArcClientUi.ArcForms
             this.tbLatitude.Size = new Size(100, 20);
             this.tbLatitude.TabIndex = 4;
             // 
-            // NameBox
+            // tbCallsign
             // 
-            this.NameBox.CharacterCasing = CharacterCasing.Upper;
-            this.NameBox.Location = new Point(108, 36);
-            this.NameBox.Name = "NameBox";
-            this.NameBox.Size = new Size(100, 20);
-            this.NameBox.TabIndex = 3;
+            this.tbCallsign.CharacterCasing = CharacterCasing.Upper;
+            this.tbCallsign.Location = new Point(108, 36);
+            this.tbCallsign.Name = "tbCallsign";
+            this.tbCallsign.Size = new Size(100, 20);
+            this.tbCallsign.TabIndex = 3;
             // 
             // lblLongitude
             // 
@@ -222,33 +222,33 @@ namespace ArcClientUi.ArcForms
             this.lblLongitude.TabIndex = 2;
             this.lblLongitude.Text = "Longitude";
             // 
-            // NameLabel
+            // lblLatitude
             // 
-            this.NameLabel.AutoSize = true;
-            this.NameLabel.Location = new Point(17, 73);
-            this.NameLabel.Name = "NameLabel";
-            this.NameLabel.Size = new Size(79, 13);
-            this.NameLabel.TabIndex = 1;
-            this.NameLabel.Text = "Latitude";
+            this.lblLatitude.AutoSize = true;
+            this.lblLatitude.Location = new Point(17, 73);
+            this.lblLatitude.Name = "lblLatitude";
+            this.lblLatitude.Size = new Size(79, 13);
+            this.lblLatitude.TabIndex = 1;
+            this.lblLatitude.Text = "Latitude";
             // 
-            // ValueLabel
+            // lblCallsign
             // 
-            this.ValueLabel.AutoSize = true;
-            this.ValueLabel.Location = new Point(17, 40);
-            this.ValueLabel.Name = "ValueLabel";
-            this.ValueLabel.Size = new Size(43, 13);
-            this.ValueLabel.TabIndex = 0;
-            this.ValueLabel.Text = "Callsign";
+            this.lblCallsign.AutoSize = true;
+            this.lblCallsign.Location = new Point(17, 40);
+            this.lblCallsign.Name = "lblCallsign";
+            this.lblCallsign.Size = new Size(43, 13);
+            this.lblCallsign.TabIndex = 0;
+            this.lblCallsign.Text = "Callsign";
             // 
-            // ApplyButton
+            // bClose
             // 
-            this.ApplyButton.Location = new Point(151, 241);
-            this.ApplyButton.Name = "ApplyButton";
-            this.ApplyButton.Size = new Size(75, 23);
-            this.ApplyButton.TabIndex = 1;
-            this.ApplyButton.Text = "Close";
-            this.ApplyButton.UseVisualStyleBackColor = true;
-            this.ApplyButton.Click += new EventHandler(this.bClose_Click);
+            this.bClose.Location = new Point(151, 241);
+            this.bClose.Name = "bClose";
+            this.bClose.Size = new Size(75, 23);
+            this.bClose.TabIndex = 1;
+            this.bClose.Text = "Close";
+            this.bClose.UseVisualStyleBackColor = true;
+            this.bClose.Click += new EventHandler(this.bClose_Click);
             // 
             // bOk
             // 
@@ -270,25 +270,25 @@ namespace ArcClientUi.ArcForms
             this.StatusLabel.TabIndex = 3;
             this.StatusLabel.Text = "Status";
             // 
-            // tabPage2
+            // tabOptions
             // 
-            this.tabPage2.Controls.Add(this.EnableCheck);
-            this.tabPage2.Location = new Point(4, 22);
-            this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Size = new Size(246, 177);
-            this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = "Options";
-            this.tabPage2.UseVisualStyleBackColor = true;
+            this.tabOptions.Controls.Add(this.cbAutoUpdateConnects);
+            this.tabOptions.Location = new Point(4, 22);
+            this.tabOptions.Name = "tabOptions";
+            this.tabOptions.Size = new Size(246, 177);
+            this.tabOptions.TabIndex = 1;
+            this.tabOptions.Text = "Options";
+            this.tabOptions.UseVisualStyleBackColor = true;
             // 
-            // EnableCheck
+            // cbAutoUpdateConnects
             // 
-            this.EnableCheck.AutoSize = true;
-            this.EnableCheck.Location = new Point(49, 44);
-            this.EnableCheck.Name = "EnableCheck";
-            this.EnableCheck.Size = new Size(153, 17);
-            this.EnableCheck.TabIndex = 0;
-            this.EnableCheck.Text = "Auto update connects";
-            this.EnableCheck.UseVisualStyleBackColor = true;
+            this.cbAutoUpdateConnects.AutoSize = true;
+            this.cbAutoUpdateConnects.Location = new Point(49, 44);
+            this.cbAutoUpdateConnects.Name = "cbAutoUpdateConnects";
+            this.cbAutoUpdateConnects.Size = new Size(153, 17);
+            this.cbAutoUpdateConnects.TabIndex = 0;
+            this.cbAutoUpdateConnects.Text = "Auto update connects";
+            this.cbAutoUpdateConnects.UseVisualStyleBackColor = true;
             // 
             // FrmSettings
             // 
@@ -297,18 +297,18 @@ namespace ArcClientUi.ArcForms
             this.ClientSize = new Size(278, 282);
             this.Controls.Add(this.StatusLabel);
             this.Controls.Add(this.bOk);
-            this.Controls.Add(this.ApplyButton);
+            this.Controls.Add(this.bClose);
             this.Controls.Add(this.MainTabs);
             this.Name = "FrmSettings";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Settings";
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.FrmSettings_Load);
             this.MainTabs.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.tabPage2.ResumeLayout(false);
-            this.tabPage2.PerformLayout();
+            this.tabGeneral.ResumeLayout(false);
+            this.gbStation.ResumeLayout(false);
+            this.gbStation.PerformLayout();
+            this.tabOptions.ResumeLayout(false);
+            this.tabOptions.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

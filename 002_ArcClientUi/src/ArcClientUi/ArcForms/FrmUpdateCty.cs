@@ -2,7 +2,7 @@ namespace ArcClientUi.ArcForms
 {
    public class FrmUpdateCty : System.Windows.Forms.Form
       {
-         private App.Spots.Resources2.Holder holder = new App.Spots.Resources2.Holder();
+         private App.Spots.Resources2.DownloadFormState state = new App.Spots.Resources2.DownloadFormState();
 
          private System.Windows.Forms.Label urlLabel;
          private System.Windows.Forms.Label statusLabel;
@@ -11,7 +11,7 @@ namespace ArcClientUi.ArcForms
 
          public FrmUpdateCty(string url)
          {
-            this.holder.label = (string)url;
+            this.state.Url = url;
             this.InitializeComponent();
          }
 
@@ -26,7 +26,7 @@ namespace ArcClientUi.ArcForms
             string file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "cty.dat");
             try
             {
-               new ArcShared.ArcUtils.DownloadUrl2().DownloadToFile(this.holder.label, file, string.Empty);
+               new ArcShared.ArcUtils.DownloadUrl2().DownloadToFile(this.state.Url, file, string.Empty);
                System.IO.File.Copy(file, ArcClientEngine.ArcCaches.CtyCache.FilePath, true);
             }
             catch (System.Exception ex)
@@ -51,7 +51,7 @@ namespace ArcClientUi.ArcForms
             this.urlLabel.Location = new System.Drawing.Point(12, 12);
             this.urlLabel.Name = "urlLabel";
             this.urlLabel.Size = new System.Drawing.Size(360, 32);
-            this.urlLabel.Text = "Download from: " + this.holder.label;
+            this.urlLabel.Text = "Download from: " + this.state.Url;
             this.statusLabel.Location = new System.Drawing.Point(12, 48);
             this.statusLabel.Name = "statusLabel";
             this.statusLabel.Size = new System.Drawing.Size(360, 32);
@@ -83,11 +83,11 @@ namespace ArcClientUi.ArcForms
          protected override void Dispose(bool disposing)
          {
             // Components are disposed only on explicit disposal, not from the finalizer path.
-            if (disposing && this.holder.components != null)
+            if (disposing && this.state.components != null)
             {
-               this.holder.components.Dispose();
+               this.state.components.Dispose();
             }
-            // Base disposal runs after the holder's components are released, and runs even when
+            // Base disposal runs after the state's components are released, and runs even when
             // disposing is false or components is null.
             base.Dispose(disposing);
         }

@@ -82,7 +82,7 @@ namespace ArcClientUi.ArcForms
         }
 
         [SecuritySafeCritical]
-        internal static string FormatText(string text, string oldValue, string newValue, char key1, int key2)
+        internal static string ReplaceText(string text, string oldValue, string newValue, char key1, int key2)
         {
             return text.Replace(oldValue, newValue);
         }
