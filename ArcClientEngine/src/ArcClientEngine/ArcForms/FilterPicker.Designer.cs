@@ -19,10 +19,10 @@ namespace ArcClientEngine.ArcForms
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle typeFilterGridViewCellStyle = new DataGridViewCellStyle();
-            DataGridViewCellStyle filterLabelGridViewCellStyle = new DataGridViewCellStyle();
-            DataGridViewCellStyle filterCwOpGridViewCellStyle = new DataGridViewCellStyle();
-            DataGridViewCellStyle filterPatternGridViewCellStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle alternatingRowsCellStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle columnHeadersCellStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle defaultCellStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle rowHeadersCellStyle = new DataGridViewCellStyle();
             this.filterGrid = new System.Windows.Forms.DataGridView();
             this.filterPicOKButton = new System.Windows.Forms.Button();
             this.hintLabel = new System.Windows.Forms.Label();
@@ -31,40 +31,40 @@ namespace ArcClientEngine.ArcForms
             // 
             // filterGrid
             // 
-            typeFilterGridViewCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
-            typeFilterGridViewCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            this.filterGrid.AlternatingRowsDefaultCellStyle = typeFilterGridViewCellStyle;
+            alternatingRowsCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
+            alternatingRowsCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            this.filterGrid.AlternatingRowsDefaultCellStyle = alternatingRowsCellStyle;
             filterGrid.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
             | AnchorStyles.Left)
             | AnchorStyles.Right)));
-            filterLabelGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            filterLabelGridViewCellStyle.BackColor = System.Drawing.Color.White;
-            filterLabelGridViewCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            filterLabelGridViewCellStyle.ForeColor = System.Drawing.SystemColors.WindowText;
-            filterLabelGridViewCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
-            filterLabelGridViewCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            filterLabelGridViewCellStyle.WrapMode = DataGridViewTriState.True;
-            this.filterGrid.ColumnHeadersDefaultCellStyle = filterLabelGridViewCellStyle;
+            columnHeadersCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnHeadersCellStyle.BackColor = System.Drawing.Color.White;
+            columnHeadersCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            columnHeadersCellStyle.ForeColor = System.Drawing.SystemColors.WindowText;
+            columnHeadersCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
+            columnHeadersCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            columnHeadersCellStyle.WrapMode = DataGridViewTriState.True;
+            this.filterGrid.ColumnHeadersDefaultCellStyle = columnHeadersCellStyle;
             filterGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            filterCwOpGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            filterCwOpGridViewCellStyle.BackColor = System.Drawing.Color.Cyan;
-            filterCwOpGridViewCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            filterCwOpGridViewCellStyle.ForeColor = System.Drawing.SystemColors.ControlText;
-            filterCwOpGridViewCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
-            filterCwOpGridViewCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            filterCwOpGridViewCellStyle.WrapMode = DataGridViewTriState.False;
-            filterGrid.DefaultCellStyle = filterCwOpGridViewCellStyle;
+            defaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            defaultCellStyle.BackColor = System.Drawing.Color.Cyan;
+            defaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            defaultCellStyle.ForeColor = System.Drawing.SystemColors.ControlText;
+            defaultCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
+            defaultCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            defaultCellStyle.WrapMode = DataGridViewTriState.False;
+            filterGrid.DefaultCellStyle = defaultCellStyle;
             filterGrid.Location = new System.Drawing.Point(0, 0);
             filterGrid.Name = "filterGrid";
             filterGrid.ReadOnly = true;
-            filterPatternGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            filterPatternGridViewCellStyle.BackColor = System.Drawing.Color.White;
-            filterPatternGridViewCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            filterPatternGridViewCellStyle.ForeColor = System.Drawing.SystemColors.WindowText;
-            filterPatternGridViewCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
-            filterPatternGridViewCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            filterPatternGridViewCellStyle.WrapMode = DataGridViewTriState.True;
-            this.filterGrid.RowHeadersDefaultCellStyle = filterPatternGridViewCellStyle;
+            rowHeadersCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            rowHeadersCellStyle.BackColor = System.Drawing.Color.White;
+            rowHeadersCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            rowHeadersCellStyle.ForeColor = System.Drawing.SystemColors.WindowText;
+            rowHeadersCellStyle.SelectionBackColor = System.Drawing.Color.Beige;
+            rowHeadersCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            rowHeadersCellStyle.WrapMode = DataGridViewTriState.True;
+            this.filterGrid.RowHeadersDefaultCellStyle = rowHeadersCellStyle;
             filterGrid.Size = new System.Drawing.Size(687, 198);
             filterGrid.TabIndex = 0;
             filterGrid.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.filterGrid_CellMouseClick);

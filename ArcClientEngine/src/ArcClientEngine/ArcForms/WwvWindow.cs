@@ -56,69 +56,69 @@ namespace ArcClientEngine.ArcForms {
             aInColumn.ToolTipText = HighlightCtyCfg.DecodeString(typeof(HighlightItuZoneCfg), 1414816136, 7);
             WwvGrid.Columns.Add(aInColumn);
 
-            var wwvComumn = new DataGridViewTextBoxColumn();
-            wwvComumn.HeaderText = UserInfo.DecodeString(null, 650259617, 0, null);
-            wwvComumn.Name = UserInfo.DecodeString(null, 650259410, 1, null);
-            wwvComumn.DataPropertyName = UserInfo.DecodeString(null, 650259410, 1, null);
-            wwvComumn.Width = 50;
-            wwvComumn.ToolTipText = UserInfo.DecodeString(null, 650259645, 6, null);
-            WwvGrid.Columns.Add(wwvComumn);
+            var wwvColumn = new DataGridViewTextBoxColumn();
+            wwvColumn.HeaderText = UserInfo.DecodeString(null, 650259617, 0, null);
+            wwvColumn.Name = UserInfo.DecodeString(null, 650259410, 1, null);
+            wwvColumn.DataPropertyName = UserInfo.DecodeString(null, 650259410, 1, null);
+            wwvColumn.Width = 50;
+            wwvColumn.ToolTipText = UserInfo.DecodeString(null, 650259645, 6, null);
+            WwvGrid.Columns.Add(wwvColumn);
 
-            var rainComumn = new DataGridViewTextBoxColumn();
-            rainComumn.HeaderText = WxFilters.DecodeString(5, typeof(FilterType), 1134377286);
-            rainComumn.Name = WxFilters.DecodeString(6, typeof(HighlightCfg.ColorSetting), 1134377285);
-            rainComumn.DataPropertyName = WxFilters.DecodeString(8, typeof(AnnCache), 1134377291);
-            rainComumn.Width = 50;
-            rainComumn.ToolTipText = ConnectSettings.LookupString(4, '\u0003', 1697221208);
-            WwvGrid.Columns.Add(rainComumn);
+            var rainColumn = new DataGridViewTextBoxColumn();
+            rainColumn.HeaderText = WxFilters.DecodeString(5, typeof(FilterType), 1134377286);
+            rainColumn.Name = WxFilters.DecodeString(6, typeof(HighlightCfg.ColorSetting), 1134377285);
+            rainColumn.DataPropertyName = WxFilters.DecodeString(8, typeof(AnnCache), 1134377291);
+            rainColumn.Width = 50;
+            rainColumn.ToolTipText = ConnectSettings.LookupString(4, '\u0003', 1697221208);
+            WwvGrid.Columns.Add(rainColumn);
 
-            var auComumn = new DataGridViewTextBoxColumn();
-            auComumn.HeaderText = UserInfo.DecodeString(null, 650259408, 5, null);
-            auComumn.Name = UserInfo.DecodeString(null, 650259408, 5, null);
-            auComumn.DataPropertyName = UserInfo.DecodeString(null, 650259421, 8, null);
-            auComumn.Width = 50;
-            auComumn.ToolTipText = WxFilters.DecodeString(1, typeof(WwvCache), 1134378745);
-            WwvGrid.Columns.Add(auComumn);
+            var auColumn = new DataGridViewTextBoxColumn();
+            auColumn.HeaderText = UserInfo.DecodeString(null, 650259408, 5, null);
+            auColumn.Name = UserInfo.DecodeString(null, 650259408, 5, null);
+            auColumn.DataPropertyName = UserInfo.DecodeString(null, 650259421, 8, null);
+            auColumn.Width = 50;
+            auColumn.ToolTipText = WxFilters.DecodeString(1, typeof(WwvCache), 1134378745);
+            WwvGrid.Columns.Add(auColumn);
 
-            var wwvCtyComumn = new DataGridViewTextBoxColumn();
-            wwvCtyComumn.HeaderText = WxFilters.DecodeString(1, typeof(AnnFilters), 1134377270);
-            wwvCtyComumn.Name = WxFilters.DecodeString(2, typeof(WxWindow), 1134377269);
-            wwvCtyComumn.DataPropertyName = WxFilters.DecodeString(5, typeof(ArcClientEngine.ArcIo.Io), 1134377266);
-            wwvCtyComumn.Width = 350;
-            wwvCtyComumn.ToolTipText = WxFilters.DecodeString(2, typeof(WwvColumnTextToken.ForecastToolTipToken), 1134377269);
-            WwvGrid.Columns.Add(wwvCtyComumn);
+            var wwvCtyColumn = new DataGridViewTextBoxColumn();
+            wwvCtyColumn.HeaderText = WxFilters.DecodeString(1, typeof(AnnFilters), 1134377270);
+            wwvCtyColumn.Name = WxFilters.DecodeString(2, typeof(WxWindow), 1134377269);
+            wwvCtyColumn.DataPropertyName = WxFilters.DecodeString(5, typeof(ArcClientEngine.ArcIo.Io), 1134377266);
+            wwvCtyColumn.Width = 350;
+            wwvCtyColumn.ToolTipText = WxFilters.DecodeString(2, typeof(WwvColumnTextToken.ForecastToolTipToken), 1134377269);
+            WwvGrid.Columns.Add(wwvCtyColumn);
 
             // Both link columns bind to real data, so UseColumnTextForLinkValue is false and each
             // cell shows its own call. Visited-state tracking is per cell, so a call that has been
             // opened stays marked until the grid rebuilds its rows.
-            var mouseDownColumn = new DataGridViewLinkColumn();
+            var firstLinkColumn = new DataGridViewLinkColumn();
             // Added first: Mono's link column repaints its grid's cells when its colours are set.
-            WwvGrid.Columns.Add(mouseDownColumn);
-            mouseDownColumn.HeaderText = UserInfo.DecodeString(null, 650258972, 5, null);
-            mouseDownColumn.Name = UserInfo.DecodeString(null, 650258974, 7, null);
-            mouseDownColumn.DataPropertyName = UserInfo.DecodeString(null, 650258972, 5, null);
-            mouseDownColumn.UseColumnTextForLinkValue = false;
-            mouseDownColumn.ActiveLinkColor = Color.White;
-            mouseDownColumn.LinkBehavior = LinkBehavior.HoverUnderline;
-            mouseDownColumn.LinkColor = Color.Blue;
-            mouseDownColumn.TrackVisitedState = true;
-            mouseDownColumn.VisitedLinkColor = Color.YellowGreen;
-            mouseDownColumn.Width = 75;
-            mouseDownColumn.ToolTipText = UserInfo.DecodeString(null, 650258971, 2, null);
+            WwvGrid.Columns.Add(firstLinkColumn);
+            firstLinkColumn.HeaderText = UserInfo.DecodeString(null, 650258972, 5, null);
+            firstLinkColumn.Name = UserInfo.DecodeString(null, 650258974, 7, null);
+            firstLinkColumn.DataPropertyName = UserInfo.DecodeString(null, 650258972, 5, null);
+            firstLinkColumn.UseColumnTextForLinkValue = false;
+            firstLinkColumn.ActiveLinkColor = Color.White;
+            firstLinkColumn.LinkBehavior = LinkBehavior.HoverUnderline;
+            firstLinkColumn.LinkColor = Color.Blue;
+            firstLinkColumn.TrackVisitedState = true;
+            firstLinkColumn.VisitedLinkColor = Color.YellowGreen;
+            firstLinkColumn.Width = 75;
+            firstLinkColumn.ToolTipText = UserInfo.DecodeString(null, 650258971, 2, null);
 
-            var mouseUpColumn = new DataGridViewLinkColumn();
-            WwvGrid.Columns.Add(mouseUpColumn);
-            mouseUpColumn.HeaderText = WxFilters.DecodeString(1, typeof(WwvColumnTextToken), 1134377758);
-            mouseUpColumn.Name = WxFilters.DecodeString(3, typeof(SkimmerSpotRateGraph), 1134377756);
-            mouseUpColumn.DataPropertyName = WxFilters.DecodeString(1, typeof(HighlightCountyCfg), 1134377758);
-            mouseUpColumn.UseColumnTextForLinkValue = false;
-            mouseUpColumn.ActiveLinkColor = Color.White;
-            mouseUpColumn.LinkBehavior = LinkBehavior.HoverUnderline;
-            mouseUpColumn.LinkColor = Color.Blue;
-            mouseUpColumn.TrackVisitedState = true;
-            mouseUpColumn.VisitedLinkColor = Color.YellowGreen;
-            mouseUpColumn.Width = 75;
-            mouseUpColumn.ToolTipText = UserInfo.DecodeString(null, 650258527, 6, null);
+            var secondLinkColumn = new DataGridViewLinkColumn();
+            WwvGrid.Columns.Add(secondLinkColumn);
+            secondLinkColumn.HeaderText = WxFilters.DecodeString(1, typeof(WwvColumnTextToken), 1134377758);
+            secondLinkColumn.Name = WxFilters.DecodeString(3, typeof(SkimmerSpotRateGraph), 1134377756);
+            secondLinkColumn.DataPropertyName = WxFilters.DecodeString(1, typeof(HighlightCountyCfg), 1134377758);
+            secondLinkColumn.UseColumnTextForLinkValue = false;
+            secondLinkColumn.ActiveLinkColor = Color.White;
+            secondLinkColumn.LinkBehavior = LinkBehavior.HoverUnderline;
+            secondLinkColumn.LinkColor = Color.Blue;
+            secondLinkColumn.TrackVisitedState = true;
+            secondLinkColumn.VisitedLinkColor = Color.YellowGreen;
+            secondLinkColumn.Width = 75;
+            secondLinkColumn.ToolTipText = UserInfo.DecodeString(null, 650258527, 6, null);
 
             for (int z = 0; z < WwvGrid.Columns.Count; z++)
             {
