@@ -135,7 +135,7 @@ namespace ArcClient.Tests
                 int before = list.Count;
                 Modal(() => Item(main, "F&ilters", "DX Filter Wizard...").PerformClick(), d =>
                 {
-                    var layout = TestHost.Field<ArcClientUi.Samples.ConfigLayout>(d, "layout");
+                    var layout = TestHost.Field<ArcClientUi.DxFilterWizardSupport.WizardControls>(d, "layout");
                     var save = TestHost.Field<Button>(d, "buttonSave");
                     var status = TestHost.Field<Label>(d, "labelStatus");
                     var tick = typeof(Control).GetMethod("OnClick", Any);

@@ -60,9 +60,9 @@ namespace ArcClient.Tests
             rates.CloseMinute();
             Assert.Equal(new[] { 2, 0 }, rates.DxRates);
             Assert.Equal(new[] { 1, 0 }, rates.SkimmerRates);
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < DxSpotRates.History; i++)
                 rates.CloseMinute();
-            Assert.Equal(new int[60], rates.DxRates);
+            Assert.Equal(new int[DxSpotRates.History], rates.DxRates);
         }
 
         [Fact]

@@ -81,14 +81,14 @@ namespace App.Spots
 		[SpecialName]
 		internal static Bitmap GetConnectedImage()
 		{
-			object resource = ArcClientUi.ArcForms.DxFilterWizard.GetResourceObject<ResourceManager, CultureInfo, string>(ResourceManager, ArcClientUi.Samples.DecodeString(1471850215, 18, 3), resourceCulture, 899, '\u03A1');
+			object resource = ArcClientUi.ArcForms.DxFilterWizard.GetResourceObject<ResourceManager, CultureInfo, string>(ResourceManager, ArcClientUi.DxFilterWizardSupport.DecodeString(1471850215, 18, 3), resourceCulture, 899, '\u03A1');
 			return (Bitmap)resource;
 		}
 
 		[SpecialName]
 		internal static Bitmap GetDisconnectedImage()
 		{
-			object resource = ArcClientUi.ArcForms.DxFilterWizard.GetResourceObject<ResourceManager, CultureInfo, string>(ResourceManager, ArcClientUi.Samples.DecodeString(1471850288, 9, 5), resourceCulture, 977, '\u03F3');
+			object resource = ArcClientUi.ArcForms.DxFilterWizard.GetResourceObject<ResourceManager, CultureInfo, string>(ResourceManager, ArcClientUi.DxFilterWizardSupport.DecodeString(1471850288, 9, 5), resourceCulture, 977, '\u03F3');
 			return (Bitmap)resource;
 		}
 

@@ -47,7 +47,7 @@ namespace ArcClientUi.ArcForms {
 		private Label labelLevel;
 		private CheckBox checkBoxExtra;
 		private Label labelStatus;
-		private Samples.ConfigLayout layout;
+		private DxFilterWizardSupport.WizardControls layout;
 		#endregion
 
 		#region DISPOSE
@@ -137,7 +137,7 @@ namespace ArcClientUi.ArcForms {
 			layout.Tabs.Controls.Add(layout.FinishPage);
 			layout.Tabs.Dock = DockStyle.Fill;
 			layout.Tabs.Location = new Point(0, 0);
-			layout.Tabs.Name = Samples.DecodeString(1471850284, 12, 2);
+			layout.Tabs.Name = DxFilterWizardSupport.DecodeString(1471850284, 12, 2);
 			layout.Tabs.SelectedIndex = 0;
 			layout.Tabs.Size = new Size(660, 268);
 			layout.Tabs.TabIndex = 0;
@@ -147,39 +147,39 @@ namespace ArcClientUi.ArcForms {
 			tabPageIntro.Controls.Add(layout.IntroTopBox);
 			tabPageIntro.Controls.Add(labelIntro);
 			tabPageIntro.Location = new Point(4, 22);
-			tabPageIntro.Name = Samples.DecodeString(1471850320, 29, 2);
+			tabPageIntro.Name = DxFilterWizardSupport.DecodeString(1471850320, 29, 2);
 			tabPageIntro.Padding = new Padding(3);
 			tabPageIntro.Size = new Size(652, 242);
 			tabPageIntro.TabIndex = 0;
-			tabPageIntro.Text = Samples.DecodeString(1471849731, 26, 2);
+			tabPageIntro.Text = DxFilterWizardSupport.DecodeString(1471849731, 26, 2);
 			tabPageIntro.UseVisualStyleBackColor = true;
 			textBoxIntroNote.BorderStyle = BorderStyle.None;
 			textBoxIntroNote.Location = new Point(28, 157);
 			textBoxIntroNote.Multiline = true;
-			textBoxIntroNote.Name = Samples.DecodeString(1471849747, 1, 1);
+			textBoxIntroNote.Name = DxFilterWizardSupport.DecodeString(1471849747, 1, 1);
 			textBoxIntroNote.ReadOnly = true;
 			textBoxIntroNote.Size = new Size(580, 57);
 			textBoxIntroNote.TabIndex = 3;
-			textBoxIntroNote.Text = Samples.DecodeString(1471849709, 4, 0);
+			textBoxIntroNote.Text = DxFilterWizardSupport.DecodeString(1471849709, 4, 0);
 			layout.IntroMiddleBox.BorderStyle = BorderStyle.None;
 			layout.IntroMiddleBox.Location = new Point(28, 107);
 			layout.IntroMiddleBox.Multiline = true;
-			layout.IntroMiddleBox.Name = Samples.DecodeString(1471849623, 22, 8);
+			layout.IntroMiddleBox.Name = DxFilterWizardSupport.DecodeString(1471849623, 22, 8);
 			layout.IntroMiddleBox.ReadOnly = true;
 			layout.IntroMiddleBox.Size = new Size(580, 57);
 			layout.IntroMiddleBox.TabIndex = 2;
-			layout.IntroMiddleBox.Text = Samples.DecodeString(1471849624, 24, 2);
+			layout.IntroMiddleBox.Text = DxFilterWizardSupport.DecodeString(1471849624, 24, 2);
 			layout.IntroTopBox.BorderStyle = BorderStyle.None;
 			layout.IntroTopBox.Location = new Point(28, 44);
 			layout.IntroTopBox.Multiline = true;
-			layout.IntroTopBox.Name = Samples.DecodeString(1471850285, 28, 7);
+			layout.IntroTopBox.Name = DxFilterWizardSupport.DecodeString(1471850285, 28, 7);
 			layout.IntroTopBox.ReadOnly = true;
 			layout.IntroTopBox.Size = new Size(580, 57);
 			layout.IntroTopBox.TabIndex = 1;
-			layout.IntroTopBox.Text = resources.GetString(Samples.DecodeString(1471849471, 22, 2));
+			layout.IntroTopBox.Text = resources.GetString(DxFilterWizardSupport.DecodeString(1471849471, 22, 2));
 			labelIntro.AutoSize = true;
 			labelIntro.Location = new Point(52, 44);
-			labelIntro.Name = Samples.DecodeString(1471850216, 26, 8);
+			labelIntro.Name = DxFilterWizardSupport.DecodeString(1471850216, 26, 8);
 			labelIntro.Size = new Size(0, 13);
 			labelIntro.TabIndex = 0;
 			tabPageChecks.Controls.Add(labelChecks);
@@ -188,43 +188,43 @@ namespace ArcClientUi.ArcForms {
 			tabPageChecks.Controls.Add(labelChecksFilter);
 			tabPageChecks.Controls.Add(textBoxChecksFilter);
 			tabPageChecks.Location = new Point(4, 22);
-			tabPageChecks.Name = Samples.DecodeString(1471850083, 31, 3);
+			tabPageChecks.Name = DxFilterWizardSupport.DecodeString(1471850083, 31, 3);
 			tabPageChecks.Size = new Size(652, 242);
 			tabPageChecks.TabIndex = 3;
-			tabPageChecks.Text = Samples.DecodeString(1471849468, 14, 8);
+			tabPageChecks.Text = DxFilterWizardSupport.DecodeString(1471849468, 14, 8);
 			tabPageChecks.UseVisualStyleBackColor = true;
 			labelChecks.AutoSize = true;
 			labelChecks.Location = new Point(107, 37);
-			labelChecks.Name = Samples.DecodeString(1471849421, 10, 8);
+			labelChecks.Name = DxFilterWizardSupport.DecodeString(1471849421, 10, 8);
 			labelChecks.Size = new Size(180, 13);
 			labelChecks.TabIndex = 5;
-			labelChecks.Text = Samples.DecodeString(1471849411, 30, 3);
+			labelChecks.Text = DxFilterWizardSupport.DecodeString(1471849411, 30, 3);
 			layout.ChecksSubCheck.AutoSize = true;
 			layout.ChecksSubCheck.Enabled = false;
 			layout.ChecksSubCheck.Location = new Point(311, 89);
-			layout.ChecksSubCheck.Name = Samples.DecodeString(1471849402, 21, 6);
+			layout.ChecksSubCheck.Name = DxFilterWizardSupport.DecodeString(1471849402, 21, 6);
 			layout.ChecksSubCheck.Size = new Size(144, 17);
 			layout.ChecksSubCheck.TabIndex = 1;
-			layout.ChecksSubCheck.Text = Samples.DecodeString(1471849407, 10, 8);
+			layout.ChecksSubCheck.Text = DxFilterWizardSupport.DecodeString(1471849407, 10, 8);
 			layout.ChecksSubCheck.UseVisualStyleBackColor = true;
 			layout.ChecksSubCheck.Click += new EventHandler(ChecksSubCheck_Click);
 			layout.ChecksMainCheck.AutoSize = true;
 			layout.ChecksMainCheck.Location = new Point(110, 89);
-			layout.ChecksMainCheck.Name = Samples.DecodeString(1471849363, 4, 8);
+			layout.ChecksMainCheck.Name = DxFilterWizardSupport.DecodeString(1471849363, 4, 8);
 			layout.ChecksMainCheck.Size = new Size(121, 17);
 			layout.ChecksMainCheck.TabIndex = 4;
-			layout.ChecksMainCheck.Text = Samples.DecodeString(1471849361, 23, 7);
+			layout.ChecksMainCheck.Text = DxFilterWizardSupport.DecodeString(1471849361, 23, 7);
 			layout.ChecksMainCheck.UseVisualStyleBackColor = true;
 			layout.ChecksMainCheck.Click += new EventHandler(ChecksMainCheck_Click);
 			labelChecksFilter.AutoSize = true;
 			labelChecksFilter.Location = new Point(21, 153);
-			labelChecksFilter.Name = Samples.DecodeString(1471849315, 20, 3);
+			labelChecksFilter.Name = DxFilterWizardSupport.DecodeString(1471849315, 20, 3);
 			labelChecksFilter.Size = new Size(29, 13);
 			labelChecksFilter.TabIndex = 3;
-			labelChecksFilter.Text = Samples.DecodeString(1471850120, 31, 1);
+			labelChecksFilter.Text = DxFilterWizardSupport.DecodeString(1471850120, 31, 1);
 			textBoxChecksFilter.Location = new Point(77, 153);
 			textBoxChecksFilter.Multiline = true;
-			textBoxChecksFilter.Name = Samples.DecodeString(1471849339, 3, 0);
+			textBoxChecksFilter.Name = DxFilterWizardSupport.DecodeString(1471849339, 3, 0);
 			textBoxChecksFilter.ReadOnly = true;
 			textBoxChecksFilter.Size = new Size(480, 40);
 			textBoxChecksFilter.TabIndex = 2;
@@ -239,244 +239,244 @@ namespace ArcClientUi.ArcForms {
 			tabPageOptions.Controls.Add(checkBoxExtra);
 			tabPageOptions.Controls.Add(layout.OptionsHeadingLabel);
 			tabPageOptions.Location = new Point(4, 22);
-			tabPageOptions.Name = Samples.DecodeString(1471849331, 4, 5);
+			tabPageOptions.Name = DxFilterWizardSupport.DecodeString(1471849331, 4, 5);
 			tabPageOptions.Size = new Size(652, 242);
 			tabPageOptions.TabIndex = 6;
-			tabPageOptions.Text = Samples.DecodeString(1471849335, 6, 6);
+			tabPageOptions.Text = DxFilterWizardSupport.DecodeString(1471849335, 6, 6);
 			tabPageOptions.UseVisualStyleBackColor = true;
 			textBoxOptionsFilter.Location = new Point(64, 160);
 			textBoxOptionsFilter.Multiline = true;
-			textBoxOptionsFilter.Name = Samples.DecodeString(1471849284, 9, 5);
+			textBoxOptionsFilter.Name = DxFilterWizardSupport.DecodeString(1471849284, 9, 5);
 			textBoxOptionsFilter.ReadOnly = true;
 			textBoxOptionsFilter.Size = new Size(441, 62);
 			textBoxOptionsFilter.TabIndex = 17;
 			layout.OptionsFilterLabel.AutoSize = true;
 			layout.OptionsFilterLabel.Location = new Point(17, 160);
-			layout.OptionsFilterLabel.Name = Samples.DecodeString(1471849304, 24, 4);
+			layout.OptionsFilterLabel.Name = DxFilterWizardSupport.DecodeString(1471849304, 24, 4);
 			layout.OptionsFilterLabel.Size = new Size(29, 13);
 			layout.OptionsFilterLabel.TabIndex = 16;
-			layout.OptionsFilterLabel.Text = Samples.DecodeString(1471850124, 20, 5);
+			layout.OptionsFilterLabel.Text = DxFilterWizardSupport.DecodeString(1471850124, 20, 5);
 			layout.LevelCombo.Enabled = false;
 			layout.LevelCombo.FormattingEnabled = true;
 			layout.LevelCombo.Items.AddRange(new object[] {
-				Samples.DecodeString(1471849298, 16, 5),
-				Samples.DecodeString(1471849261, 10, 5),
-				Samples.DecodeString(1471849271, 25, 3),
-				Samples.DecodeString(1471849224, 30, 8),
-				Samples.DecodeString(1471849199, 5, 3) });
+				DxFilterWizardSupport.DecodeString(1471849298, 16, 5),
+				DxFilterWizardSupport.DecodeString(1471849261, 10, 5),
+				DxFilterWizardSupport.DecodeString(1471849271, 25, 3),
+				DxFilterWizardSupport.DecodeString(1471849224, 30, 8),
+				DxFilterWizardSupport.DecodeString(1471849199, 5, 3) });
 			layout.LevelCombo.Location = new Point(433, 117);
-			layout.LevelCombo.Name = Samples.DecodeString(1471849210, 13, 2);
+			layout.LevelCombo.Name = DxFilterWizardSupport.DecodeString(1471849210, 13, 2);
 			layout.LevelCombo.Size = new Size(121, 21);
 			layout.LevelCombo.TabIndex = 15;
-			layout.LevelCombo.Text = Samples.DecodeString(1471849302, 18, 1);
+			layout.LevelCombo.Text = DxFilterWizardSupport.DecodeString(1471849302, 18, 1);
 			layout.LevelCombo.SelectedValueChanged += new EventHandler(LevelCombo_SelectedValueChanged);
 			labelLevel.AutoSize = true;
 			labelLevel.Location = new Point(336, 120);
-			labelLevel.Name = Samples.DecodeString(1471850018, 5, 7);
+			labelLevel.Name = DxFilterWizardSupport.DecodeString(1471850018, 5, 7);
 			labelLevel.Size = new Size(91, 13);
 			labelLevel.TabIndex = 14;
-			labelLevel.Text = Samples.DecodeString(1471849204, 3, 7);
+			labelLevel.Text = DxFilterWizardSupport.DecodeString(1471849204, 3, 7);
 			layout.FormatCombo.Enabled = false;
 			layout.FormatCombo.FormattingEnabled = true;
 			layout.FormatCombo.Items.AddRange(new object[] {
-				Samples.DecodeString(1471849299, 20, 4),
-				Samples.DecodeString(1471849179, 30, 5),
-				Samples.DecodeString(1471849132, 10, 7),
-				Samples.DecodeString(1471849151, 26, 3) });
+				DxFilterWizardSupport.DecodeString(1471849299, 20, 4),
+				DxFilterWizardSupport.DecodeString(1471849179, 30, 5),
+				DxFilterWizardSupport.DecodeString(1471849132, 10, 7),
+				DxFilterWizardSupport.DecodeString(1471849151, 26, 3) });
 			layout.FormatCombo.Location = new Point(161, 117);
-			layout.FormatCombo.Name = Samples.DecodeString(1471850090, 24, 7);
+			layout.FormatCombo.Name = DxFilterWizardSupport.DecodeString(1471850090, 24, 7);
 			layout.FormatCombo.Size = new Size(121, 21);
 			layout.FormatCombo.TabIndex = 13;
-			layout.FormatCombo.Text = Samples.DecodeString(1471849297, 4, 6);
+			layout.FormatCombo.Text = DxFilterWizardSupport.DecodeString(1471849297, 4, 6);
 			layout.FormatCombo.SelectedValueChanged += new EventHandler(FormatCombo_SelectedValueChanged);
 			layout.FormatLabel.AutoSize = true;
 			layout.FormatLabel.Location = new Point(84, 120);
-			layout.FormatLabel.Name = Samples.DecodeString(1471849101, 31, 3);
+			layout.FormatLabel.Name = DxFilterWizardSupport.DecodeString(1471849101, 31, 3);
 			layout.FormatLabel.Size = new Size(59, 13);
 			layout.FormatLabel.TabIndex = 12;
-			layout.FormatLabel.Text = Samples.DecodeString(1471849097, 11, 0);
+			layout.FormatLabel.Text = DxFilterWizardSupport.DecodeString(1471849097, 11, 0);
 			layout.EncodingLabel.AutoSize = true;
 			layout.EncodingLabel.Location = new Point(26, 67);
-			layout.EncodingLabel.Name = Samples.DecodeString(1471850052, 12, 6);
+			layout.EncodingLabel.Name = DxFilterWizardSupport.DecodeString(1471850052, 12, 6);
 			layout.EncodingLabel.Size = new Size(129, 13);
 			layout.EncodingLabel.TabIndex = 11;
-			layout.EncodingLabel.Text = Samples.DecodeString(1471849115, 17, 5);
+			layout.EncodingLabel.Text = DxFilterWizardSupport.DecodeString(1471849115, 17, 5);
 			layout.EncodingCombo.FormattingEnabled = true;
 			layout.EncodingCombo.Items.AddRange(new object[] {
-				Samples.DecodeString(1471849062, 19, 2),
-				Samples.DecodeString(1471849072, 5, 6),
-				Samples.DecodeString(1471849024, 28, 5),
-				Samples.DecodeString(1471849041, 6, 7),
-				Samples.DecodeString(1471849007, 3, 8) });
+				DxFilterWizardSupport.DecodeString(1471849062, 19, 2),
+				DxFilterWizardSupport.DecodeString(1471849072, 5, 6),
+				DxFilterWizardSupport.DecodeString(1471849024, 28, 5),
+				DxFilterWizardSupport.DecodeString(1471849041, 6, 7),
+				DxFilterWizardSupport.DecodeString(1471849007, 3, 8) });
 			layout.EncodingCombo.Location = new Point(161, 64);
-			layout.EncodingCombo.Name = Samples.DecodeString(1471849018, 15, 3);
+			layout.EncodingCombo.Name = DxFilterWizardSupport.DecodeString(1471849018, 15, 3);
 			layout.EncodingCombo.Size = new Size(147, 21);
 			layout.EncodingCombo.TabIndex = 10;
-			layout.EncodingCombo.Text = Samples.DecodeString(1471849063, 13, 3);
+			layout.EncodingCombo.Text = DxFilterWizardSupport.DecodeString(1471849063, 13, 3);
 			layout.EncodingCombo.SelectedValueChanged += new EventHandler(EncodingCombo_SelectedValueChanged);
 			checkBoxExtra.AutoSize = true;
 			checkBoxExtra.Enabled = false;
 			checkBoxExtra.Location = new Point(401, 63);
-			checkBoxExtra.Name = Samples.DecodeString(1471849014, 31, 2);
+			checkBoxExtra.Name = DxFilterWizardSupport.DecodeString(1471849014, 31, 2);
 			checkBoxExtra.Size = new Size(144, 17);
 			checkBoxExtra.TabIndex = 9;
-			checkBoxExtra.Text = Samples.DecodeString(1471849399, 22, 0);
+			checkBoxExtra.Text = DxFilterWizardSupport.DecodeString(1471849399, 22, 0);
 			checkBoxExtra.UseVisualStyleBackColor = true;
 			checkBoxExtra.Click += new EventHandler(checkBoxExtra_Click);
 			layout.OptionsHeadingLabel.AutoSize = true;
 			layout.OptionsHeadingLabel.Location = new Point(158, 24);
-			layout.OptionsHeadingLabel.Name = Samples.DecodeString(1471848969, 7, 6);
+			layout.OptionsHeadingLabel.Name = DxFilterWizardSupport.DecodeString(1471848969, 7, 6);
 			layout.OptionsHeadingLabel.Size = new Size(217, 13);
 			layout.OptionsHeadingLabel.TabIndex = 3;
-			layout.OptionsHeadingLabel.Text = Samples.DecodeString(1471848962, 18, 8);
+			layout.OptionsHeadingLabel.Text = DxFilterWizardSupport.DecodeString(1471848962, 18, 8);
 			layout.OriginPage.Controls.Add(textBoxOriginFilter);
 			layout.OriginPage.Controls.Add(layout.OriginFilterLabel);
 			layout.OriginPage.Controls.Add(layout.OriginCombo);
 			layout.OriginPage.Controls.Add(labelOrigin);
 			layout.OriginPage.Controls.Add(layout.OriginIntroBox);
 			layout.OriginPage.Location = new Point(4, 22);
-			layout.OriginPage.Name = Samples.DecodeString(1471850165, 5, 0);
+			layout.OriginPage.Name = DxFilterWizardSupport.DecodeString(1471850165, 5, 0);
 			layout.OriginPage.Size = new Size(652, 242);
 			layout.OriginPage.TabIndex = 2;
-			layout.OriginPage.Text = Samples.DecodeString(1471848930, 8, 2);
+			layout.OriginPage.Text = DxFilterWizardSupport.DecodeString(1471848930, 8, 2);
 			layout.OriginPage.UseVisualStyleBackColor = true;
 			textBoxOriginFilter.Location = new Point(115, 130);
 			textBoxOriginFilter.Multiline = true;
-			textBoxOriginFilter.Name = Samples.DecodeString(1471848907, 9, 6);
+			textBoxOriginFilter.Name = DxFilterWizardSupport.DecodeString(1471848907, 9, 6);
 			textBoxOriginFilter.ReadOnly = true;
 			textBoxOriginFilter.Size = new Size(438, 84);
 			textBoxOriginFilter.TabIndex = 4;
 			layout.OriginFilterLabel.AutoSize = true;
 			layout.OriginFilterLabel.Location = new Point(37, 130);
-			layout.OriginFilterLabel.Name = Samples.DecodeString(1471848907, 25, 3);
+			layout.OriginFilterLabel.Name = DxFilterWizardSupport.DecodeString(1471848907, 25, 3);
 			layout.OriginFilterLabel.Size = new Size(29, 13);
 			layout.OriginFilterLabel.TabIndex = 3;
-			layout.OriginFilterLabel.Text = Samples.DecodeString(1471850113, 13, 8);
+			layout.OriginFilterLabel.Text = DxFilterWizardSupport.DecodeString(1471850113, 13, 8);
 			layout.OriginCombo.FormattingEnabled = true;
 			layout.OriginCombo.Items.AddRange(new object[] {
-				Samples.DecodeString(1471848902, 10, 5),
-				Samples.DecodeString(1471848925, 28, 7),
-				Samples.DecodeString(1471848839, 13, 8),
-				Samples.DecodeString(1471848811, 28, 3),
-				Samples.DecodeString(1471848773, 6, 4) });
+				DxFilterWizardSupport.DecodeString(1471848902, 10, 5),
+				DxFilterWizardSupport.DecodeString(1471848925, 28, 7),
+				DxFilterWizardSupport.DecodeString(1471848839, 13, 8),
+				DxFilterWizardSupport.DecodeString(1471848811, 28, 3),
+				DxFilterWizardSupport.DecodeString(1471848773, 6, 4) });
 			layout.OriginCombo.Location = new Point(177, 56);
-			layout.OriginCombo.Name = Samples.DecodeString(1471849854, 21, 7);
+			layout.OriginCombo.Name = DxFilterWizardSupport.DecodeString(1471849854, 21, 7);
 			layout.OriginCombo.Size = new Size(369, 21);
 			layout.OriginCombo.TabIndex = 2;
-			layout.OriginCombo.Text = Samples.DecodeString(1471848896, 6, 3);
+			layout.OriginCombo.Text = DxFilterWizardSupport.DecodeString(1471848896, 6, 3);
 			layout.OriginCombo.SelectedValueChanged += new EventHandler(ModeCombo_SelectedValueChanged);
 			labelOrigin.AutoSize = true;
 			labelOrigin.Location = new Point(37, 59);
-			labelOrigin.Name = Samples.DecodeString(1471849805, 0, 6);
+			labelOrigin.Name = DxFilterWizardSupport.DecodeString(1471849805, 0, 6);
 			labelOrigin.Size = new Size(116, 13);
 			labelOrigin.TabIndex = 1;
-			labelOrigin.Text = Samples.DecodeString(1471848767, 0, 6);
+			labelOrigin.Text = DxFilterWizardSupport.DecodeString(1471848767, 0, 6);
 			layout.OriginIntroBox.BorderStyle = BorderStyle.None;
 			layout.OriginIntroBox.Location = new Point(54, 22);
 			layout.OriginIntroBox.Multiline = true;
-			layout.OriginIntroBox.Name = Samples.DecodeString(1471849817, 30, 2);
+			layout.OriginIntroBox.Name = DxFilterWizardSupport.DecodeString(1471849817, 30, 2);
 			layout.OriginIntroBox.ReadOnly = true;
 			layout.OriginIntroBox.Size = new Size(546, 34);
 			layout.OriginIntroBox.TabIndex = 0;
-			layout.OriginIntroBox.Text = Samples.DecodeString(1471848729, 10, 5);
+			layout.OriginIntroBox.Text = DxFilterWizardSupport.DecodeString(1471848729, 10, 5);
 			tabPageType.Controls.Add(layout.TypeFilterLabel);
 			tabPageType.Controls.Add(textBoxTypeFilter);
 			tabPageType.Controls.Add(layout.TypeLabel);
 			tabPageType.Controls.Add(layout.TypeCombo);
 			tabPageType.Controls.Add(layout.TypeIntroBox);
 			tabPageType.Location = new Point(4, 22);
-			tabPageType.Name = Samples.DecodeString(1471850209, 22, 5);
+			tabPageType.Name = DxFilterWizardSupport.DecodeString(1471850209, 22, 5);
 			tabPageType.Padding = new Padding(3);
 			tabPageType.Size = new Size(652, 242);
 			tabPageType.TabIndex = 1;
-			tabPageType.Text = Samples.DecodeString(1471850248, 16, 5);
+			tabPageType.Text = DxFilterWizardSupport.DecodeString(1471850248, 16, 5);
 			tabPageType.UseVisualStyleBackColor = true;
 			layout.TypeFilterLabel.AutoSize = true;
 			layout.TypeFilterLabel.Location = new Point(4, 140);
-			layout.TypeFilterLabel.Name = Samples.DecodeString(1471850301, 10, 8);
+			layout.TypeFilterLabel.Name = DxFilterWizardSupport.DecodeString(1471850301, 10, 8);
 			layout.TypeFilterLabel.Size = new Size(82, 13);
 			layout.TypeFilterLabel.TabIndex = 4;
-			layout.TypeFilterLabel.Text = Samples.DecodeString(1471848627, 15, 1);
+			layout.TypeFilterLabel.Text = DxFilterWizardSupport.DecodeString(1471848627, 15, 1);
 			textBoxTypeFilter.Location = new Point(100, 140);
 			textBoxTypeFilter.Multiline = true;
-			textBoxTypeFilter.Name = Samples.DecodeString(1471850223, 5, 7);
+			textBoxTypeFilter.Name = DxFilterWizardSupport.DecodeString(1471850223, 5, 7);
 			textBoxTypeFilter.ReadOnly = true;
 			textBoxTypeFilter.Size = new Size(531, 77);
 			textBoxTypeFilter.TabIndex = 3;
 			layout.TypeLabel.AutoSize = true;
 			layout.TypeLabel.Location = new Point(5, 77);
-			layout.TypeLabel.Name = Samples.DecodeString(1471850288, 30, 1);
+			layout.TypeLabel.Name = DxFilterWizardSupport.DecodeString(1471850288, 30, 1);
 			layout.TypeLabel.Size = new Size(90, 13);
 			layout.TypeLabel.TabIndex = 2;
-			layout.TypeLabel.Text = Samples.DecodeString(1471848599, 2, 8);
+			layout.TypeLabel.Text = DxFilterWizardSupport.DecodeString(1471848599, 2, 8);
 			layout.TypeCombo.FormattingEnabled = true;
 			layout.TypeCombo.Items.AddRange(new object[] {
-				Samples.DecodeString(1471848902, 12, 5),
-				Samples.DecodeString(1471848556, 20, 0),
-				Samples.DecodeString(1471848569, 26, 3),
-				Samples.DecodeString(1471848515, 24, 6),
-				Samples.DecodeString(1471848535, 10, 6),
-				Samples.DecodeString(1471848486, 1, 7),
-				Samples.DecodeString(1471848500, 22, 4),
-				Samples.DecodeString(1471848454, 12, 5),
-				Samples.DecodeString(1471848467, 29, 4),
-				Samples.DecodeString(1471852524, 7, 7),
-				Samples.DecodeString(1471852537, 2, 6),
-				Samples.DecodeString(1471852529, 14, 2),
-				Samples.DecodeString(1471852483, 1, 4),
-				Samples.DecodeString(1471852509, 1, 6),
-				Samples.DecodeString(1471852460, 21, 3),
-				Samples.DecodeString(1471852455, 13, 4) });
+				DxFilterWizardSupport.DecodeString(1471848902, 12, 5),
+				DxFilterWizardSupport.DecodeString(1471848556, 20, 0),
+				DxFilterWizardSupport.DecodeString(1471848569, 26, 3),
+				DxFilterWizardSupport.DecodeString(1471848515, 24, 6),
+				DxFilterWizardSupport.DecodeString(1471848535, 10, 6),
+				DxFilterWizardSupport.DecodeString(1471848486, 1, 7),
+				DxFilterWizardSupport.DecodeString(1471848500, 22, 4),
+				DxFilterWizardSupport.DecodeString(1471848454, 12, 5),
+				DxFilterWizardSupport.DecodeString(1471848467, 29, 4),
+				DxFilterWizardSupport.DecodeString(1471852524, 7, 7),
+				DxFilterWizardSupport.DecodeString(1471852537, 2, 6),
+				DxFilterWizardSupport.DecodeString(1471852529, 14, 2),
+				DxFilterWizardSupport.DecodeString(1471852483, 1, 4),
+				DxFilterWizardSupport.DecodeString(1471852509, 1, 6),
+				DxFilterWizardSupport.DecodeString(1471852460, 21, 3),
+				DxFilterWizardSupport.DecodeString(1471852455, 13, 4) });
 			layout.TypeCombo.Location = new Point(101, 74);
-			layout.TypeCombo.Name = Samples.DecodeString(1471850186, 20, 2);
+			layout.TypeCombo.Name = DxFilterWizardSupport.DecodeString(1471850186, 20, 2);
 			layout.TypeCombo.Size = new Size(388, 21);
 			layout.TypeCombo.TabIndex = 1;
-			layout.TypeCombo.Text = Samples.DecodeString(1471848896, 10, 3);
+			layout.TypeCombo.Text = DxFilterWizardSupport.DecodeString(1471848896, 10, 3);
 			layout.TypeCombo.SelectedValueChanged += new EventHandler(TypeCombo_SelectedValueChanged);
 			layout.TypeIntroBox.BorderStyle = BorderStyle.None;
 			layout.TypeIntroBox.Location = new Point(113, 31);
 			layout.TypeIntroBox.Multiline = true;
-			layout.TypeIntroBox.Name = Samples.DecodeString(1471850207, 21, 8);
+			layout.TypeIntroBox.Name = DxFilterWizardSupport.DecodeString(1471850207, 21, 8);
 			layout.TypeIntroBox.ReadOnly = true;
 			layout.TypeIntroBox.Size = new Size(605, 26);
 			layout.TypeIntroBox.TabIndex = 0;
-			layout.TypeIntroBox.Text = Samples.DecodeString(1471852477, 26, 5);
+			layout.TypeIntroBox.Text = DxFilterWizardSupport.DecodeString(1471852477, 26, 5);
 			layout.AdvancedPage.Controls.Add(layout.AdvancedFilterBox);
 			layout.AdvancedPage.Controls.Add(layout.AdvancedFilterLabel);
 			layout.AdvancedPage.Controls.Add(checkBoxFlag);
 			layout.AdvancedPage.Controls.Add(layout.AdvancedSecondCheck);
 			layout.AdvancedPage.Location = new Point(4, 22);
-			layout.AdvancedPage.Name = Samples.DecodeString(1471850070, 27, 5);
+			layout.AdvancedPage.Name = DxFilterWizardSupport.DecodeString(1471850070, 27, 5);
 			layout.AdvancedPage.Size = new Size(652, 242);
 			layout.AdvancedPage.TabIndex = 4;
-			layout.AdvancedPage.Text = Samples.DecodeString(1471852354, 8, 8);
+			layout.AdvancedPage.Text = DxFilterWizardSupport.DecodeString(1471852354, 8, 8);
 			layout.AdvancedPage.UseVisualStyleBackColor = true;
 			layout.AdvancedFilterBox.Location = new Point(48, 132);
 			layout.AdvancedFilterBox.Multiline = true;
-			layout.AdvancedFilterBox.Name = Samples.DecodeString(1471852382, 26, 6);
+			layout.AdvancedFilterBox.Name = DxFilterWizardSupport.DecodeString(1471852382, 26, 6);
 			layout.AdvancedFilterBox.ReadOnly = true;
 			layout.AdvancedFilterBox.Size = new Size(503, 68);
 			layout.AdvancedFilterBox.TabIndex = 3;
 			layout.AdvancedFilterLabel.AutoSize = true;
 			layout.AdvancedFilterLabel.Location = new Point(11, 130);
-			layout.AdvancedFilterLabel.Name = Samples.DecodeString(1471852372, 15, 7);
+			layout.AdvancedFilterLabel.Name = DxFilterWizardSupport.DecodeString(1471852372, 15, 7);
 			layout.AdvancedFilterLabel.Size = new Size(29, 13);
 			layout.AdvancedFilterLabel.TabIndex = 2;
-			layout.AdvancedFilterLabel.Text = Samples.DecodeString(1471850113, 13, 8);
+			layout.AdvancedFilterLabel.Text = DxFilterWizardSupport.DecodeString(1471850113, 13, 8);
 			checkBoxFlag.AutoSize = true;
 			checkBoxFlag.Location = new Point(61, 52);
-			checkBoxFlag.Name = Samples.DecodeString(1471852328, 9, 6);
+			checkBoxFlag.Name = DxFilterWizardSupport.DecodeString(1471852328, 9, 6);
 			checkBoxFlag.Size = new Size(104, 17);
 			checkBoxFlag.TabIndex = 1;
-			checkBoxFlag.Text = Samples.DecodeString(1471852328, 20, 1);
+			checkBoxFlag.Text = DxFilterWizardSupport.DecodeString(1471852328, 20, 1);
 			checkBoxFlag.UseVisualStyleBackColor = true;
 			checkBoxFlag.CheckedChanged += new EventHandler(checkBoxFlag_CheckedChanged);
 			layout.AdvancedSecondCheck.AutoSize = true;
 			layout.AdvancedSecondCheck.Location = new Point(265, 52);
-			layout.AdvancedSecondCheck.Name = Samples.DecodeString(1471852341, 18, 3);
+			layout.AdvancedSecondCheck.Name = DxFilterWizardSupport.DecodeString(1471852341, 18, 3);
 			layout.AdvancedSecondCheck.Size = new Size(195, 17);
 			layout.AdvancedSecondCheck.TabIndex = 0;
-			layout.AdvancedSecondCheck.Text = Samples.DecodeString(1471852336, 19, 1);
+			layout.AdvancedSecondCheck.Text = DxFilterWizardSupport.DecodeString(1471852336, 19, 1);
 			layout.AdvancedSecondCheck.UseVisualStyleBackColor = true;
 			layout.AdvancedSecondCheck.CheckedChanged += new EventHandler(RetryCheck_CheckedChanged);
 			layout.FinishPage.Controls.Add(labelStatus);
@@ -487,61 +487,61 @@ namespace ArcClientUi.ArcForms {
 			layout.FinishPage.Controls.Add(textBoxFilter);
 			layout.FinishPage.Controls.Add(labelFilter);
 			layout.FinishPage.Location = new Point(4, 22);
-			layout.FinishPage.Name = Samples.DecodeString(1471849865, 10, 1);
+			layout.FinishPage.Name = DxFilterWizardSupport.DecodeString(1471849865, 10, 1);
 			layout.FinishPage.Size = new Size(652, 242);
 			layout.FinishPage.TabIndex = 5;
-			layout.FinishPage.Text = Samples.DecodeString(1471852270, 21, 0);
+			layout.FinishPage.Text = DxFilterWizardSupport.DecodeString(1471852270, 21, 0);
 			layout.FinishPage.UseVisualStyleBackColor = true;
 			labelStatus.AutoSize = true;
 			labelStatus.ForeColor = Color.Red;
 			labelStatus.Location = new Point(63, 129);
-			labelStatus.Name = Samples.DecodeString(1471852262, 2, 3);
+			labelStatus.Name = DxFilterWizardSupport.DecodeString(1471852262, 2, 3);
 			labelStatus.Size = new Size(58, 13);
 			labelStatus.TabIndex = 6;
-			labelStatus.Text = Samples.DecodeString(1471852263, 11, 7);
+			labelStatus.Text = DxFilterWizardSupport.DecodeString(1471852263, 11, 7);
 			buttonClose.Location = new Point(375, 191);
-			buttonClose.Name = Samples.DecodeString(1471852276, 28, 6);
+			buttonClose.Name = DxFilterWizardSupport.DecodeString(1471852276, 28, 6);
 			buttonClose.Size = new Size(75, 23);
 			buttonClose.TabIndex = 5;
-			buttonClose.Text = Samples.DecodeString(1471850192, 8, 2);
+			buttonClose.Text = DxFilterWizardSupport.DecodeString(1471850192, 8, 2);
 			buttonClose.UseVisualStyleBackColor = true;
 			buttonClose.Click += new EventHandler(buttonClose_Click);
 			buttonSave.Location = new Point(203, 191);
-			buttonSave.Name = Samples.DecodeString(1471852238, 26, 3);
+			buttonSave.Name = DxFilterWizardSupport.DecodeString(1471852238, 26, 3);
 			buttonSave.Size = new Size(75, 23);
 			buttonSave.TabIndex = 4;
-			buttonSave.Text = Samples.DecodeString(1471849873, 30, 2);
+			buttonSave.Text = DxFilterWizardSupport.DecodeString(1471849873, 30, 2);
 			buttonSave.UseVisualStyleBackColor = true;
 			buttonSave.Click += new EventHandler(buttonSave_Click);
 			labelName.AutoSize = true;
 			labelName.Location = new Point(4, 150);
-			labelName.Name = Samples.DecodeString(1471852237, 26, 5);
+			labelName.Name = DxFilterWizardSupport.DecodeString(1471852237, 26, 5);
 			labelName.Size = new Size(60, 13);
 			labelName.TabIndex = 3;
-			labelName.Text = Samples.DecodeString(1471850107, 0, 0);
+			labelName.Text = DxFilterWizardSupport.DecodeString(1471850107, 0, 0);
 			layout.FilterNameBox.Location = new Point(66, 147);
-			layout.FilterNameBox.Name = Samples.DecodeString(1471852229, 21, 6);
+			layout.FilterNameBox.Name = DxFilterWizardSupport.DecodeString(1471852229, 21, 6);
 			layout.FilterNameBox.Size = new Size(363, 20);
 			layout.FilterNameBox.TabIndex = 2;
 			textBoxFilter.Location = new Point(66, 23);
 			textBoxFilter.Multiline = true;
-			textBoxFilter.Name = Samples.DecodeString(1471852252, 8, 2);
+			textBoxFilter.Name = DxFilterWizardSupport.DecodeString(1471852252, 8, 2);
 			textBoxFilter.ReadOnly = true;
 			textBoxFilter.Size = new Size(578, 98);
 			textBoxFilter.TabIndex = 1;
 			labelFilter.AutoSize = true;
 			labelFilter.Location = new Point(8, 23);
-			labelFilter.Name = Samples.DecodeString(1471852248, 31, 1);
+			labelFilter.Name = DxFilterWizardSupport.DecodeString(1471852248, 31, 1);
 			labelFilter.Size = new Size(29, 13);
 			labelFilter.TabIndex = 0;
-			labelFilter.Text = Samples.DecodeString(1471850113, 5, 8);
+			labelFilter.Text = DxFilterWizardSupport.DecodeString(1471850113, 5, 8);
 			AutoScaleDimensions = new SizeF(6F, 13F);
 			AutoScaleMode = AutoScaleMode.Font;
 			ClientSize = new Size(660, 268);
 			Controls.Add(layout.Tabs);
-			Name = Samples.DecodeString(1471852246, 21, 2);
+			Name = DxFilterWizardSupport.DecodeString(1471852246, 21, 2);
 			StartPosition = FormStartPosition.CenterParent;
-			Text = Samples.DecodeString(1471852193, 26, 2);
+			Text = DxFilterWizardSupport.DecodeString(1471852193, 26, 2);
 			Load += new EventHandler(DxFilterWizard_Load);
 			layout.Tabs.ResumeLayout(false);
 			tabPageIntro.ResumeLayout(false);
@@ -587,53 +587,53 @@ namespace ArcClientUi.ArcForms {
 			if (type == null) {
 				return;
 			}
-			if (type == Samples.DecodeString(1471848898, 12, 1)) {
+			if (type == DxFilterWizardSupport.DecodeString(1471848898, 12, 1)) {
 				textBoxTypeFilter.Text = string.Empty;
 			}
-			else if (type == Samples.DecodeString(1471848552, 9, 4)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471852213, 15, 5);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848552, 9, 4)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471852213, 15, 5);
 			}
-			else if (type == Samples.DecodeString(1471848572, 30, 6)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471852141, 0, 0);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848572, 30, 6)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471852141, 0, 0);
 			}
-			else if (type == Samples.DecodeString(1471848513, 28, 4)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471852106, 0, 2);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848513, 28, 4)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471852106, 0, 2);
 			}
-			else if (type == Samples.DecodeString(1471848530, 12, 3)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471852067, 20, 2);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848530, 12, 3)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471852067, 20, 2);
 			}
-			else if (type == Samples.DecodeString(1471848481, 28, 0)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851894, 6, 2);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848481, 28, 0)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851894, 6, 2);
 			}
-			else if (type == Samples.DecodeString(1471848497, 20, 1)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851650, 10, 5);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848497, 20, 1)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851650, 10, 5);
 			}
-			else if (type == Samples.DecodeString(1471848451, 27, 0)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851616, 11, 5);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848451, 27, 0)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851616, 11, 5);
 			}
-			else if (type == Samples.DecodeString(1471848479, 6, 8)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851587, 15, 0);
+			else if (type == DxFilterWizardSupport.DecodeString(1471848479, 6, 8)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851587, 15, 0);
 			}
-			else if (type == Samples.DecodeString(1471852523, 17, 0)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851561, 4, 8);
+			else if (type == DxFilterWizardSupport.DecodeString(1471852523, 17, 0)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851561, 4, 8);
 			}
-			else if (type == Samples.DecodeString(1471852539, 2, 4)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851548, 1, 1);
+			else if (type == DxFilterWizardSupport.DecodeString(1471852539, 2, 4)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851548, 1, 1);
 			}
-			else if (type == Samples.DecodeString(1471852539, 14, 8)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851516, 23, 5);
+			else if (type == DxFilterWizardSupport.DecodeString(1471852539, 14, 8)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851516, 23, 5);
 			}
-			else if (type == Samples.DecodeString(1471852487, 27, 0)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851478, 4, 3);
+			else if (type == DxFilterWizardSupport.DecodeString(1471852487, 27, 0)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851478, 4, 3);
 			}
-			else if (type == Samples.DecodeString(1471852511, 11, 4)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851445, 1, 4);
+			else if (type == DxFilterWizardSupport.DecodeString(1471852511, 11, 4)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851445, 1, 4);
 			}
-			else if (type == Samples.DecodeString(1471852463, 23, 0)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851375, 27, 2);
+			else if (type == DxFilterWizardSupport.DecodeString(1471852463, 23, 0)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851375, 27, 2);
 			}
-			else if (type == Samples.DecodeString(1471852451, 1, 0)) {
-				textBoxTypeFilter.Text = Samples.DecodeString(1471851338, 5, 3);
+			else if (type == DxFilterWizardSupport.DecodeString(1471852451, 1, 0)) {
+				textBoxTypeFilter.Text = DxFilterWizardSupport.DecodeString(1471851338, 5, 3);
 			}
 		}
 
@@ -642,22 +642,22 @@ namespace ArcClientUi.ArcForms {
 			if (mode == null) {
 				return;
 			}
-			if (mode == Samples.DecodeString(1471848900, 20, 7)) {
+			if (mode == DxFilterWizardSupport.DecodeString(1471848900, 20, 7)) {
 				textBoxOriginFilter.Text = string.Empty;
 			}
-			else if (mode == Samples.DecodeString(1471848920, 1, 2)) {
+			else if (mode == DxFilterWizardSupport.DecodeString(1471848920, 1, 2)) {
 				// The origin filters append the operator's own values from the client
 				// configuration, so the result depends on those settings.
-				textBoxOriginFilter.Text = Samples.DecodeString(1471851309, 11, 8) + ResourceBootstrap.GetContinent(layout.ObjectManager.Cfg.Info, 531, 'Ƞ');
+				textBoxOriginFilter.Text = DxFilterWizardSupport.DecodeString(1471851309, 11, 8) + ResourceBootstrap.GetContinent(layout.ObjectManager.Cfg.Info, 531, 'Ƞ');
 			}
-			else if (mode == Samples.DecodeString(1471848845, 21, 2)) {
-				textBoxOriginFilter.Text = Samples.DecodeString(1471851316, 8, 2) + layout.ObjectManager.Cfg.Info.Cty;
+			else if (mode == DxFilterWizardSupport.DecodeString(1471848845, 21, 2)) {
+				textBoxOriginFilter.Text = DxFilterWizardSupport.DecodeString(1471851316, 8, 2) + layout.ObjectManager.Cfg.Info.Cty;
 			}
-			else if (mode == Samples.DecodeString(1471848813, 0, 5)) {
-				textBoxOriginFilter.Text = Samples.DecodeString(1471851276, 17, 4) + layout.ObjectManager.Cfg.Info.CqZone;
+			else if (mode == DxFilterWizardSupport.DecodeString(1471848813, 0, 5)) {
+				textBoxOriginFilter.Text = DxFilterWizardSupport.DecodeString(1471851276, 17, 4) + layout.ObjectManager.Cfg.Info.CqZone;
 			}
-			else if (mode == Samples.DecodeString(1471848773, 31, 4)) {
-				textBoxOriginFilter.Text = Samples.DecodeString(1471851295, 22, 8) + layout.ObjectManager.Cfg.Info.ItuZone;
+			else if (mode == DxFilterWizardSupport.DecodeString(1471848773, 31, 4)) {
+				textBoxOriginFilter.Text = DxFilterWizardSupport.DecodeString(1471851295, 22, 8) + layout.ObjectManager.Cfg.Info.ItuZone;
 			}
 		}
 
@@ -682,10 +682,10 @@ namespace ArcClientUi.ArcForms {
 				return;
 			}
 			if (!layout.ChecksSubCheck.Checked) {
-				textBoxChecksFilter.Text = Samples.DecodeString(1471851213, 31, 3);
+				textBoxChecksFilter.Text = DxFilterWizardSupport.DecodeString(1471851213, 31, 3);
 				return;
 			}
-			textBoxChecksFilter.Text = Samples.DecodeString(1471851235, 1, 6);
+			textBoxChecksFilter.Text = DxFilterWizardSupport.DecodeString(1471851235, 1, 6);
 		}
 
 		/// <summary>
@@ -694,7 +694,7 @@ namespace ArcClientUi.ArcForms {
 		/// text.
 		/// </summary>
 		private void EncodingCombo_SelectedValueChanged(object sender, EventArgs e) {
-			bool enabled = layout.EncodingCombo.Text == Samples.DecodeString(1471849056, 0, 4);
+			bool enabled = layout.EncodingCombo.Text == DxFilterWizardSupport.DecodeString(1471849056, 0, 4);
 			checkBoxExtra.Enabled = enabled;
 			layout.FormatCombo.Enabled = enabled;
 			layout.LevelCombo.Enabled = enabled;
@@ -720,35 +720,35 @@ namespace ArcClientUi.ArcForms {
 		private void UpdateOptionsFilter() {
 			string encoding = layout.EncodingCombo.Text;
 			if (encoding != null) {
-				if (encoding == Samples.DecodeString(1471849063, 28, 3)) {
+				if (encoding == DxFilterWizardSupport.DecodeString(1471849063, 28, 3)) {
 					textBoxOptionsFilter.Text = string.Empty;
 				}
-				else if (encoding == Samples.DecodeString(1471849079, 28, 1)) {
-					textBoxOptionsFilter.Text = Samples.DecodeString(1471851229, 31, 3);
+				else if (encoding == DxFilterWizardSupport.DecodeString(1471849079, 28, 1)) {
+					textBoxOptionsFilter.Text = DxFilterWizardSupport.DecodeString(1471851229, 31, 3);
 				}
-				else if (encoding == Samples.DecodeString(1471849025, 8, 4)) {
-					textBoxOptionsFilter.Text = Samples.DecodeString(1471851220, 16, 0);
+				else if (encoding == DxFilterWizardSupport.DecodeString(1471849025, 8, 4)) {
+					textBoxOptionsFilter.Text = DxFilterWizardSupport.DecodeString(1471851220, 16, 0);
 				}
-				else if (encoding == Samples.DecodeString(1471849040, 12, 6)) {
-					textBoxOptionsFilter.Text = Samples.DecodeString(1471851193, 12, 0);
+				else if (encoding == DxFilterWizardSupport.DecodeString(1471849040, 12, 6)) {
+					textBoxOptionsFilter.Text = DxFilterWizardSupport.DecodeString(1471851193, 12, 0);
 				}
-				else if (encoding == Samples.DecodeString(1471848997, 4, 2)) {
-					textBoxOptionsFilter.Text = Samples.DecodeString(1471851143, 30, 7);
+				else if (encoding == DxFilterWizardSupport.DecodeString(1471848997, 4, 2)) {
+					textBoxOptionsFilter.Text = DxFilterWizardSupport.DecodeString(1471851143, 30, 7);
 				}
 			}
 			// The extra, format and level clauses are appended only for the one encoding that
 			// enables those controls.
-			if (layout.EncodingCombo.Text != Samples.DecodeString(1471849057, 6, 5)) {
+			if (layout.EncodingCombo.Text != DxFilterWizardSupport.DecodeString(1471849057, 6, 5)) {
 				return;
 			}
 			if (checkBoxExtra.Checked) {
-				textBoxOptionsFilter.Text += Samples.DecodeString(1471851111, 9, 0);
+				textBoxOptionsFilter.Text += DxFilterWizardSupport.DecodeString(1471851111, 9, 0);
 			}
 			textBoxOptionsFilter.Text += GetFormatClause();
 			textBoxOptionsFilter.Text += GetLevelClause();
 			// The wrapping is applied last, so it surrounds the base text together with every
 			// clause appended above.
-			textBoxOptionsFilter.Text = Samples.DecodeString(1471851133, 3, 4) + textBoxOptionsFilter.Text + Samples.DecodeString(1471851123, 29, 6);
+			textBoxOptionsFilter.Text = DxFilterWizardSupport.DecodeString(1471851133, 3, 4) + textBoxOptionsFilter.Text + DxFilterWizardSupport.DecodeString(1471851123, 29, 6);
 		}
 
 		/// <summary>
@@ -760,14 +760,14 @@ namespace ArcClientUi.ArcForms {
 			if (format == null) {
 				return string.Empty;
 			}
-			if (format == Samples.DecodeString(1471849183, 16, 1)) {
-				return Samples.DecodeString(1471851121, 9, 0);
+			if (format == DxFilterWizardSupport.DecodeString(1471849183, 16, 1)) {
+				return DxFilterWizardSupport.DecodeString(1471851121, 9, 0);
 			}
-			if (format == Samples.DecodeString(1471849131, 11, 0)) {
-				return Samples.DecodeString(1471851098, 12, 5);
+			if (format == DxFilterWizardSupport.DecodeString(1471849131, 11, 0)) {
+				return DxFilterWizardSupport.DecodeString(1471851098, 12, 5);
 			}
-			if (format == Samples.DecodeString(1471849147, 25, 7)) {
-				return Samples.DecodeString(1471851065, 23, 5);
+			if (format == DxFilterWizardSupport.DecodeString(1471849147, 25, 7)) {
+				return DxFilterWizardSupport.DecodeString(1471851065, 23, 5);
 			}
 			return string.Empty;
 		}
@@ -781,17 +781,17 @@ namespace ArcClientUi.ArcForms {
 			if (level == null) {
 				return string.Empty;
 			}
-			if (level == Samples.DecodeString(1471849260, 9, 4)) {
-				return Samples.DecodeString(1471851022, 11, 4);
+			if (level == DxFilterWizardSupport.DecodeString(1471849260, 9, 4)) {
+				return DxFilterWizardSupport.DecodeString(1471851022, 11, 4);
 			}
-			if (level == Samples.DecodeString(1471849270, 18, 2)) {
-				return Samples.DecodeString(1471851036, 11, 5);
+			if (level == DxFilterWizardSupport.DecodeString(1471849270, 18, 2)) {
+				return DxFilterWizardSupport.DecodeString(1471851036, 11, 5);
 			}
-			if (level == Samples.DecodeString(1471849217, 2, 1)) {
-				return Samples.DecodeString(1471850985, 12, 1);
+			if (level == DxFilterWizardSupport.DecodeString(1471849217, 2, 1)) {
+				return DxFilterWizardSupport.DecodeString(1471850985, 12, 1);
 			}
-			if (level == Samples.DecodeString(1471849195, 14, 7)) {
-				return Samples.DecodeString(1471850996, 11, 3);
+			if (level == DxFilterWizardSupport.DecodeString(1471849195, 14, 7)) {
+				return DxFilterWizardSupport.DecodeString(1471850996, 11, 3);
 			}
 			return string.Empty;
 		}
@@ -811,13 +811,13 @@ namespace ArcClientUi.ArcForms {
 		private void UpdateAdvancedFilter() {
 			layout.AdvancedFilterBox.Text = string.Empty;
 			if (checkBoxFlag.Checked) {
-				layout.AdvancedFilterBox.Text = Samples.DecodeString(1471850958, 3, 8);
+				layout.AdvancedFilterBox.Text = DxFilterWizardSupport.DecodeString(1471850958, 3, 8);
 			}
 			if (layout.AdvancedSecondCheck.Checked) {
 				if (layout.AdvancedFilterBox.Text.Length > 0) {
-					layout.AdvancedFilterBox.Text = layout.AdvancedFilterBox.Text + Samples.DecodeString(1471850973, 0, 3);
+					layout.AdvancedFilterBox.Text = layout.AdvancedFilterBox.Text + DxFilterWizardSupport.DecodeString(1471850973, 0, 3);
 				}
-				layout.AdvancedFilterBox.Text += Samples.DecodeString(1471850967, 18, 1);
+				layout.AdvancedFilterBox.Text += DxFilterWizardSupport.DecodeString(1471850967, 18, 1);
 			}
 		}
 
@@ -833,8 +833,8 @@ namespace ArcClientUi.ArcForms {
 			// joined, then passed through ReplaceText. When only one is present, it is used as is.
 			// When neither is, the filter starts empty.
 			if (textBoxChecksFilter.Text.Length > 0 && textBoxOptionsFilter.Text.Length > 0) {
-				textBoxFilter.Text = Samples.DecodeString(1471851129, 7, 0) + textBoxChecksFilter.Text + Samples.DecodeString(1471850925, 27, 2) + textBoxOptionsFilter.Text + Samples.DecodeString(1471851127, 19, 2);
-				textBoxFilter.Text = SpotSendForm.ReplaceText(textBoxFilter.Text, Samples.DecodeString(1471850912, 23, 8), string.Empty, 'Ŕ', 298);
+				textBoxFilter.Text = DxFilterWizardSupport.DecodeString(1471851129, 7, 0) + textBoxChecksFilter.Text + DxFilterWizardSupport.DecodeString(1471850925, 27, 2) + textBoxOptionsFilter.Text + DxFilterWizardSupport.DecodeString(1471851127, 19, 2);
+				textBoxFilter.Text = SpotSendForm.ReplaceText(textBoxFilter.Text, DxFilterWizardSupport.DecodeString(1471850912, 23, 8), string.Empty, 'Ŕ', 298);
 			}
 			else if (textBoxChecksFilter.Text.Length > 0) {
 				textBoxFilter.Text = textBoxChecksFilter.Text;
@@ -855,11 +855,11 @@ namespace ArcClientUi.ArcForms {
 			// from this tab.
 			string filter = UtilsSql.FormatSqlFilter(textBoxFilter.Text, SqlFilterType.Dx);
 			if (layout.ObjectManager.Caches.Dx.IsValidFilter(filter)) {
-				labelStatus.Text = Samples.DecodeString(1471850881, 22, 8);
+				labelStatus.Text = DxFilterWizardSupport.DecodeString(1471850881, 22, 8);
 				buttonSave.Enabled = true;
 				return;
 			}
-			labelStatus.Text = Samples.DecodeString(1471850897, 4, 7);
+			labelStatus.Text = DxFilterWizardSupport.DecodeString(1471850897, 4, 7);
 			buttonSave.Enabled = false;
 		}
 
@@ -873,7 +873,7 @@ namespace ArcClientUi.ArcForms {
 				return;
 			}
 			if (textBoxFilter.Text.Length > 0) {
-				textBoxFilter.Text = textBoxFilter.Text + Samples.DecodeString(1471850970, 9, 4);
+				textBoxFilter.Text = textBoxFilter.Text + DxFilterWizardSupport.DecodeString(1471850970, 9, 4);
 			}
 			textBoxFilter.Text += part;
 		}
@@ -888,7 +888,7 @@ namespace ArcClientUi.ArcForms {
 			}
 			// The name is taken from FilterNameBox. It is added to the list together with the
 			// combined filter text, and the window then closes.
-			Samples.GetDxFilters(ResourceBootstrap.GetFilterCfg(layout.ObjectManager.Cfg, '®', 'Ð'), 270, 337).List.Add(new DxFilter(layout.FilterNameBox.Text, textBoxFilter.Text));
+			DxFilterWizardSupport.GetDxFilters(ResourceBootstrap.GetFilterCfg(layout.ObjectManager.Cfg, '®', 'Ð'), 270, 337).List.Add(new DxFilter(layout.FilterNameBox.Text, textBoxFilter.Text));
 			Close();
 		}
 
@@ -897,7 +897,7 @@ namespace ArcClientUi.ArcForms {
 		/// </summary>
 		private bool ValidateInput() {
 			if (layout.FilterNameBox.Text.Length == 0) {
-				labelStatus.Text = Samples.DecodeString(1471850846, 15, 8);
+				labelStatus.Text = DxFilterWizardSupport.DecodeString(1471850846, 15, 8);
 				return false;
 			}
 			return true;

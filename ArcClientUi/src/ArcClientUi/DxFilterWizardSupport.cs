@@ -8,10 +8,10 @@ namespace ArcClientUi {
     /// <summary>
     /// Text look-up and holders for the DX filter wizard.
     /// </summary>
-    internal static class Samples {
+    internal static class DxFilterWizardSupport {
         /// <summary>
         /// The text behind a key is hidden and not in this repository: the key's decimal text
-        /// stands in for it (the other two arguments are not read).
+        /// is returned in its place (the other two arguments are not read).
         /// </summary>
         [System.Security.SecuritySafeCritical]
         internal static string DecodeString(int key, int salt, int seed) {
@@ -28,7 +28,7 @@ namespace ArcClientUi {
         /// fields.
         /// </summary>
         [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-        internal struct ConfigLayout {
+        internal struct WizardControls {
             internal ArcClientObjMgr ObjectManager;
             internal TabControl Tabs;
             internal TabPage OriginPage, AdvancedPage, FinishPage;
