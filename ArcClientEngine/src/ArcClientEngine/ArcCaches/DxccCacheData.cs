@@ -243,98 +243,98 @@ namespace ArcClientEngine.ArcCaches
 
         internal string BuildToolTip(string call) 
         {
-            // The call and its separator are added only when the call is not empty; otherwise the line starts
-            // with an empty string.
-            var cc = SkimmerSpotRateGraph.GetTextLength(call, 121, '~') > 0 ? call + UserInfo.DecodeText(null, 650259428, 4, null) : string.Empty;
+            // The call and its separator are added only when the call is not empty; otherwise the
+            // line starts with an empty string.
+            var callPart = SkimmerSpotRateGraph.GetTextLength(call, 121, '~') > 0 ? call + UserInfo.DecodeText(null, 650259428, 4, null) : string.Empty;
 
             // The order of these pieces fixes the start of the output line; the entity name comes
             // after the prefix.
-            var data1 = new[] {cc, DxFilters.FormatText(GetPrefix(), 110, 51), HighlightCtyCfg.DecodeString(typeof(DxEmailCfg), 1414817321, 7), GetEntityName(), ConnectSettings.LookupString(3, '0', 1697222150)};
-            var data2 = string.Concat(data1);
+            var pieces = new[] {callPart, DxFilters.FormatText(GetPrefix(), 110, 51), HighlightCtyCfg.DecodeString(typeof(DxEmailCfg), 1414817321, 7), GetEntityName(), ConnectSettings.LookupString(3, '0', 1697222150)};
+            var text = string.Concat(pieces);
             // Each later field is followed by its own separator, so the field order below decides
             // the layout.
-            data2 += WxFilters.DecodeString(2, typeof(ResourceStrings), 1134378364);
+            text += WxFilters.DecodeString(2, typeof(ResourceStrings), 1134378364);
             // The comment and CQ zone fields are not written into this line.
-            data2 += GetNotes();
-            data2 += UserInfo.DecodeText(null, 650259704, 8, null);
-            data2 += GetCountry();
-            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
-            data2 += GetMarker();
-            data2 += UserInfo.DecodeText(null, 650259704, 8, null);
-            data2 += GetContinent();
-            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
-            data2 += GetName();
-            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
-            data2 += GetOwner();
-            data2 += UserInfo.DecodeText(null, 650259697, 1, null);
-            data2 += GetSource();
-            data2 += UserInfo.DecodeText(null, 650259696, 0, null);
-            data2 += GetItuZone();
-            data2 += UserInfo.DecodeText(null, 650259696, 0, null);
-            data2 += GetRegion();
-            data2 += UserInfo.DecodeText(null, 650259696, 0, null);
-            data2 += GetLatitude();
-            data2 += UserInfo.DecodeText(null, 650259699, 3, null);
-            data2 += GetLongitude();
-            data2 += UserInfo.DecodeText(null, 650259698, 2, null);
-            data2 += GetStatus();
-            data2 += UserInfo.DecodeText(null, 650259704, 8, null);
-            data2 += GetCategory();
-            data2 += UserInfo.DecodeText(null, 650259700, 4, null);
-            return data2 + GetTimeOffset();
+            text += GetNotes();
+            text += UserInfo.DecodeText(null, 650259704, 8, null);
+            text += GetCountry();
+            text += UserInfo.DecodeText(null, 650259700, 4, null);
+            text += GetMarker();
+            text += UserInfo.DecodeText(null, 650259704, 8, null);
+            text += GetContinent();
+            text += UserInfo.DecodeText(null, 650259700, 4, null);
+            text += GetName();
+            text += UserInfo.DecodeText(null, 650259700, 4, null);
+            text += GetOwner();
+            text += UserInfo.DecodeText(null, 650259697, 1, null);
+            text += GetSource();
+            text += UserInfo.DecodeText(null, 650259696, 0, null);
+            text += GetItuZone();
+            text += UserInfo.DecodeText(null, 650259696, 0, null);
+            text += GetRegion();
+            text += UserInfo.DecodeText(null, 650259696, 0, null);
+            text += GetLatitude();
+            text += UserInfo.DecodeText(null, 650259699, 3, null);
+            text += GetLongitude();
+            text += UserInfo.DecodeText(null, 650259698, 2, null);
+            text += GetStatus();
+            text += UserInfo.DecodeText(null, 650259704, 8, null);
+            text += GetCategory();
+            text += UserInfo.DecodeText(null, 650259700, 4, null);
+            return text + GetTimeOffset();
         }
 
-        internal static string GetSpotterOrForecast<T>(T data, char data1, int data2) where T : WwvSpot
+        internal static string GetSpotterOrForecast<T>(T spot, char key1, int key2) where T : WwvSpot
         {
-            string returnvar = null;
+            string result = null;
             var flag1 = 0;
 
-            // Minus binds tighter than XOR and flag1++ yields 0, so the value is (data2 ^ data1) -
+            // Minus binds tighter than XOR and flag1++ yields 0, so the value is (key2 ^ key1) -
             // 'q'. WwvCache's Spotter column ('\u0004', 117) gives 0 and selects Spotter, its
             // Forecast column ('υ', 951) gives 1 and selects Forecast.
-            switch ((data2 ^ data1) - 'q' ^ flag1++)
+            switch ((key2 ^ key1) - 'q' ^ flag1++)
             {
                 case 0:
-                    returnvar = data.Spotter;
+                    result = spot.Spotter;
                     break;
 
                 case 1:
-                    returnvar = data.Forecast;
+                    result = spot.Forecast;
                     break;
             }
             // Any other combination returns null.
-            return returnvar;
+            return result;
         }
 
-        internal static DataGridViewCellStyle GetDefaultCellStyle<T>(T data, int data1, short data2) where T : DataGridViewBand
+        internal static DataGridViewCellStyle GetDefaultCellStyle<T>(T band, int key1, short key2) where T : DataGridViewBand
         {
-            object returnvar = null;
+            object result = null;
             var flag1 = 0;
 
             // Uses the same selector rule; only 0 matches, and every other value casts null to the
             // style type.
-            switch ((data2 ^ data1) - 'q' ^ flag1++)
+            switch ((key2 ^ key1) - 'q' ^ flag1++)
             {
                 case 0:
-                    returnvar = data.DefaultCellStyle;
+                    result = band.DefaultCellStyle;
                     break;
             }
-            return (DataGridViewCellStyle) returnvar;
+            return (DataGridViewCellStyle) result;
         }
 
-        internal static string GetControlText<T>(T data, char data1, int data2) where T : Control
+        internal static string GetControlText<T>(T control, char key1, int key2) where T : Control
         {
-            object returnvar = null;
+            object result = null;
             var flag1 = 0;
 
-            switch ((data2 ^ data1) - 'q' ^ flag1++)
+            switch ((key2 ^ key1) - 'q' ^ flag1++)
             {
                 case 0:
-                    returnvar = data.Text;
+                    result = control.Text;
                     break;
             }
             // When no case matches, the as cast also returns null.
-            return returnvar as string;
+            return result as string;
         }
 
         /// <summary>
