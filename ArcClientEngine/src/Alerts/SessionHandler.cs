@@ -191,7 +191,7 @@ namespace Alerts
 		static SessionHandler()
 		{
 			ConnectSettings.RegisterResourceResolver();
-			log = ArcClientEngine.ArcCaches.DxSpotRates.GetLogger<string>(ArcClientEngine.ArcCfg.Filters.WxFilters.DecodeString(6, typeof(ResourceMarker), 1134378510), 872, 894);
+			log = ArcClientEngine.ArcCaches.DxSpotRates.GetLogger<string>(ArcClientEngine.ArcCfg.Filters.WxFilters.DecodeString(6, typeof(SessionLogNameToken), 1134378510), 872, 894);
 		}
 	}
 }

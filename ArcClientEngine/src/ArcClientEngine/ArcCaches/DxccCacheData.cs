@@ -253,7 +253,7 @@ namespace ArcClientEngine.ArcCaches
             var text = string.Concat(pieces);
             // Each later field is followed by its own separator, so the field order below decides
             // the layout.
-            text += WxFilters.DecodeString(2, typeof(ResourceStrings), 1134378364);
+            text += WxFilters.DecodeString(2, typeof(ToolTipSeparatorToken), 1134378364);
             // The comment and CQ zone fields are not written into this line.
             text += GetNotes();
             text += UserInfo.DecodeText(null, 650259704, 8, null);

@@ -66,7 +66,7 @@ namespace ArcClientEngine.ArcForms {
 
             var rainColumn = new DataGridViewTextBoxColumn();
             rainColumn.HeaderText = WxFilters.DecodeString(5, typeof(FilterType), 1134377286);
-            rainColumn.Name = WxFilters.DecodeString(6, typeof(HighlightCfg.ColorSetting), 1134377285);
+            rainColumn.Name = WxFilters.DecodeString(6, typeof(HighlightCfg.WwvColumnNameToken), 1134377285);
             rainColumn.DataPropertyName = WxFilters.DecodeString(8, typeof(AnnCache), 1134377291);
             rainColumn.Width = 50;
             rainColumn.ToolTipText = ConnectSettings.LookupString(4, '\u0003', 1697221208);
@@ -170,7 +170,7 @@ namespace ArcClientEngine.ArcForms {
             int count = 0;
             foreach (DataGridViewColumn col in WwvGrid.Columns) {
                 gridState.Add(string.Format(UserInfo.DecodeString(null, 650258552, 4, null),
-                    col.DisplayIndex.ToString(HighlightCtyCfg.DecodeString(typeof(HighlightCfg.ColorEntry), 1414816424, 1)),
+                    col.DisplayIndex.ToString(HighlightCtyCfg.DecodeString(typeof(HighlightCfg.GridStateIndexFormatToken), 1414816424, 1)),
                     col.Width,
                     col.Visible,
                     count++));

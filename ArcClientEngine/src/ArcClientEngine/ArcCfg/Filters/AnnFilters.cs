@@ -51,9 +51,9 @@ namespace ArcClientEngine.ArcCfg.Filters {
             AnnFilter filter;
             filter = new AnnFilter(UserInfo.DecodeString(null, 650258953, 2, null), string.Empty);
             List.Add(filter);
-            filter = new AnnFilter(HighlightCtyCfg.DecodeString(typeof(CacheResolver), 1414817313, 5), WxFilters.DecodeString(0, typeof(HighlightCfg.HighlightCfgEntry), 1134377806));
+            filter = new AnnFilter(HighlightCtyCfg.DecodeString(typeof(CacheResolver), 1414817313, 5), WxFilters.DecodeString(0, typeof(HighlightCfg.StockAnnFilterToken), 1134377806));
             List.Add(filter);
-            filter = new AnnFilter(WxFilters.DecodeString(0, typeof(ResourceAnchor), 1134378309), ConnectSettings.LookupString(3, 'Î', 1697222591));
+            filter = new AnnFilter(WxFilters.DecodeString(0, typeof(StockAnnFilterNameToken), 1134378309), ConnectSettings.LookupString(3, 'Î', 1697222591));
             List.Add(filter);
         }
 

@@ -258,9 +258,9 @@ namespace ArcClientEngine.ArcCfg.OldHighlightCode {
     }
 
     // Type tokens only: the hidden-string calls pass them as their type argument.
-    internal sealed class ColorEntry { }
-    internal sealed class ColorSetting { }
-    internal sealed class HighlightCfgEntry { }
+    internal sealed class GridStateIndexFormatToken { }
+    internal sealed class WwvColumnNameToken { }
+    internal sealed class StockAnnFilterToken { }
     internal sealed class DotSoundFileToken { }
     internal sealed class SlashSoundFileToken { }
     internal sealed class CloseButtonTextToken { }

@@ -1,5 +1,5 @@
 namespace Alerts
 {
     // Type token only: a hidden-string call passes it as its type argument.
-    internal sealed class ResourceMarker { }
+    internal sealed class ToolTipSeparatorToken { }
 }
