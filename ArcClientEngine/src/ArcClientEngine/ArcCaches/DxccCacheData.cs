@@ -23,10 +23,10 @@ namespace ArcClientEngine.ArcCaches
         private string _longitude;
         private string _timeOffset;
         /// <summary>
-        /// Ten of the fields live in this bundle's TextOne to TextTen slots rather than in their
+        /// Ten of the fields live in this struct (Prefix to Category) rather than in their
         /// own members.
         /// </summary>
-        private DxSpotRateGraph.TextBundle _tag;
+        private DxSpotRateGraph.DxccTextFields _fields;
 
         internal void SetEntityName(string value)
         {
@@ -40,32 +40,32 @@ namespace ArcClientEngine.ArcCaches
 
         internal void SetPrefix(string value)
         {
-            _tag.TextOne = value;
+            _fields.Prefix = value;
         }
 
         internal string GetPrefix()
         {
-            return _tag.TextOne;
+            return _fields.Prefix;
         }
 
         internal void SetComment(string value)
         {
-            _tag.TextTwo = value;
+            _fields.Comment = value;
         }
 
         internal string GetComment()
         {
-            return _tag.TextTwo;
+            return _fields.Comment;
         }
 
         internal void SetNotes(string value)
         {
-            _tag.TextThree = value;
+            _fields.Notes = value;
         }
 
         internal string GetNotes()
         {
-            return _tag.TextThree;
+            return _fields.Notes;
         }
 
         internal void SetCountry(string value)
@@ -80,12 +80,12 @@ namespace ArcClientEngine.ArcCaches
 
         internal void SetMarker(string value)
         {
-            _tag.TextFour = value;
+            _fields.Marker = value;
         }
 
         internal string GetMarker()
         {
-            return _tag.TextFour;
+            return _fields.Marker;
         }
 
         internal void SetContinent(string value)
@@ -110,32 +110,32 @@ namespace ArcClientEngine.ArcCaches
 
         internal void SetName(string value)
         {
-            _tag.TextFive = value;
+            _fields.Name = value;
         }
 
         internal string GetName()
         {
-            return _tag.TextFive;
+            return _fields.Name;
         }
 
         internal void SetOwner(string value)
         {
-            _tag.TextSix = value;
+            _fields.Owner = value;
         }
 
         internal string GetOwner()
         {
-            return _tag.TextSix;
+            return _fields.Owner;
         }
 
         internal void SetSource(string value)
         {
-            _tag.TextSeven = value;
+            _fields.Source = value;
         }
 
         internal string GetSource()
         {
-            return _tag.TextSeven;
+            return _fields.Source;
         }
 
         internal void SetItuZone(string value)
@@ -150,12 +150,12 @@ namespace ArcClientEngine.ArcCaches
 
         internal void SetRegion(string value)
         {
-            _tag.TextEight = value;
+            _fields.Region = value;
         }
 
         internal string GetRegion()
         {
-            return _tag.TextEight;
+            return _fields.Region;
         }
 
         internal void SetLatitude(string value)
@@ -180,22 +180,22 @@ namespace ArcClientEngine.ArcCaches
 
         internal void SetStatus(string value)
         {
-            _tag.TextNine = value;
+            _fields.Status = value;
         }
 
         internal string GetStatus()
         {
-            return _tag.TextNine;
+            return _fields.Status;
         }
 
         internal void SetCategory(string value)
         {
-            _tag.TextTen = value;
+            _fields.Category = value;
         }
 
         internal string GetCategory()
         {
-            return _tag.TextTen;
+            return _fields.Category;
         }
 
         internal void SetTimeOffset(string value)

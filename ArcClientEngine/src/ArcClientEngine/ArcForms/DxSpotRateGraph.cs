@@ -76,21 +76,21 @@ namespace ArcClientEngine.ArcForms
         }
 
         /// <summary>
-        /// Ten text slots (DxccCacheData keeps its fields here).
+        /// Ten text fields of a DxccCacheData record, named like its accessors.
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
-        internal struct TextBundle
+        internal struct DxccTextFields
         {
-            internal string TextOne;
-            internal string TextTwo;
-            internal string TextThree;
-            internal string TextFour;
-            internal string TextFive;
-            internal string TextSix;
-            internal string TextSeven;
-            internal string TextEight;
-            internal string TextNine;
-            internal string TextTen;
+            internal string Prefix;
+            internal string Comment;
+            internal string Notes;
+            internal string Marker;
+            internal string Name;
+            internal string Owner;
+            internal string Source;
+            internal string Region;
+            internal string Status;
+            internal string Category;
         }
     }
 }
