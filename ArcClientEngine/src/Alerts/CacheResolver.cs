@@ -34,8 +34,7 @@ namespace Alerts
 		internal DxCache GetDxCache()
 		{
 			// The cast fails at run time if the XML maps this name to a type other than DxCache.
-			DxCache dxCache = (DxCache)factoryHolder.Factory.GetObject(WxFilters.DecodeString(8, typeof(CtyHdgDistCache), 1134377916));
-			return dxCache;
+			return (DxCache)factoryHolder.Factory.GetObject(WxFilters.DecodeString(8, typeof(CtyHdgDistCache), 1134377916));
 		}
 
 		internal DxccCache GetDxccCache()
@@ -65,20 +64,17 @@ namespace Alerts
 
 		internal CtyCache GetCtyCache()
 		{
-			CtyCache ctyCache = (CtyCache)factoryHolder.Factory.GetObject(UserInfo.DecodeString(null, 650259093, 8, null));
-			return ctyCache;
+			return (CtyCache)factoryHolder.Factory.GetObject(UserInfo.DecodeString(null, 650259093, 8, null));
 		}
 
 		internal WxCache GetWxCache()
 		{
-			WxCache wxCache = (WxCache)factoryHolder.Factory.GetObject(HighlightCtyCfg.DecodeString(typeof(WwvCache), 1414815819, 8));
-			return wxCache;
+			return (WxCache)factoryHolder.Factory.GetObject(HighlightCtyCfg.DecodeString(typeof(WwvCache), 1414815819, 8));
 		}
 
 		internal WwvCache GetWwvCache()
 		{
-			WwvCache wwvCache = (WwvCache)factoryHolder.Factory.GetObject(WxFilters.DecodeString(8, typeof(AnnWindow), 1134377863));
-			return wwvCache;
+			return (WwvCache)factoryHolder.Factory.GetObject(WxFilters.DecodeString(8, typeof(AnnWindow), 1134377863));
 		}
 
 		internal MultimediaCache GetMultimediaCache()

@@ -44,7 +44,7 @@ namespace Alerts
 		}
 
 		/// <summary>
-		/// The constraint is only class, so the cast throws for any other type.
+		/// The constraint is only class, so the cast throws for any type other than PrecisionTimer.
 		/// </summary>
 		[System.Security.SecuritySafeCritical]
 		internal static void StartTimer<T0>(T0 timer, int key1, char key2) where T0 : class

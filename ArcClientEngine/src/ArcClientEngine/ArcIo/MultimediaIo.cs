@@ -59,8 +59,8 @@ namespace ArcClientEngine.ArcIo
 
                 // A spot the cache already holds returns true here and is skipped, so each spot
                 // alerts at most once.
-                bool cached = _data.Manager.Caches.GetMultimediaCache().IsDuplicate(spot);
-                if (cached)
+                bool duplicate = _data.Manager.Caches.GetMultimediaCache().IsDuplicate(spot);
+                if (duplicate)
                 {
                     return;
                 }

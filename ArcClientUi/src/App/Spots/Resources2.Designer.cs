@@ -24,7 +24,7 @@ namespace App.Spots
 		internal sealed class DownloadFormState
 		{
 			internal IContainer components;
-			internal string Url;
+			internal string url;
 
 			internal DownloadFormState()
 			{

@@ -11,7 +11,7 @@ namespace ArcClientUi.ArcForms
 
          public FrmUpdateCty(string url)
          {
-            this.state.Url = url;
+            this.state.url = url;
             this.InitializeComponent();
          }
 
@@ -26,7 +26,7 @@ namespace ArcClientUi.ArcForms
             string file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "cty.dat");
             try
             {
-               new ArcShared.ArcUtils.DownloadUrl2().DownloadToFile(this.state.Url, file, string.Empty);
+               new ArcShared.ArcUtils.DownloadUrl2().DownloadToFile(this.state.url, file, string.Empty);
                System.IO.File.Copy(file, ArcClientEngine.ArcCaches.CtyCache.FilePath, true);
             }
             catch (System.Exception ex)
@@ -51,7 +51,7 @@ namespace ArcClientUi.ArcForms
             this.urlLabel.Location = new System.Drawing.Point(12, 12);
             this.urlLabel.Name = "urlLabel";
             this.urlLabel.Size = new System.Drawing.Size(360, 32);
-            this.urlLabel.Text = "Download from: " + this.state.Url;
+            this.urlLabel.Text = "Download from: " + this.state.url;
             this.statusLabel.Location = new System.Drawing.Point(12, 48);
             this.statusLabel.Name = "statusLabel";
             this.statusLabel.Size = new System.Drawing.Size(360, 32);
